@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class RainGroundSplashParticleScript : MonoBehaviour {
+
+    public ParticleSystem dayRainGroundSplashParticles;
+    public ParticleSystem nightRainGroundSplashParticles;
+}

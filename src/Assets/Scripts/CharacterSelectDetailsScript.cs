@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class SlideData
+{
+    public string slideText;
+    public float slideDuration;
+    public Texture slideImage;
+    public string slideVoiceLocation;
+    public AudioClip slideSFX;
+    public float slideSFXPlayTime;
+    public int additionalActionNumber;
+    public bool useDarkMaterial;
+    public bool rainState;
+
+    public SlideData (string slideTextIn, float slideDurationIn, Texture slideImageIn,
+        string slideVoiceLocationIn, AudioClip slideSFXIn,
+        float slideSFXPlayTimeIn, bool useDarkMaterialIn, bool rainStateIn = true)
+    {
+        slideText = slideTextIn;
+        slideDuration = slideDurationIn;
+        slideImage = slideImageIn;
+        slideVoiceLocation = slideVoiceLocationIn;
+        slideSFX = slideSFXIn;
+        slideSFXPlayTime = slideSFXPlayTimeIn;
+        additionalActionNumber = -1;
+        useDarkMaterial = useDarkMaterialIn;
+        rainState = rainStateIn;
+    }
+
+    public SlideData(string slideTextIn, float slideDurationIn, Texture slideImageIn,
+        string slideVoiceLocationIn, AudioClip slideSFXIn,
+        float slideSFXPlayTimeIn, bool useDarkMaterialIn, int additionalActionNoIn, bool rainStateIn = true)
+    {
+        slideText = slideTextIn;
+        rainState = rainStateIn;
+        slideDuration = slideDurationIn;
+        slideImage = slideImageIn;
+        slideVoiceLocation = slideVoiceLocationIn;
+        slideSFX = slideSFXIn;
+        slideSFXPlayTime = slideSFXPlayTimeIn;
+        additionalActionNumber = additionalActionNoIn;
+        useDarkMaterial = useDarkMaterialIn;
+    }
+
+}

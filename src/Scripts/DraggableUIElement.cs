@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class DraggableUIElement : MonoBehaviour {
+
+    public void OnDrag() {
+        transform.position = Input.mousePosition;
+    }
+
+}
