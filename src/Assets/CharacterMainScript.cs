@@ -383,7 +383,7 @@ public partial class CharacterMainScript : MonoBehaviour
 		characterAIScript.SetupBehaviourFields();
 	}
 		
-	public IEnumerator SetCanEndTurn(float delayIn, bool boolStateIn)
+	public IEnumerator SetCanEndTurn(float delayIn, bool boolStateIn = true)
 	{
 		yield return new WaitForSeconds(delayIn);
 

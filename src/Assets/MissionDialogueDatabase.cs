@@ -477,4 +477,10 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         MissionDialogue thisMissionDialogue = new MissionDialogue(thisMissionDialogueNodesList, missionStartPlayerPosition3, missionStartPlayerPosition4, true, true, false, true);
         return thisMissionDialogue;
     }
+
+    //minimumTeamSize of a DialogueAdvantageRequisite: the option is offered to a team of any size
+    public static class advantageTypeRequisite
+    {
+        public const int basic = 1;
+    }
 }

@@ -158,7 +158,7 @@ public class ReachableTilesScript : MonoBehaviour {
 
     }
 
-    public IEnumerator SearchForReachableTiles(TileScript currentTilescriptIn, CharacterMainScript characterMainScriptIn, int useModeAPIn, float delayIn, bool isRepositionIn, int bonusRepositionIn = 0)
+    public IEnumerator SearchForReachableTiles(TileScript currentTilescriptIn, CharacterMainScript characterMainScriptIn, int useModeAPIn, float delayIn = 0f, bool isRepositionIn = false, int bonusRepositionIn = 0)
     {
 
         isReachableTileGridDrawRequest = true;

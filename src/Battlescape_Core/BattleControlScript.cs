@@ -17,13 +17,13 @@ public partial class BattleControlScript : MonoBehaviour
 			if (usingActivePerk == false)
 			{
 				// All Ranged Weapons
-				if (currentCharacterScript.selectedItem.itemType == (int)ItemMaster.ItemType.RANGED)
+				if (currentCharacterScript.selectedItem.itemType == (int)Enums.itemTypeEnum.Firearm)
 				{
 					allowUseModeChange = true;
 
 					uiManagerScript.UpdateCurrentCharacterEffects();
 
-					if (currentCharacterScript.selectedItem.rangedWeaponClass == (int)ItemMaster.RangedWeaponClass.SHOTGUN &&
+					if (currentCharacterScript.selectedItem.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Shotgun &&
 					   currentCharacterScript.isInShotgunFireMode)
 					{
 						//Get potential AoO if the current character were to fire their weapon right now.
@@ -66,7 +66,7 @@ public partial class BattleControlScript : MonoBehaviour
 
 								if (currentCharacterScript.playerCharacterHasLOSForAttack)
 								{
-									float criticalChance = currentCharacterScript.GetCriticalChance(gridPosChar, (int)ItemMaster.ItemType.RANGED);
+									float criticalChance = currentCharacterScript.GetCriticalChance(gridPosChar, (int)Enums.charSkillsEnum.Firearms);
 
 									charInfoPanelScript.PopulateCharacterInfoPanel(gridPosChar.charContainer,
 										gridPosChar.currentTile.tilePhysicalPosition,
@@ -116,7 +116,7 @@ public partial class BattleControlScript : MonoBehaviour
 				TileScript tileClickedOn = mapDataScript.tileDataArray[mouseGridPosX, mouseGridPosY];
 
 				// Throwing Grenade
-				if (currentCharacterScript.selectedEquippedItemType == (int)ItemMaster.ItemType.EXPLOSIVE)
+				if (currentCharacterScript.selectedEquippedItemType == (int)Enums.itemTypeEnum.Explosive)
 				{
 					allowUseModeChange = true;
 
@@ -342,7 +342,7 @@ public partial class BattleControlScript : MonoBehaviour
 					selectedTile = tileClickedOn;
 
 					// Melee Weapon
-					if (currentCharacterScript.selectedEquippedItemType == (int)ItemMaster.ItemType.MELEE)
+					if (currentCharacterScript.selectedEquippedItemType == (int)Enums.itemTypeEnum.MeleeWeapon)
 					{
 						CharacterMainScript potentialTarget = GetGridPosCharacterScript(new Vector2((float)mouseGridPosX, (float)mouseGridPosY));
 
@@ -375,7 +375,7 @@ public partial class BattleControlScript : MonoBehaviour
 																	  currentCharacterScript.GetCurrentUseModeCTHModifier(), true);
 
 
-								float criticalChance = currentCharacterScript.GetCriticalChance(potentialTarget, (int)ItemMaster.ItemType.MELEE);
+								float criticalChance = currentCharacterScript.GetCriticalChance(potentialTarget, (int)Enums.charSkillsEnum.CloseCombat);
 
 								if (currentCharacterScript.charContainer.actionPointsCurrent >= playerCharacterCurrentActionAPCost)
 								{
@@ -432,7 +432,7 @@ public partial class BattleControlScript : MonoBehaviour
 																	  1.0f,
 																	  currentCharacterScript.GetCurrentUseModeCTHModifier(), true);
 
-									float criticalChance = currentCharacterScript.GetCriticalChance(potentialTarget, (int)ItemMaster.ItemType.MELEE);
+									float criticalChance = currentCharacterScript.GetCriticalChance(potentialTarget, (int)Enums.charSkillsEnum.CloseCombat);
 
 									charInfoPanelScript.PopulateCharacterInfoPanel(potentialTarget.charContainer,
 																					   potentialTarget.currentTile.tilePhysicalPosition,
@@ -456,7 +456,7 @@ public partial class BattleControlScript : MonoBehaviour
 						}
 					}
 					// Ranged Weapon - all ranged weapon in set to RANGED, so we have to cross ref its itemType
-					else if (currentCharacterScript.selectedEquippedItemType == (int)ItemMaster.ItemType.RANGED)
+					else if (currentCharacterScript.selectedEquippedItemType == (int)Enums.itemTypeEnum.Firearm)
 					{
 						//Get potential AoO
 						potentialAOOAPCost = overwatchManager.CheckIfFiringWeaponCausesAttackOfOpportunity(currentCharacterScript);
@@ -471,13 +471,13 @@ public partial class BattleControlScript : MonoBehaviour
 						}
 
 						//Shotgun
-						if (currentCharacterScript.selectedItem.rangedWeaponClass == (int)ItemMaster.RangedWeaponClass.SHOTGUN &&
+						if (currentCharacterScript.selectedItem.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Shotgun &&
 						   currentCharacterScript.isInShotgunFireMode == true)
 						{
 							// Freely Face the Mouse at Target in Cone mode.
 						}
 						// Shotgun charging up single target mode.
-						else if (currentCharacterScript.selectedItem.rangedWeaponClass == (int)ItemMaster.RangedWeaponClass.SHOTGUN &&
+						else if (currentCharacterScript.selectedItem.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Shotgun &&
 						        currentCharacterScript.isInShotgunFireMode == false)
 						{
 							//Check if mouse is hovering over an occupied tile. If it is, pass that over, if not, pass whats stored in the selected tile
@@ -497,7 +497,7 @@ public partial class BattleControlScript : MonoBehaviour
 							}
 
 							//Get the critical chance so we can display it in a character info panel
-							float criticalChance = currentCharacterScript.GetCriticalChance(potentialTarget, (int)ItemMaster.ItemType.RANGED);
+							float criticalChance = currentCharacterScript.GetCriticalChance(potentialTarget, (int)Enums.charSkillsEnum.Firearms);
 
 							if (currentCharacterScript.playerCharacterHasLOSForAttack)
 							{
@@ -600,7 +600,7 @@ public partial class BattleControlScript : MonoBehaviour
 										bool showCharacterCrowdedWeapon = false;
 
 										//Get the critical chance so we can display it in a character info panel
-										float criticalChance = currentCharacterScript.GetCriticalChance(potentialTarget, (int)ItemMaster.ItemType.RANGED);
+										float criticalChance = currentCharacterScript.GetCriticalChance(potentialTarget, (int)Enums.charSkillsEnum.Firearms);
 
 										if (currentCharacterScript.charContainer.isCrowded ||
 											currentCharacterScript.currentTargetIsUnderMinimumFirearmRange)
@@ -625,7 +625,7 @@ public partial class BattleControlScript : MonoBehaviour
 									{
 										int itemUseModeType = currentCharacterScript.selectedEquippedItemUseModeType;
 										int itemAPCost = currentCharacterScript.ReturnAPNeededForPassedItemUseMode(currentCharacterScript.selectedItem, currentCharacterScript.selectedEquippedItemUseMode);
-										float criticalChanceDead = currentCharacterScript.GetCriticalChance(potentialTarget, (int)ItemMaster.ItemType.RANGED);
+										float criticalChanceDead = currentCharacterScript.GetCriticalChance(potentialTarget, (int)Enums.charSkillsEnum.Firearms);
 
 										charInfoPanelScript.PopulateCharacterInfoPanel(potentialTarget.charContainer,
 										potentialTarget.currentTile.tilePhysicalPosition,
@@ -684,11 +684,11 @@ public partial class BattleControlScript : MonoBehaviour
 						}
 					}
 					// A character is using an item, like a medkit
-					else if (currentCharacterScript.selectedEquippedItemType == (int)ItemMaster.ItemType.ITEM)
+					else if (currentCharacterScript.selectedEquippedItemType == (int)Enums.itemTypeEnum.Equipment)
 					{
 						//Healing item
-						if (currentCharacterScript.selectedItem.equipmentSubType == (int)ItemMaster.ItemSubClassCode.DIRECT_HP_RESTORE ||
-							currentCharacterScript.selectedItem.equipmentSubType == (int)ItemMaster.ItemSubClassCode.APPLIED_DAMAGE_REDUCTION)
+						if (currentCharacterScript.selectedItem.equipmentSubType == (int)Enums.equipmentSubTypeEnum.Healing ||
+							currentCharacterScript.selectedItem.equipmentSubType == (int)Enums.equipmentSubTypeEnum.Buff)
 						{
 							//Update the player character's AP blocks
 							UpdatePlayerCharacterCurrentActionCost(currentCharacterScript.ReturnAPNeededForPassedItemUseMode(currentCharacterScript.selectedItem, currentCharacterScript.selectedEquippedItemUseMode));
@@ -713,12 +713,12 @@ public partial class BattleControlScript : MonoBehaviour
 					UpdatePlayerCharacterCurrentActionCost(0);
 
 					//Update the combat menus as needed
-					if (currentCharacterScript.selectedEquippedItemType == (int)ItemMaster.ItemType.RANGED)
+					if (currentCharacterScript.selectedEquippedItemType == (int)Enums.itemTypeEnum.Firearm)
 					{
 						// Turn off the Movement Target for an Animation Update
 						if (currentCharacterScript.isFiring == false && currentCharacterScript.isChangingWeapons == false)
 						{
-							if (currentCharacterScript.selectedItem.rangedWeaponClass != (int)ItemMaster.RangedWeaponClass.SHOTGUN ||
+							if (currentCharacterScript.selectedItem.rangedWeaponClass != (int)Enums.RangedWeaponClassEnum.Shotgun ||
 							   currentCharacterScript.isInShotgunFireMode != true)
 							{
 								currentCharacterScript.characterMovementScript.SetIsAimingAnimationParameter(false, 0.075f);
@@ -726,7 +726,7 @@ public partial class BattleControlScript : MonoBehaviour
 						}
 
 						//Only update AP when shotgun mode is inactive to cleanly get varying AP cost in between normal and spread.
-						if (currentCharacterScript.selectedItem.rangedWeaponClass == (int)ItemMaster.RangedWeaponClass.SHOTGUN &&
+						if (currentCharacterScript.selectedItem.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Shotgun &&
 							currentCharacterScript.isInShotgunFireMode == true)
 						{
 							//Update the player character's AP blocks

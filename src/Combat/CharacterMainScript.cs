@@ -183,7 +183,7 @@ public partial class CharacterMainScript : MonoBehaviour
 
                     if (isOverWatchAttack)
                     {
-                        if (selectedItem.rangedWeaponClass == Enums.RangedClass.shotgun)
+                        if (selectedItem.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Shotgun)
                         {
                             if (GameOptionsScript.playerLogEnabled)
                             {
@@ -261,7 +261,7 @@ public partial class CharacterMainScript : MonoBehaviour
         }
         else
         {
-            if (selectedItem.rangedWeaponClass == Enums.RangedClass.shotgun)
+            if (selectedItem.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Shotgun)
             {
                 coneOfFireScript.EnableShotgunFiringMode();
                 battleControlScript.uiManagerScript.apDisplayScript.HandleAPDisplay(selectedItem.useModes[selectedEquippedItemUseMode].apCost, 0, charContainer);
@@ -358,7 +358,7 @@ public partial class CharacterMainScript : MonoBehaviour
                             bool isMessageSent = false;
                             bool grazesLimbs = false;
 
-                            if (selectedItem.rangedWeaponClass == Enums.RangedClass.shotgun && charContainer.charPerkList[33])
+                            if (selectedItem.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Shotgun && charContainer.charPerkList[33])
                             {
                                 if (GameOptionsScript.playerLogEnabled)
                                 {
@@ -374,7 +374,7 @@ public partial class CharacterMainScript : MonoBehaviour
                                 }
                             }
 
-                            if (selectedItem.rangedWeaponClass == Enums.RangedClass.shotgun && charContainer.charPerkList[50]
+                            if (selectedItem.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Shotgun && charContainer.charPerkList[50]
                                 && battleControlScript.gameDataScript.CheckIfIntRollSucceeds(Enums.grazedLimbsStatusEffectChance))
                             {
                                 grazesLimbs = true;
@@ -384,14 +384,14 @@ public partial class CharacterMainScript : MonoBehaviour
                             if (combatModeIsLethal)
                             {
                                 multiTargetList[j].targetCharacterScript.ReduceHP(multiTargetList[j].damageList[i], Enums.LethalityPercent.forceLethal
-                                    , Enums.DamageTypes.projectile, null, multiTargetList[j].critHitList[i], this, false, Enums.RollTypes.field, false, false
+                                    , (int)Enums.armourDamageAndFacilityBonusTypeEnum.Firearm, null, multiTargetList[j].critHitList[i], this, false, Enums.RollTypes.field, false, false
                                     , isMessageSent);
                                 HandleHitByRangedFire(multiTargetList[j].targetCharacterScript, this, true);
                             }
                             else
                             {
                                 multiTargetList[j].targetCharacterScript.ReduceHP(multiTargetList[j].damageList[i], selectedItem.minimumLethality
-                                    , Enums.DamageTypes.projectile, null, multiTargetList[j].critHitList[i], this, false, Enums.RollTypes.field, false, false
+                                    , (int)Enums.armourDamageAndFacilityBonusTypeEnum.Firearm, null, multiTargetList[j].critHitList[i], this, false, Enums.RollTypes.field, false, false
                                     , isMessageSent);
 
                                 HandleHitByRangedFire(multiTargetList[j].targetCharacterScript, this, true);
@@ -457,7 +457,7 @@ public partial class CharacterMainScript : MonoBehaviour
                 yield return new WaitForSeconds(1.5f);
             }
 
-            if (selectedItem.rangedWeaponClass == Enums.RangedClass.shotgun)
+            if (selectedItem.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Shotgun)
             {
                 coneOfFireScript.InstantiateStrafeLocationMarkers();
             }
@@ -552,7 +552,7 @@ public partial class CharacterMainScript : MonoBehaviour
                 weaponListObjectScript.weaponSFXScript.PlayShootingSound(selectedItem.weaponAttackSoundInt);
                 StartCoroutine(battleControlScript.cameraControlScript.Shake(0.0f, 0.10f, 0.15f));
 
-                if (selectedItem.rangedWeaponClass != Enums.RangedClass.shotgun)
+                if (selectedItem.rangedWeaponClass != (int)Enums.RangedWeaponClassEnum.Shotgun)
                 {
                     battleControlScript.FireBulletAtLocation(characterMovementScript.weaponListObjectScript.currentBulletSpawnPoint.position
                         , targetScript.bodyTargetTransform.position, true, targetScript.characterID, true);
@@ -576,7 +576,7 @@ public partial class CharacterMainScript : MonoBehaviour
                 if (combatModeIsLethal)
                 {
                     targetScriptIn.ReduceHP(attackDamageList[i], Enums.LethalityPercent.forceLethal
-                            , Enums.DamageTypes.projectile, appliedStatusEffectsIn, thisAttackIsCritical, this, false, Enums.RollTypes.field
+                            , (int)Enums.armourDamageAndFacilityBonusTypeEnum.Firearm, appliedStatusEffectsIn, thisAttackIsCritical, this, false, Enums.RollTypes.field
                             , false, isTargettingBodyForMoreArmourDamageIn, false, isOverwatchAttackIn, false, false, isWeakSpotActive);
 
                     if (UnityEngine.Random.Range(0, 10) < battleDialogueChance)
@@ -589,7 +589,7 @@ public partial class CharacterMainScript : MonoBehaviour
                 else
                 {
                     targetScriptIn.ReduceHP(attackDamageList[i], selectedItem.minimumLethality
-                            , Enums.DamageTypes.projectile, appliedStatusEffectsIn, thisAttackIsCritical, this, false, Enums.RollTypes.field
+                            , (int)Enums.armourDamageAndFacilityBonusTypeEnum.Firearm, appliedStatusEffectsIn, thisAttackIsCritical, this, false, Enums.RollTypes.field
                             , false, isTargettingBodyForMoreArmourDamageIn, false, isOverwatchAttackIn, false, false, isWeakSpotActive);
 
                     if (UnityEngine.Random.Range(0, 10) < battleDialogueChance)
@@ -709,7 +709,7 @@ public partial class CharacterMainScript : MonoBehaviour
 
     public bool CheckIfAttackCostsAP(Item selectedItemIn)
     {
-        if (selectedItemIn.rangedWeaponClass == Enums.RangedClass.pistol || selectedItemIn.rangedWeaponClass == Enums.RangedClass.smg)
+        if (selectedItemIn.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Handgun || selectedItemIn.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.SMG)
         {
             if (charContainer.charPerkList[0])
             {

@@ -112,7 +112,7 @@ public class DebriefingManager : MonoBehaviour {
 
         //Duration
         //Mission Duration
-        durationText.text = Enums.missionTypeDurationInMinutes[(int)Enums.MissionType.Intel] + " minutes";
+        durationText.text = Enums.missionTypeDurationInMinutes[(int)Enums.MissionTypeEnums.Surveillance] + " minutes";
 
         //Gang Text
         HandleGangImage(thisTileScript, true, debriefingDataIn.gangDiscovered);
@@ -432,7 +432,7 @@ public class DebriefingManager : MonoBehaviour {
     {
         DebriefingBonusObjective debriefingBonusObjective = debriefingDataIn.debriefingBonusObjective;
 
-        if (debriefingDataIn.debriefingBonusObjective.bonusDebriefingType == (int)Enums.ObjectiveType.Escort)
+        if (debriefingDataIn.debriefingBonusObjective.bonusDebriefingType == (int)DebriefingBonusObjective.bonusDebriefingTypeEnum.Escort)
         {
             strategicObjectivesHeaderText.gameObject.SetActive(true);
             escortMissionPanel.SetActive(true);
@@ -453,7 +453,7 @@ public class DebriefingManager : MonoBehaviour {
                 escortCharacterImage.sprite = escortFailedSprite;
             }
         }
-        else if (debriefingDataIn.debriefingBonusObjective.bonusDebriefingType == (int)Enums.ObjectiveType.Stealth)
+        else if (debriefingDataIn.debriefingBonusObjective.bonusDebriefingType == (int)DebriefingBonusObjective.bonusDebriefingTypeEnum.PreventEnemiesFleeing)
         {
             strategicObjectivesHeaderText.gameObject.SetActive(true);
             preventEnemiesFleeingMissionPanel.SetActive(true);

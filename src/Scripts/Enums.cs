@@ -13,6 +13,10 @@ public class Enums : MonoBehaviour
         Toughness,
         StatPoint
     }
+    public static class Specialisation
+    {
+        public const int NoSpec = 0;
+    }
     public static List<string> districtLetters = new List<string>() { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J" };
 
     public static int maxCharLevel = 35; //31 stat and skill + 4 perks
@@ -157,7 +161,8 @@ public class Enums : MonoBehaviour
         RangedTwoHand,
         EquipmentHealing,
         Explosive,
-        FallbackAnimation
+        FallbackAnimation,
+        DMR
     }
 
     public enum contractorEnum
@@ -1305,5 +1310,137 @@ public class Enums : MonoBehaviour
     }
     #endregion
 
+    //perk ids (PerkDataScript): 2 Close Quarters Rifleman, 6 Close Quarters Sniper, 75 Linebacker
+    public enum Perk
+    {
+        Accurate = 2,
+        MachineGunner = 6,
+        Linebacker = 75
+    }
 
+    //perk ids (PerkDataScript): 4 Paramedic, 10 Tinkerer, 13 Read The Label, 47 Volatile, 67 Court Martial
+    public enum Perks
+    {
+        Paramedic = 4,
+        ArmorsmithSkills = 10,
+        ReadTheLabel = 13,
+        Volatile = 47,
+        CourtMartial = 67
+    }
+
+    //perk ids (PerkDataScript): 26 Fearsome Presence (the command radius perk; Terrifying Presence requires it), 58 Sniper
+    public enum PerkIndexes
+    {
+        Command = 26,
+        Sniper = 58
+    }
+
+    //perk ids (PerkDataScript): 73 Fan Out
+    public enum PerkList
+    {
+        FanOut = 73
+    }
+
+    //gangNumber values: the gang with more members per troop unit (gangMembersPerTroopUnit) fields more escapees
+    public static class gangTypes
+    {
+        public const int loyalists = (int)gangEnum.Mafia;
+        public const int neon = (int)gangEnum.ChurchOfNewWay;
+    }
+
+    //minLethalityIn of ReduceHP: lethal combat mode, as melee passes 100
+    public static class LethalityPercent
+    {
+        public const int forceLethal = 100;
+    }
+
+    //armourDamageLevelIn of ReduceHP for a firearm hit
+    public static class RollTypes
+    {
+        public const int field = (int)armourDamageLevel.Low;
+    }
+
+    //UIManagerScript.fontSize ("Options/FontSizeInt", GameOptionsScript): 0 is the normal size, 1 the large one
+    public enum FontType
+    {
+        Normal = 0
+    }
+
+    //CityMapTileScript.tileDifficulty: 1 low, 2 medium, 3 high (GetTileWealthLevelStringShort)
+    public static class TileSecurityLevel
+    {
+        public const int Upgraded = 2;
+        public const int HighSecurity = 3;
+    }
+
+    //GangMemberEquipmentLoadout values (GangDataScript loadouts): -3 marks an unused slot, a melee slot of -3 keeps the bare hands
+    public static class LoadoutBonus
+    {
+        public const int UseBareHands = -3;
+        public const int empty = -3;
+    }
+
+    //item id of the bare hands (ItemDataBase)
+    public static class Items
+    {
+        public const int BareHands = 0;
+    }
+
+    //loadout categories handed out by GangDataScript.GetGangCharacterItems (loadoutEquipmentEnum Melee to Healing)
+    public static int numberOfLoadouts = 6;
+
+    //audio source of MusicManagerSingle.FadeCurrentTrackImmediately: 0, as every other caller passes
+    public static class MissionType
+    {
+        public const int None = 0;
+    }
+
+    //dialogue effect types after dialogueEffectType.DropInventory (32) that DialogueManager.ApplyNodeEffect has no branch for (33 - 40, HeroMission1 = 40 in MissionDialogueDatabase)
+    public enum DialogueEffects
+    {
+        MoveRenkoUp3 = 33,
+        MoveRenkoUp2 = 34,
+        MoveRenkoForward2 = 35,
+        FinishMission = 36
+    }
+
+    public enum onNodeEffects
+    {
+        IncreasePlayerTurns = 37
+    }
+
+    public enum DialogueEffectsTypes
+    {
+        Weapon_Equip_Forced_Switch = 38
+    }
+
+    public static class DialogueEffectTypes
+    {
+        public const int Effect_AddAlly = 39;
+    }
+
+    //item ids (ItemDataBase): 70 Baton
+    public enum SpecialPlayerWeapon
+    {
+        VICTORYBATON = 70
+    }
+
+    //Protagonist: factionID of the player's nodes (factionEnum.Player); Hamilton, Detrich: gang specialisations of the required speakers (church Chaplain 1, mafia Enforcer 2)
+    public enum dialogueSpeakers
+    {
+        Protagonist = 0,
+        Hamilton = 1,
+        Detrich = 2
+    }
+
+    public enum maleCharacters
+    {
+        JackThompson
+    }
+
+    //minimumTeamSize of a DialogueAdvantageRequisite (the other options pass 1)
+    public enum advantageRequisiteType
+    {
+        OneWayChoice = 1
+    }
 }

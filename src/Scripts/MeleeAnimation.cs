@@ -44,7 +44,7 @@ public class KnockoutTimingPair
     // 2 = Heavy Impact
     // 3 = Knockout
 
-    public KnockoutTimingPair(string animationNameIn, int animationTypeIn, bool useIKIn, float timingOffsetIn, float animationDurationIn, List<int> tileClippingOffsetIn, bool doesNotClipIn)
+    public KnockoutTimingPair(string animationNameIn, int animationTypeIn, bool useIKIn, float timingOffsetIn, float animationDurationIn, List<int> tileClippingOffsetIn, bool doesNotClipIn = false)
     {
         animationName = animationNameIn;
         animationType = animationTypeIn;
@@ -88,8 +88,8 @@ public class MeleeAnimation
     // 3 = Knockout
 
     public MeleeAnimation(string animationNameIn, float impactTimeIn, int attackTypeIn, List<int> clockwiseFromTargetCompassClippingOffsetIn, List<AnimationTimingPair> evadeAnimationPairsIn,
-        List<AnimationTimingPair> impactAnimationPairsIn, List<AnimationTimingPair> heavyImpactAnimationPairsIn, List<KnockoutTimingPair> knockoutAnimationPairsIn, int hitlocationIn,
-        bool minimisesCoverClippingIn)
+        List<AnimationTimingPair> impactAnimationPairsIn, List<AnimationTimingPair> heavyImpactAnimationPairsIn, List<KnockoutTimingPair> knockoutAnimationPairsIn, int hitlocationIn = 0,
+        bool minimisesCoverClippingIn = false)
     {
         animationName = animationNameIn;
         impactTime = impactTimeIn;

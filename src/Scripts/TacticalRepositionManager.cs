@@ -389,7 +389,7 @@ public class TacticalRepositionManager : MonoBehaviour {
 
         BypassIconScript bypassIconScript = repositionIconObject.GetComponent<BypassIconScript>();
 
-        int bypassTiles = 1 + ((charContainer.charSkillList[(int)Enums.Skills.Bypass].finalSkillValue - 20) / 12);
+        int bypassTiles = 1 + ((charContainer.charSkillList[(int)Enums.charSkillsEnum.Bypass].finalSkillValue - 20) / 12);
         if (bypassTiles < 1) { bypassTiles = 1; }
         charContainer.numberOfBypassTiles = bypassTiles + bonusRepositionTiles + bonusRepositionTilesFromFanOut;
 

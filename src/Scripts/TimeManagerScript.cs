@@ -212,11 +212,11 @@ public class TimeManagerScript : MonoBehaviour {
 
         // Unlock journalist note in Newspaper.
         if (numberOfDaysPlayed == 2) {       
-            gameDataScript.diaryNewsDatabase.UnlockNewspaperEntry((int)Enums.NewspaperEntry.NE_GuardianEgh);
+            gameDataScript.diaryNewsDatabase.UnlockNewspaperEntry((int)DiaryAndNewspaperDatabase.NewpaperArticleEnums.GangInfightingNewspaper);
         }
 
         if (numberOfDaysPlayed == 4) {
-            gameDataScript.diaryNewsDatabase.UnlockDiaryEntry((int)Enums.DiaryEntry.DE_InvestigationThugs);
+            gameDataScript.diaryNewsDatabase.UnlockDiaryEntry((int)DiaryAndNewspaperDatabase.DiaryEntryEnum.FirstWeekComplete);
         }
 
         // Check if we should move to the next month.

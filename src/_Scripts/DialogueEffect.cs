@@ -64,7 +64,7 @@ public class DialogueEffect {
 	}
 	
 	public DialogueEffect(bool effectsCriminalTeamIn, bool applyEffectToSingleEnemyIn, 
-	                      int effectTypeIn, int statusEffectNumberIn, int numberAffectedOrIdIn){ // Used for the status effect case (type = 0)
+	                      int effectTypeIn = 0, int statusEffectNumberIn = 0, int numberAffectedOrIdIn = -1){ // Used for the status effect case (type = 0)
 		
 		if (effectTypeIn == 0){ // No longer used as status effect events can be applied by the following constructor.
 			effectsCriminalTeam = effectsCriminalTeamIn;

@@ -70,10 +70,10 @@ public List <int> meleeWeaponLevelModifiersByGang;
 
 		noAssignedTrait = new List<int>();
 		assignedFearTrait = new List<int>();
-		assignedFearTrait.Add(Enums.EnemyTraitType.Fear);
+		assignedFearTrait.Add((int)Enums.enemyTraitEnum.FearsomePresence);
 
 		assignedTerrorTrait = new List<int>();
-		assignedTerrorTrait.Add(Enums.EnemyTraitType.Terror);
+		assignedTerrorTrait.Add((int)Enums.enemyTraitEnum.TerrifyingPresence);
 
 		gangTraitsList = new List<List<List<int>>>();
 
@@ -1580,7 +1580,7 @@ public List <int> meleeWeaponLevelModifiersByGang;
 
 		newCharContainer.characterLevel =charLevelIn;
 
-		newCharContainer.faction = Enums.Faction.Gang;
+		newCharContainer.faction = (int)Enums.factionEnum.Criminal;
 
 		newCharContainer.isPlayerCharacter = false;
 
@@ -1670,7 +1670,7 @@ public List <int> meleeWeaponLevelModifiersByGang;
 			nerfCharacterIn);
 
 		//apply danger skill bonus
-		newCharContainer.charSkillList[Enums.MainSkill.CloseCombat].gainedSkillValue += dangerLevelMeleeSkillBonuses[dangerLevelIn];
+		newCharContainer.charSkillList[(int)Enums.charSkillsEnum.CloseCombat].gainedSkillValue += dangerLevelMeleeSkillBonuses[dangerLevelIn];
 
 		SetDifficultyMultipliers(newCharContainer);
 
@@ -1787,14 +1787,14 @@ public List <int> meleeWeaponLevelModifiersByGang;
 		//apply the -2 Strength and Constitution mod if its a nerf char
 		if(nerfCharacterIn)
 		{
-			if (gangCharContainerIn.charStatsList[Enums.Stats.Strength].baseStatValue > 2)
+			if (gangCharContainerIn.charStatsList[(int)Enums.charStatsEnum.Prowess].baseStatValue > 2)
 			{
-				gangCharContainerIn.charStatsList[Enums.Stats.Strength].baseStatValue -= 2;
+				gangCharContainerIn.charStatsList[(int)Enums.charStatsEnum.Prowess].baseStatValue -= 2;
 			}
 
-			if (gangCharContainerIn.charStatsList[Enums.Stats.Constitution].baseStatValue > 2)
+			if (gangCharContainerIn.charStatsList[(int)Enums.charStatsEnum.Toughness].baseStatValue > 2)
 			{
-				gangCharContainerIn.charStatsList[Enums.Stats.Constitution].baseStatValue -= 2;
+				gangCharContainerIn.charStatsList[(int)Enums.charStatsEnum.Toughness].baseStatValue -= 2;
 			}
 		}
 
@@ -1837,19 +1837,19 @@ public List <int> meleeWeaponLevelModifiersByGang;
 		//nerf char
 		if(nerfCharacterIn)
 		{
-			if (gangCharContainerIn.charSkillList[Enums.MainSkill.CloseCombat].gainedSkillValue > 5)
+			if (gangCharContainerIn.charSkillList[(int)Enums.charSkillsEnum.CloseCombat].gainedSkillValue > 5)
 			{
-				gangCharContainerIn.charSkillList[Enums.MainSkill.CloseCombat].gainedSkillValue -= 5;
+				gangCharContainerIn.charSkillList[(int)Enums.charSkillsEnum.CloseCombat].gainedSkillValue -= 5;
 			}
 
-			if (gangCharContainerIn.charSkillList[Enums.MainSkill.RangedCombat].gainedSkillValue > 5)
+			if (gangCharContainerIn.charSkillList[(int)Enums.charSkillsEnum.Firearms].gainedSkillValue > 5)
 			{
-				gangCharContainerIn.charSkillList[Enums.MainSkill.RangedCombat].gainedSkillValue -= 5;
+				gangCharContainerIn.charSkillList[(int)Enums.charSkillsEnum.Firearms].gainedSkillValue -= 5;
 			}
 
-			if (gangCharContainerIn.charSkillList[Enums.MainSkill.Defence].gainedSkillValue > 5)
+			if (gangCharContainerIn.charSkillList[(int)Enums.charSkillsEnum.Explosives].gainedSkillValue > 5)
 			{
-				gangCharContainerIn.charSkillList[Enums.MainSkill.Defence].gainedSkillValue -= 5;
+				gangCharContainerIn.charSkillList[(int)Enums.charSkillsEnum.Explosives].gainedSkillValue -= 5;
 			}
 		}
 		return gangCharContainerIn;
@@ -1982,23 +1982,23 @@ public List <int> meleeWeaponLevelModifiersByGang;
 	{
 		for (int i = 0; i < gangCharContainerIn.charSkillList.Count; i ++)
 		{
-			if (i == Enums.MainSkill.CloseCombat)
+			if (i == (int)Enums.charSkillsEnum.CloseCombat)
 			{
 				gangCharContainerIn.charSkillList[i].gainedSkillValue += gainedSkillToAddIn[0];
 			}
-			else if (i == Enums.MainSkill.RangedCombat)
+			else if (i == (int)Enums.charSkillsEnum.Firearms)
 			{
 				gangCharContainerIn.charSkillList[i].gainedSkillValue += gainedSkillToAddIn[1];
 			}
-			else if (i == Enums.MainSkill.Defence)
+			else if (i == (int)Enums.charSkillsEnum.Explosives)
 			{
 				gangCharContainerIn.charSkillList[i].gainedSkillValue += gainedSkillToAddIn[2];
 			}
-			else if (i == Enums.MainSkill.Computers)
+			else if (i == (int)Enums.charSkillsEnum.Medicine)
 			{
 				gangCharContainerIn.charSkillList[i].gainedSkillValue += gainedSkillToAddIn[3];
 			}
-			else if (i == Enums.MainSkill.Medical)
+			else if (i == (int)Enums.charSkillsEnum.Presence)
 			{
 				gangCharContainerIn.charSkillList[i].gainedSkillValue += gainedSkillToAddIn[4];
 			}
@@ -2111,7 +2111,7 @@ public List <int> meleeWeaponLevelModifiersByGang;
 		List <GangMemberEquipmentLoadout> investigatedLoadouts = GetGangMemberLoadout(gangNoIn, specialisationIn);
 		int selectedLoadoutIndex = 0;
 
-		if (specialisationIn == Enums.GangSpecialisation.BasicTroop)
+		if (specialisationIn == Enums.Specialisation.NoSpec)
 		{
 			if (gangNoIn == 1)
 			{
@@ -2230,7 +2230,7 @@ public List <int> meleeWeaponLevelModifiersByGang;
 
 		for (int i = 0; i < Enums.numberOfLoadouts; i ++)
 		{
-			if (i == Enums.Loadouts.Melee)
+			if (i == (int)Enums.loadoutEquipmentEnum.Melee)
 			{
 				int meleeLevelBonus = thisCharacterLoadoutIn.meleeWeapon;
 
@@ -2238,35 +2238,35 @@ public List <int> meleeWeaponLevelModifiersByGang;
 				{
 
 					int meleeWeaponLevel = characterEquipmentLevelIn + meleeLevelBonus + meleeWeaponLevelModifiersByGang[gangNoIn] + meleeEquipmentBonusLevelIn;
-					Item newMeleeItem = gameDataScript.itemDataBase.GetGangItemAtMaxLevel(Enums.Loadouts.Melee, meleeWeaponLevel, characterEquipmentLevelIn);
+					Item newMeleeItem = gameDataScript.itemDataBase.GetGangItemAtMaxLevel((int)Enums.loadoutEquipmentEnum.Melee, meleeWeaponLevel, characterEquipmentLevelIn);
 					if (newMeleeItem.itemID != 0)
 					{
-						returnList.Add(gameDataScript.itemDataBase.GetGangItemAtMaxLevel(Enums.Loadouts.Melee, meleeWeaponLevel, characterEquipmentLevelIn));
+						returnList.Add(gameDataScript.itemDataBase.GetGangItemAtMaxLevel((int)Enums.loadoutEquipmentEnum.Melee, meleeWeaponLevel, characterEquipmentLevelIn));
 					}
 				}
 			}
-			else if (i == Enums.Loadouts.FirearmsCloseRange)
+			else if (i == (int)Enums.loadoutEquipmentEnum.CloseRangeFirearm)
 			{
 				int firearmLevelBonus = thisCharacterLoadoutIn.closeCombatFirearm;
 				if (firearmLevelBonus != Enums.LoadoutBonus.empty)
 				{
 					int firearmLevel = characterEquipmentLevelIn + firearmLevelBonus;
-					if (firearmLevel >= Enums.minimumEquipmentLevelForLoadoutCategories[Enums.Loadouts.FirearmsCloseRange])
+					if (firearmLevel >= Enums.minimumEquipmentLevelForLoadoutCategories[(int)Enums.loadoutEquipmentEnum.CloseRangeFirearm])
 					{
-						Item newFirearmItem = gameDataScript.itemDataBase.GetGangItemAtMaxLevel(Enums.Loadouts.FirearmsCloseRange, firearmLevel, characterEquipmentLevelIn);
+						Item newFirearmItem = gameDataScript.itemDataBase.GetGangItemAtMaxLevel((int)Enums.loadoutEquipmentEnum.CloseRangeFirearm, firearmLevel, characterEquipmentLevelIn);
 						if (newFirearmItem.itemID != 0)
 						{
-							returnList.Add(gameDataScript.itemDataBase.GetGangItemAtMaxLevel(Enums.Loadouts.FirearmsCloseRange, firearmLevel, characterEquipmentLevelIn));
+							returnList.Add(gameDataScript.itemDataBase.GetGangItemAtMaxLevel((int)Enums.loadoutEquipmentEnum.CloseRangeFirearm, firearmLevel, characterEquipmentLevelIn));
 						}
 					}
 					else
 					{
 						Debug.Log ("GangDataScript.GetGangCharacterItems. Insufficient equipment level for close range firearms. Attempting to replace with medium range");
-						if (firearmLevelBonus >= Enums.minimumEquipmentLevelForLoadoutCategories[Enums.Loadouts.FirearmsGeneralUse])
+						if (firearmLevelBonus >= Enums.minimumEquipmentLevelForLoadoutCategories[(int)Enums.loadoutEquipmentEnum.MediumRangeFirearm])
 						{
 							Debug.Log ("GangDataScript.GetGangCharacterItems. Replace close range firearm with medium range");
 							Item newFirearmItem = gameDataScript.itemDataBase.GetGangItemAtMaxLevel
-								(Enums.Loadouts.FirearmsGeneralUse, firearmLevel, characterEquipmentLevelIn);
+								((int)Enums.loadoutEquipmentEnum.MediumRangeFirearm, firearmLevel, characterEquipmentLevelIn);
 							if (newFirearmItem.itemID != 0)
 							{
 								returnList.Add(newFirearmItem);
@@ -2276,28 +2276,28 @@ public List <int> meleeWeaponLevelModifiersByGang;
 					}
 				}
 			}
-			else if (i == Enums.Loadouts.FirearmsGeneralUse)
+			else if (i == (int)Enums.loadoutEquipmentEnum.MediumRangeFirearm)
 			{
 				int firearmLevelBonus = thisCharacterLoadoutIn.generalFirearm;
 				if (firearmLevelBonus != Enums.LoadoutBonus.empty)
 				{
 					int firearmLevel = characterEquipmentLevelIn + firearmLevelBonus;
-					Item newFirearmItem = gameDataScript.itemDataBase.GetGangItemAtMaxLevel(Enums.Loadouts.FirearmsGeneralUse, firearmLevel, characterEquipmentLevelIn);
+					Item newFirearmItem = gameDataScript.itemDataBase.GetGangItemAtMaxLevel((int)Enums.loadoutEquipmentEnum.MediumRangeFirearm, firearmLevel, characterEquipmentLevelIn);
 					if (newFirearmItem.itemID != 0)
 					{
 						returnList.Add(newFirearmItem);
 					}
 				}
 			}
-			else if (i == Enums.Loadouts.FirearmsLongRange)
+			else if (i == (int)Enums.loadoutEquipmentEnum.LongRangeFirearm)
 			{
 				int firearmLevelBonus = thisCharacterLoadoutIn.longRangeFirearm;
 				if (firearmLevelBonus != Enums.LoadoutBonus.empty)
 				{
 					int firearmLevel = characterEquipmentLevelIn + firearmLevelBonus;
-					if (firearmLevel >= Enums.minimumEquipmentLevelForLoadoutCategories[Enums.Loadouts.FirearmsLongRange])
+					if (firearmLevel >= Enums.minimumEquipmentLevelForLoadoutCategories[(int)Enums.loadoutEquipmentEnum.LongRangeFirearm])
 					{
-						Item newFirearmItem = gameDataScript.itemDataBase.GetGangItemAtMaxLevel(Enums.Loadouts.FirearmsLongRange, firearmLevel, characterEquipmentLevelIn);
+						Item newFirearmItem = gameDataScript.itemDataBase.GetGangItemAtMaxLevel((int)Enums.loadoutEquipmentEnum.LongRangeFirearm, firearmLevel, characterEquipmentLevelIn);
 						if (newFirearmItem.itemID != 0)
 						{
 							returnList.Add(newFirearmItem);
@@ -2307,11 +2307,11 @@ public List <int> meleeWeaponLevelModifiersByGang;
 					{
 						Debug.Log ("GangDataScript.GetGangCharacterItems. Insufficient equipment level for long range firearms (" + firearmLevelBonus + 
 							") . Attempting to replace with medium range");
-						if (firearmLevel >= Enums.minimumEquipmentLevelForLoadoutCategories[Enums.Loadouts.FirearmsGeneralUse])
+						if (firearmLevel >= Enums.minimumEquipmentLevelForLoadoutCategories[(int)Enums.loadoutEquipmentEnum.MediumRangeFirearm])
 						{
 							Debug.Log ("GangDataScript.GetGangCharacterItems. Replaced long range firearm with medium range");
 							Item newFirearmItem = gameDataScript.itemDataBase.GetGangItemAtMaxLevel
-								(Enums.Loadouts.FirearmsGeneralUse, firearmLevel, characterEquipmentLevelIn);
+								((int)Enums.loadoutEquipmentEnum.MediumRangeFirearm, firearmLevel, characterEquipmentLevelIn);
 							if (newFirearmItem.itemID != 0)
 							{
 								returnList.Add(newFirearmItem);
@@ -2320,27 +2320,27 @@ public List <int> meleeWeaponLevelModifiersByGang;
 					}
 				}
 			}
-			else if (i == Enums.Loadouts.ExplosivesRanged)
+			else if (i == (int)Enums.loadoutEquipmentEnum.Explosives)
 			{
 				int explosiveCount = thisCharacterLoadoutIn.explosivesCount;
 				if (explosiveCount != Enums.LoadoutBonus.empty)
 				{
 					int explosiveLevel = characterEquipmentLevelIn + thisCharacterLoadoutIn.explosivesLevel;
 					Item newFirearmItem = gameDataScript.itemDataBase.GetGangItemAtMaxLevel
-						(Enums.Loadouts.ExplosivesRanged, explosiveLevel, explosiveCount);
+						((int)Enums.loadoutEquipmentEnum.Explosives, explosiveLevel, explosiveCount);
 					if (newFirearmItem.itemID != 0)
 					{
 						returnList.Add(newFirearmItem);
 					}
 				}
 			}
-			else if (i == Enums.Loadouts.Healing)
+			else if (i == (int)Enums.loadoutEquipmentEnum.Healing)
 			{
 				int healingCount = thisCharacterLoadoutIn.healingCount;
 				if (healingCount != Enums.LoadoutBonus.empty)
 				{
 					returnList.Add(gameDataScript.itemDataBase.GetGangItemAtMaxLevel
-						(Enums.Loadouts.Healing, characterEquipmentLevelIn + gangList[gangNoIn].globalMedkitBonus, healingCount));
+						((int)Enums.loadoutEquipmentEnum.Healing, characterEquipmentLevelIn + gangList[gangNoIn].globalMedkitBonus, healingCount));
 				}
 			}
 		}

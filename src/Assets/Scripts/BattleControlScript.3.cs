@@ -765,7 +765,7 @@ public partial class BattleControlScript : MonoBehaviour {
         // Set up main dialogue background visibility etc...
 
         // If this is an area scene, it is not set up as a combat scene dialogue...
-        if(currentLevelMissionData.missionType == Enums.MissionType.AreaScene)
+        if(currentLevelMissionData.missionType == (int)Enums.MissionTypeEnums.NonCombat)
         {
             dialogueManager.SetAsCombatSceneDialogue(false);
         }
@@ -869,7 +869,7 @@ public partial class BattleControlScript : MonoBehaviour {
 
         mouseTrackerScript.InitialiseMouseTracker();
 
-        if(currentLevelMissionData.missionType == Enums.MissionType.AreaScene)
+        if(currentLevelMissionData.missionType == (int)Enums.MissionTypeEnums.NonCombat)
         {
             StartCoroutine(uiManagerScript.HandleLeaveAreaButtonPress());
         }

@@ -225,7 +225,7 @@ public partial class BattleControlScript : MonoBehaviour
 		bulletTrail.SetPosition(1, endPos);
 		
 	}
-	public Vector3 FireBulletAtLocation(Vector3 startPos, Vector3 endPos, bool bulletHitsIn, int targetCharacterOrEnvObjectIDIn, bool aimedAtCharacterIn)
+	public Vector3 FireBulletAtLocation(Vector3 startPos, Vector3 endPos, bool bulletHitsIn, int targetCharacterOrEnvObjectIDIn, bool aimedAtCharacterIn = false)
     {
 		Vector3 adjustedBulletDirection;
 		adjustedBulletDirection = endPos - startPos;

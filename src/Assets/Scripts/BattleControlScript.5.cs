@@ -38,7 +38,7 @@ public partial class BattleControlScript : MonoBehaviour
 
 	}
 
-	public List<Vector2> GetSurroundingTiles(Vector2 centreTile, int range, bool includeUnwalkable, bool includeOccupied, bool includeSelf, bool includeNoLOS )
+	public List<Vector2> GetSurroundingTiles(Vector2 centreTile, int range, bool includeUnwalkable, bool includeOccupied, bool includeSelf = false, bool includeNoLOS = true)
 	{
 		int xPos = (int)centreTile.x; //store x/y doubles as ints for easy for loop use. Only used for scanning the map and returning a list of positions, doesn't need to be doubles
 		int yPos = (int)centreTile.y;

@@ -1518,7 +1518,7 @@ public class CharacterContainer
         characterMainScript.characterMovementScript.SetParalysedAnimationParameter(false);
     }
 
-    public void ApplyHamstrungStatusEffect(float delayIn, bool applyHeavyVariantIn)
+    public void ApplyHamstrungStatusEffect(float delayIn, bool applyHeavyVariantIn = false)
     {
         if(isHamstrung == false)
         {
@@ -1552,7 +1552,7 @@ public class CharacterContainer
         CreateStatusEffectNotification("Hamstrung!", false, delayIn);
     }
 
-    public void ApplyShakyHandsStatusEffect(float delayIn, bool applyHeavyVariantIn)
+    public void ApplyShakyHandsStatusEffect(float delayIn, bool applyHeavyVariantIn = false)
     {
         if(hasShakyHands == false)
         {

@@ -491,7 +491,7 @@ public partial class CharacterMainScript : MonoBehaviour
 
 
     }
-    public int CheckIfCrowded(Item thisRangedWeaponIn, Vector2 tilePositionIn, bool setCrowdedBool, bool enableStatusEffectIcon)
+    public int CheckIfCrowded(Item thisRangedWeaponIn, Vector2 tilePositionIn, bool setCrowdedBool = false, bool enableStatusEffectIcon = false)
     {
         if (!charContainer.isPlayerControlled && characterAIScript.hasRangedWeapon == false)
         {

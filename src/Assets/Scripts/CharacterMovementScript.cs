@@ -94,8 +94,8 @@ public class CharacterMovementScript : MonoBehaviour {
 	void Awake () {
 
 		GetReferences();
-		defaultFightStance = (int)CharAnimType.RANGED_1H;
-		animator.SetInteger("defaultFightStance", (int)CharAnimType.RANGED_1H);
+		defaultFightStance = (int)Enums.animationTypeEnum.RangedOneHand;
+		animator.SetInteger("defaultFightStance", (int)Enums.animationTypeEnum.RangedOneHand);
 
 		attackSFXSource = gameObject.AddComponent<AudioSource>(); //Add a combat sound component
 		footstepSFXSource = gameObject.AddComponent<AudioSource>();
@@ -176,8 +176,8 @@ public class CharacterMovementScript : MonoBehaviour {
 	                        TileScript destinationTile, 
 	                        bool isStrafingToOriginIn, 
 	                        CharacterMainScript targetScriptIn, 
-	                        int itemUseModeIn,
-	                        bool isTargettedShotIn, 
+	                        int itemUseModeIn = -1,
+	                        bool isTargettedShotIn = false, 
 	                        float cthModifierIn = 1, 
 	                        float damageModifierIn = 1, 
 	                        int statusEffectPosIn = -1,
@@ -298,7 +298,7 @@ public class CharacterMovementScript : MonoBehaviour {
 		           " strafe direction X: " + strafeDirectionX + 
 		           " strafe direction y: " + strafeDirectionY);
 
-		if (characterMainScript.coverLevelNorth == (int)CoverLevels.FULL) {
+		if (characterMainScript.coverLevelNorth == (int)Enums.coverLevelEnums.fullCover) {
 			
 			Debug.Log ("CharacterMovementScript.DetermineStrafeAnimationDirection. North facing cover, strafe x: " + strafeDirectionX);
 			//COVER IS NORTH
@@ -309,7 +309,7 @@ public class CharacterMovementScript : MonoBehaviour {
 				return true;
 			}
 
-		} else if (characterMainScript.coverLevelSouth == (int)CoverLevels.FULL) {
+		} else if (characterMainScript.coverLevelSouth == (int)Enums.coverLevelEnums.fullCover) {
 
 			Debug.Log ("CharacterMovementScript.DetermineStrafeAnimationDirection. South facing cover, strafe x: " + strafeDirectionX);
 			
@@ -319,7 +319,7 @@ public class CharacterMovementScript : MonoBehaviour {
 				return true;			
 			}
 
-		} else if (characterMainScript.coverLevelEast == (int)CoverLevels.FULL) {
+		} else if (characterMainScript.coverLevelEast == (int)Enums.coverLevelEnums.fullCover) {
 		
 			if (strafeDirectionY > 0) {
 				return true;			
@@ -478,7 +478,7 @@ public class CharacterMovementScript : MonoBehaviour {
 		//Check AOO here to see if any character attacks this character
 		if (battleControlScript.overwatchManager.CheckIfMovementCausesAttackOfOpportunity (characterMainScript) > 0) {
 			battleControlScript.overwatchManager.SetAOOBeingResolvedState(true);
-			StartCoroutine(battleControlScript.overwatchManager.StartNextAttackOfOpportunity(0.5f, (int)OverwatchAttackType.ATTACK_OF_OPPORTUNITY));
+			StartCoroutine(battleControlScript.overwatchManager.StartNextAttackOfOpportunity(0.5f, (int)OverwatchManager.aooTypeEnum.movement));
 		} else {
 			//Safe to move
 			StartMovement();
@@ -598,7 +598,7 @@ public class CharacterMovementScript : MonoBehaviour {
 
 
 				//Check if character is a fleeing AI character
-				if(characterMainScript.charContainer.faction == (int)CharacterFactions.CORPORATE && characterAIScript.isFleeing){
+				if(characterMainScript.charContainer.faction == (int)Enums.factionEnum.Criminal && characterAIScript.isFleeing){
 					if(characterMainScript.currentTile.tileGridPosition == characterAIScript.fleeDestinationTileScript.tileGridPosition){
 						Debug.Log("CharacterMovementScript.HandleEndOfMovement. Character has reached flee point.");
 						characterAIScript.RemoveFleeingCharacterFromPlay();
@@ -810,28 +810,28 @@ public class CharacterMovementScript : MonoBehaviour {
 		int returnInt = -1;
 		
 		
-		if (characterMainScript.coverLevelNorth > (int)CoverLevels.NONE && characterMainScript.coverLevelNorth < (int)CoverLevels.FULL) {//has cover to the North, NORTH WALL
+		if (characterMainScript.coverLevelNorth > (int)Enums.coverLevelEnums.noCoverStanding && characterMainScript.coverLevelNorth < (int)Enums.coverLevelEnums.fullCover) {//has cover to the North, NORTH WALL
 			returnInt = (int)CoverRotationDirections.NORTH_COVER;
 			return returnInt;
-		} else if (characterMainScript.coverLevelEast > (int)CoverLevels.NONE && characterMainScript.coverLevelEast < (int)CoverLevels.FULL) {//has cover to the East wall
+		} else if (characterMainScript.coverLevelEast > (int)Enums.coverLevelEnums.noCoverStanding && characterMainScript.coverLevelEast < (int)Enums.coverLevelEnums.fullCover) {//has cover to the East wall
 			returnInt = (int)CoverRotationDirections.EAST_COVER;
 			return returnInt;
-		} else if (characterMainScript.coverLevelSouth > (int)CoverLevels.NONE && characterMainScript.coverLevelSouth < (int)CoverLevels.FULL) {//has cover to the South wall
+		} else if (characterMainScript.coverLevelSouth > (int)Enums.coverLevelEnums.noCoverStanding && characterMainScript.coverLevelSouth < (int)Enums.coverLevelEnums.fullCover) {//has cover to the South wall
 			returnInt = (int)CoverRotationDirections.SOUTH_COVER;
 			return returnInt;
-		} else if (characterMainScript.coverLevelWest > (int)CoverLevels.NONE && characterMainScript.coverLevelWest < (int)CoverLevels.FULL) {//has cover to the West
+		} else if (characterMainScript.coverLevelWest > (int)Enums.coverLevelEnums.noCoverStanding && characterMainScript.coverLevelWest < (int)Enums.coverLevelEnums.fullCover) {//has cover to the West
 			returnInt = (int)CoverRotationDirections.WEST_COVER;
 			return returnInt;
-		} else if (characterMainScript.coverLevelNorth == (int)CoverLevels.FULL) { //FULL COVER IN NORTH WALL
+		} else if (characterMainScript.coverLevelNorth == (int)Enums.coverLevelEnums.fullCover) { //FULL COVER IN NORTH WALL
 			returnInt = (int)CoverRotationDirections.NORTH_COVER;
 			return returnInt;
-		} else if (characterMainScript.coverLevelEast == (int)CoverLevels.FULL) { //FULL COVER IN EAST WALL
+		} else if (characterMainScript.coverLevelEast == (int)Enums.coverLevelEnums.fullCover) { //FULL COVER IN EAST WALL
             returnInt = (int)CoverRotationDirections.EAST_COVER;
 			return returnInt;
-		} else if (characterMainScript.coverLevelSouth == (int)CoverLevels.FULL) { //FULL COVER IN SOUTH WALL
+		} else if (characterMainScript.coverLevelSouth == (int)Enums.coverLevelEnums.fullCover) { //FULL COVER IN SOUTH WALL
             returnInt = (int)CoverRotationDirections.SOUTH_COVER;
 			return returnInt;
-		} else if (characterMainScript.coverLevelWest == (int)CoverLevels.FULL) { //FULL COVER IN WEST WALL
+		} else if (characterMainScript.coverLevelWest == (int)Enums.coverLevelEnums.fullCover) { //FULL COVER IN WEST WALL
             returnInt = (int)CoverRotationDirections.WEST_COVER;
 			return returnInt;
 		}
@@ -965,18 +965,18 @@ public class CharacterMovementScript : MonoBehaviour {
 		StartCoroutine (PlayFootSteps (0, 0, characterMainScript.selectedEquippedItemAnimationType, 0.2f));
 
 		//Set animator speed in animator parameter based on weapon being used
-		if (characterMainScript.selectedEquippedItemAnimationType == (int)CharAnimType.RANGED_1H) {
+		if (characterMainScript.selectedEquippedItemAnimationType == (int)Enums.animationTypeEnum.RangedOneHand) {
 			SetWalkAnimationParameter (1f);
-		}	else if (characterMainScript.selectedEquippedItemAnimationType == (int)CharAnimType.RANGED_2H) {
+		}	else if (characterMainScript.selectedEquippedItemAnimationType == (int)Enums.animationTypeEnum.RangedTwoHand) {
 			SetWalkAnimationParameter (1f);
-		}	else if (characterMainScript.selectedEquippedItemAnimationType == (int)CharAnimType.MELEE_1H) {
+		}	else if (characterMainScript.selectedEquippedItemAnimationType == (int)Enums.animationTypeEnum.MeleeOneHandSwing) {
 			SetWalkAnimationParameter (1f);
-		} else if (characterMainScript.selectedEquippedItemAnimationType == (int)CharAnimType.UNARMED) {
+		} else if (characterMainScript.selectedEquippedItemAnimationType == (int)Enums.animationTypeEnum.Unarmed) {
 			SetWalkAnimationParameter (1f);
-		} else if (characterMainScript.selectedEquippedItemAnimationType == (int)CharAnimType.MELEE_2H) {
+		} else if (characterMainScript.selectedEquippedItemAnimationType == (int)Enums.animationTypeEnum.MeleeTwoHandSwing) {
 			SetWalkAnimationParameter (1f);
 			ikScript.DisableIK();
-		} else if (characterMainScript.selectedEquippedItemAnimationType == (int)CharAnimType.DMR) {
+		} else if (characterMainScript.selectedEquippedItemAnimationType == (int)Enums.animationTypeEnum.DMR) {
 			SetWalkAnimationParameter (1f);
 		}
 	}
@@ -1031,7 +1031,7 @@ public class CharacterMovementScript : MonoBehaviour {
 		animator.CrossFade(thisMeleeAnimation.animationName, 0.075f);
 
 		//Wait until melee attack impact time if not a one off kick attack
-		if (thisMeleeAnimation.attackType != (int)CharMeleeAttackTypes.ENVIRONMENT_TARGET_KICK) {
+		if (thisMeleeAnimation.attackType != (int)MeleeAnimationData.meleeSFXType.kick) {
 			yield return new WaitForSeconds (0.25f);
 		}
 
@@ -1147,7 +1147,7 @@ public class CharacterMovementScript : MonoBehaviour {
 	}
 
 	public void AnimateRangedAttack(int animationTypeIn, float animatorCoverLevel){
-		if (animationTypeIn == (int)CharAnimType.RANGED_1H) {
+		if (animationTypeIn == (int)Enums.animationTypeEnum.RangedOneHand) {
 			if(animatorCoverLevel == 1){
 				animator.CrossFade("Fire[Pistol_IP]", 0.02f);
 			}
@@ -1160,9 +1160,9 @@ public class CharacterMovementScript : MonoBehaviour {
 
 	public void AnimateRangedHit(){
 
-		if (characterMainScript.selectedEquippedItemAnimationType == (int)CharAnimType.UNARMED) {
+		if (characterMainScript.selectedEquippedItemAnimationType == (int)Enums.animationTypeEnum.Unarmed) {
 				animator.CrossFade ("Impacts.WI Front Back", 0.1f); //For now, one animation for any hit				
-		} else if (characterMainScript.selectedEquippedItemAnimationType == (int)CharAnimType.RANGED_1H) {			
+		} else if (characterMainScript.selectedEquippedItemAnimationType == (int)Enums.animationTypeEnum.RangedOneHand) {			
 			animator.CrossFade ("BulletImpacts.Head_Impact[Pistol]", 0.1f); //For now, one animation for any hit
 		}
 		
@@ -1170,9 +1170,9 @@ public class CharacterMovementScript : MonoBehaviour {
 
 	public void AnimateReload(Item weaponIn){
 
-		if (weaponIn.animationType == (int)CharAnimType.RANGED_1H) {
+		if (weaponIn.animationType == (int)Enums.animationTypeEnum.RangedOneHand) {
 			animator.CrossFade ("Pistol.PistolReload2", 0.05f);
-		}else if (weaponIn.animationType == (int)CharAnimType.RANGED_2H) {
+		}else if (weaponIn.animationType == (int)Enums.animationTypeEnum.RangedTwoHand) {
 			animator.CrossFade ("Rifle.RifleReload", 0.05f);
 		}	
 	}
@@ -1209,10 +1209,10 @@ public class CharacterMovementScript : MonoBehaviour {
 
 	public IEnumerator AnimateEquipmentChange(int lastEquipmentTypeIn, int currentEquipmentTypeIn, int weaponListPositionIn){
 
-		if (lastEquipmentTypeIn != (int)WeaponTypes.NONE) { //No equipment
+		if (lastEquipmentTypeIn != (int)Enums.animationTypeEnum.Unarmed) { //No equipment
 			switch(lastEquipmentTypeIn) {
 				
-			case ((int)WeaponTypes.MELEE_TWO_HANDED):
+			case ((int)Enums.animationTypeEnum.MeleeTwoHandSwing):
 				AnimateTwoHandedMeleeHolster();
 				ikScript.DisableIK();
 				if(characterMainScript.charContainer.isPlayerControlled){
@@ -1227,7 +1227,7 @@ public class CharacterMovementScript : MonoBehaviour {
 				
 				break;
 				
-			case ((int)WeaponTypes.MELEE_ONE_HANDED): //Removing melee one hand
+			case ((int)Enums.animationTypeEnum.MeleeOneHandSwing): //Removing melee one hand
 				AnimateOneHandedMeleeHolster();
 				if(characterMainScript.charContainer.isPlayerControlled){
 					battleControlScript.DisablePlayerInputForSeconds(1f);
@@ -1241,7 +1241,7 @@ public class CharacterMovementScript : MonoBehaviour {
 				
 				break;
 				
-			case ((int)WeaponTypes.RANGED_ONE_HANDED): //Removing ranged one hand
+			case ((int)Enums.animationTypeEnum.RangedOneHand): //Removing ranged one hand
 				AnimatePistolHolster();
 				if(characterMainScript.charContainer.isPlayerControlled){
 					battleControlScript.DisablePlayerInputForSeconds(0.9f);
@@ -1254,7 +1254,7 @@ public class CharacterMovementScript : MonoBehaviour {
 				weaponListObjectScript.DeactivateAllWeaponObjects();
 				break;
 				
-			case ((int)WeaponTypes.RANGED_TWO_HANDED): //Removing ranged two hand
+			case ((int)Enums.animationTypeEnum.RangedTwoHand): //Removing ranged two hand
 				if(characterMainScript.charContainer.isPlayerControlled){
 					battleControlScript.DisablePlayerInputForSeconds(1.3f);
 				}
@@ -1271,7 +1271,7 @@ public class CharacterMovementScript : MonoBehaviour {
 				break;
 				
 				
-			case ((int)WeaponTypes.THROWN_SPECIAL): //Lethal grenade
+			case ((int)Enums.animationTypeEnum.Explosive): //Lethal grenade
 
 				AnimateThrownWeaponHolster();
 				if(characterMainScript.charContainer.isPlayerControlled){
@@ -1287,7 +1287,7 @@ public class CharacterMovementScript : MonoBehaviour {
 				yield return new WaitForSeconds (1.3f);
 				break;
 
-			case ((int)WeaponTypes.HEALING):
+			case ((int)Enums.animationTypeEnum.EquipmentHealing):
 				
 				AnimateThrownWeaponHolster();
 				break;
@@ -1299,9 +1299,9 @@ public class CharacterMovementScript : MonoBehaviour {
 
 				
 				
-		if (currentEquipmentTypeIn != (int)WeaponTypes.NONE) { //No equipment
+		if (currentEquipmentTypeIn != (int)Enums.animationTypeEnum.Unarmed) { //No equipment
 			switch(currentEquipmentTypeIn) {
-			case ((int)WeaponTypes.MELEE_TWO_HANDED):
+			case ((int)Enums.animationTypeEnum.MeleeTwoHandSwing):
 				AnimateTwoHandedMeleeDraw();
 
 				if(characterMainScript.charContainer.isPlayerControlled){
@@ -1323,7 +1323,7 @@ public class CharacterMovementScript : MonoBehaviour {
 				StartCoroutine(battleControlScript.mouseTrackerScript.RefreshInput(0.25f));
 				break;
 				
-			case ((int)WeaponTypes.MELEE_ONE_HANDED): //Drawing melee one hand
+			case ((int)Enums.animationTypeEnum.MeleeOneHandSwing): //Drawing melee one hand
 				AnimateOneHandedMeleeDraw();
 				
 				if(characterMainScript.charContainer.isPlayerControlled){
@@ -1344,7 +1344,7 @@ public class CharacterMovementScript : MonoBehaviour {
 				StartCoroutine(battleControlScript.mouseTrackerScript.RefreshInput(0.25f));
 				break;
 
-			case ((int)WeaponTypes.RANGED_ONE_HANDED): //Drawing ranged one hand
+			case ((int)Enums.animationTypeEnum.RangedOneHand): //Drawing ranged one hand
 				AnimatePistolDraw(weaponListPositionIn);
 				
 				if(characterMainScript.charContainer.isPlayerControlled){
@@ -1370,7 +1370,7 @@ public class CharacterMovementScript : MonoBehaviour {
 				StartCoroutine(battleControlScript.mouseTrackerScript.RefreshInput(0.01f));
 				break;
 				
-			case ((int)WeaponTypes.RANGED_TWO_HANDED):
+			case ((int)Enums.animationTypeEnum.RangedTwoHand):
 				AnimateRifleDraw(weaponListPositionIn);
 				if(characterMainScript.charContainer.isPlayerControlled){
 					battleControlScript.DisablePlayerInputForSeconds(1.3f);
@@ -1398,7 +1398,7 @@ public class CharacterMovementScript : MonoBehaviour {
 
 				
 				
-			case ((int)WeaponTypes.THROWN_SPECIAL): //Lethal grenade
+			case ((int)Enums.animationTypeEnum.Explosive): //Lethal grenade
 
 				AnimateThrownWeaponDraw(weaponListPositionIn);
 				if(characterMainScript.charContainer.isPlayerControlled){
@@ -1415,7 +1415,7 @@ public class CharacterMovementScript : MonoBehaviour {
 				StartCoroutine(battleControlScript.mouseTrackerScript.RefreshInput(0.1f));
 				break;
 
-			case ((int)WeaponTypes.HEALING):
+			case ((int)Enums.animationTypeEnum.EquipmentHealing):
 				Debug.Log("CharacterMovementScript.AnimateEquipmentChange. Using healing equipment ");
 				//Activate weapon gameobject
 				weaponListObjectScript.ActivateWeaponGameobject(weaponListPositionIn,
@@ -1527,4 +1527,20 @@ public class CharacterMovementScript : MonoBehaviour {
 		
 	}
 	#endregion
+
+	//returned by GetCoverRotationDirection (-1 = no cover); same order as the north, east, south, west cover levels
+	public enum CoverRotationDirections
+	{
+		NORTH_COVER,
+		EAST_COVER,
+		SOUTH_COVER,
+		WEST_COVER
+	}
+
+	//no melee animation in MeleeAnimationData is a side step (attackType keys 0-4) and no weapon damage type is a left arm hit (Enums.damageTypeEnum 0-3)
+	public enum MeleeAttackTypes
+	{
+		SIDE_STEP = 5,
+		LEFT_ARM = 6
+	}
 }

@@ -12,9 +12,9 @@ public class SlideData
     public bool useDarkMaterial;
     public bool rainState;
 
-    public SlideData (string slideTextIn, float slideDurationIn, Texture slideImageIn,
-        string slideVoiceLocationIn, AudioClip slideSFXIn,
-        float slideSFXPlayTimeIn, bool useDarkMaterialIn, bool rainStateIn = true)
+    public SlideData (string slideTextIn, float slideDurationIn, Texture slideImageIn = null,
+        string slideVoiceLocationIn = null, AudioClip slideSFXIn = null,
+        float slideSFXPlayTimeIn = -1, bool useDarkMaterialIn = false, bool rainStateIn = true)
     {
         slideText = slideTextIn;
         slideDuration = slideDurationIn;
@@ -40,6 +40,14 @@ public class SlideData
         slideSFXPlayTime = slideSFXPlayTimeIn;
         additionalActionNumber = additionalActionNoIn;
         useDarkMaterial = useDarkMaterialIn;
+    }
+
+    // constructor for slides that name their additional action by CutsceneManager.AdditionalCutSceneActions
+    public SlideData(string slideTextIn, float slideDurationIn, Texture slideImageIn,
+        string slideVoiceLocationIn, AudioClip slideSFXIn,
+        float slideSFXPlayTimeIn, bool useDarkMaterialIn, CutsceneManager.AdditionalCutSceneActions additionalActionIn, bool rainStateIn = true)
+        : this(slideTextIn, slideDurationIn, slideImageIn, slideVoiceLocationIn, slideSFXIn, slideSFXPlayTimeIn, useDarkMaterialIn, (int)additionalActionIn, rainStateIn)
+    {
     }
 
 }

@@ -413,13 +413,13 @@ public class InjuryDataScript : MonoBehaviour
     public List<InjuryV2> InitialiseUtilityWristInjuries()
     {
         List<InjuryV2> tempInjuryList = new List<InjuryV2>();
-        InjuryV2 tempInjury1 = new InjuryV2("Sprained Wrist", (int)Enums.InjuryStat.Utility, 1, InjuryDataScript.injuryDowngradeMinutes[0]);
+        InjuryV2 tempInjury1 = new InjuryV2("Sprained Wrist", (int)Enums.charStatsEnum.Utility, 1, InjuryDataScript.injuryDowngradeMinutes[0]);
         tempInjuryList.Add(tempInjury1);
 
-        InjuryV2 tempInjury2 = new InjuryV2("Fractured Wrist", (int)Enums.InjuryStat.Utility, 2, InjuryDataScript.injuryDowngradeMinutes[1]);
+        InjuryV2 tempInjury2 = new InjuryV2("Fractured Wrist", (int)Enums.charStatsEnum.Utility, 2, InjuryDataScript.injuryDowngradeMinutes[1]);
         tempInjuryList.Add(tempInjury2);
 
-        InjuryV2 tempInjury3 = new InjuryV2("Shattered Wrist", (int)Enums.InjuryStat.Utility, 3, InjuryDataScript.injuryDowngradeMinutes[2]);
+        InjuryV2 tempInjury3 = new InjuryV2("Shattered Wrist", (int)Enums.charStatsEnum.Utility, 3, InjuryDataScript.injuryDowngradeMinutes[2]);
         tempInjuryList.Add(tempInjury3);
 
         return tempInjuryList;
@@ -429,13 +429,13 @@ public class InjuryDataScript : MonoBehaviour
     {
         List<InjuryV2> tempInjuryList = new List<InjuryV2>();
 
-        InjuryV2 tempInjury1 = new InjuryV2("Rotator Cuff Tear", (int)Enums.InjuryStat.Prowess, 1, InjuryDataScript.injuryDowngradeMinutes[0]);
+        InjuryV2 tempInjury1 = new InjuryV2("Rotator Cuff Tear", (int)Enums.charStatsEnum.Prowess, 1, InjuryDataScript.injuryDowngradeMinutes[0]);
         tempInjuryList.Add(tempInjury1);
 
-        InjuryV2 tempInjury2 = new InjuryV2("Fractured Shoulder", (int)Enums.InjuryStat.Prowess, 2, InjuryDataScript.injuryDowngradeMinutes[1]);
+        InjuryV2 tempInjury2 = new InjuryV2("Fractured Shoulder", (int)Enums.charStatsEnum.Prowess, 2, InjuryDataScript.injuryDowngradeMinutes[1]);
         tempInjuryList.Add(tempInjury2);
 
-        InjuryV2 tempInjury3 = new InjuryV2("Shattered Shoulder", (int)Enums.InjuryStat.Prowess, 3, InjuryDataScript.injuryDowngradeMinutes[2]);
+        InjuryV2 tempInjury3 = new InjuryV2("Shattered Shoulder", (int)Enums.charStatsEnum.Prowess, 3, InjuryDataScript.injuryDowngradeMinutes[2]);
         tempInjuryList.Add(tempInjury3);
 
         return tempInjuryList;
@@ -445,13 +445,13 @@ public class InjuryDataScript : MonoBehaviour
     {
         List<InjuryV2> tempInjuryList = new List<InjuryV2>();
 
-        InjuryV2 tempInjury1 = new InjuryV2("Mild Concussion", (int)Enums.InjuryStat.Leadership, 1, InjuryDataScript.injuryDowngradeMinutes[0]);
+        InjuryV2 tempInjury1 = new InjuryV2("Mild Concussion", (int)Enums.charStatsEnum.Leadership, 1, InjuryDataScript.injuryDowngradeMinutes[0]);
         tempInjuryList.Add(tempInjury1);
 
-        InjuryV2 tempInjury2 = new InjuryV2("Moderate Concussion", (int)Enums.InjuryStat.Leadership, 2, InjuryDataScript.injuryDowngradeMinutes[1]);
+        InjuryV2 tempInjury2 = new InjuryV2("Moderate Concussion", (int)Enums.charStatsEnum.Leadership, 2, InjuryDataScript.injuryDowngradeMinutes[1]);
         tempInjuryList.Add(tempInjury2);
 
-        InjuryV2 tempInjury3 = new InjuryV2("Severe Shoulder", (int)Enums.InjuryStat.Leadership, 3, InjuryDataScript.injuryDowngradeMinutes[2]);
+        InjuryV2 tempInjury3 = new InjuryV2("Severe Shoulder", (int)Enums.charStatsEnum.Leadership, 3, InjuryDataScript.injuryDowngradeMinutes[2]);
         tempInjuryList.Add(tempInjury3);
 
         return tempInjuryList;
@@ -461,13 +461,13 @@ public class InjuryDataScript : MonoBehaviour
     {
         List<InjuryV2> tempInjuryList = new List<InjuryV2>();
 
-        InjuryV2 tempInjury1 = new InjuryV2("Corneal Abrasions", (int)Enums.InjuryStat.Instinct, 1, InjuryDataScript.injuryDowngradeMinutes[0]);
+        InjuryV2 tempInjury1 = new InjuryV2("Corneal Abrasions", (int)Enums.charStatsEnum.Instinct, 1, InjuryDataScript.injuryDowngradeMinutes[0]);
         tempInjuryList.Add(tempInjury1);
 
-        InjuryV2 tempInjury2 = new InjuryV2("Orbital Fracture", (int)Enums.InjuryStat.Instinct, 2, InjuryDataScript.injuryDowngradeMinutes[1]);
+        InjuryV2 tempInjury2 = new InjuryV2("Orbital Fracture", (int)Enums.charStatsEnum.Instinct, 2, InjuryDataScript.injuryDowngradeMinutes[1]);
         tempInjuryList.Add(tempInjury2);
 
-        InjuryV2 tempInjury3 = new InjuryV2("Detached Retina", (int)Enums.InjuryStat.Instinct, 3, InjuryDataScript.injuryDowngradeMinutes[2]);
+        InjuryV2 tempInjury3 = new InjuryV2("Detached Retina", (int)Enums.charStatsEnum.Instinct, 3, InjuryDataScript.injuryDowngradeMinutes[2]);
         tempInjuryList.Add(tempInjury3);
 
         return tempInjuryList;
@@ -476,13 +476,13 @@ public class InjuryDataScript : MonoBehaviour
     public List<InjuryV2> InitialiseFleetnessAnkleInjuries()
     {
         List<InjuryV2> tempInjuryList = new List<InjuryV2>();
-        InjuryV2 tempInjury1 = new InjuryV2("Sprained Ankle", (int)Enums.InjuryStat.Fleetness, 1, InjuryDataScript.injuryDowngradeMinutes[0]);
+        InjuryV2 tempInjury1 = new InjuryV2("Sprained Ankle", (int)Enums.charStatsEnum.Fleetness, 1, InjuryDataScript.injuryDowngradeMinutes[0]);
         tempInjuryList.Add(tempInjury1);
 
-        InjuryV2 tempInjury2 = new InjuryV2("Fractured Ankle", (int)Enums.InjuryStat.Fleetness, 2, InjuryDataScript.injuryDowngradeMinutes[1]);
+        InjuryV2 tempInjury2 = new InjuryV2("Fractured Ankle", (int)Enums.charStatsEnum.Fleetness, 2, InjuryDataScript.injuryDowngradeMinutes[1]);
         tempInjuryList.Add(tempInjury2);
 
-        InjuryV2 tempInjury3 = new InjuryV2("Shattered Ankle", (int)Enums.InjuryStat.Fleetness, 3, InjuryDataScript.injuryDowngradeMinutes[2]);
+        InjuryV2 tempInjury3 = new InjuryV2("Shattered Ankle", (int)Enums.charStatsEnum.Fleetness, 3, InjuryDataScript.injuryDowngradeMinutes[2]);
         tempInjuryList.Add(tempInjury3);
 
         return tempInjuryList;
@@ -491,13 +491,13 @@ public class InjuryDataScript : MonoBehaviour
     public List<InjuryV2> InitialiseToughnessChestInjuries()
     {
         List<InjuryV2> tempInjuryList = new List<InjuryV2>();
-        InjuryV2 tempInjury1 = new InjuryV2("Minor Chest Wound", (int)Enums.InjuryStat.Toughness, 1, InjuryDataScript.injuryDowngradeMinutes[0]);
+        InjuryV2 tempInjury1 = new InjuryV2("Minor Chest Wound", (int)Enums.charStatsEnum.Toughness, 1, InjuryDataScript.injuryDowngradeMinutes[0]);
         tempInjuryList.Add(tempInjury1);
 
-        InjuryV2 tempInjury2 = new InjuryV2("Moderate Chest Wound", (int)Enums.InjuryStat.Toughness, 2, InjuryDataScript.injuryDowngradeMinutes[1]);
+        InjuryV2 tempInjury2 = new InjuryV2("Moderate Chest Wound", (int)Enums.charStatsEnum.Toughness, 2, InjuryDataScript.injuryDowngradeMinutes[1]);
         tempInjuryList.Add(tempInjury2);
 
-        InjuryV2 tempInjury3 = new InjuryV2("Severe Chest Wound", (int)Enums.InjuryStat.Toughness, 3, InjuryDataScript.injuryDowngradeMinutes[2]);
+        InjuryV2 tempInjury3 = new InjuryV2("Severe Chest Wound", (int)Enums.charStatsEnum.Toughness, 3, InjuryDataScript.injuryDowngradeMinutes[2]);
         tempInjuryList.Add(tempInjury3);
 
         return tempInjuryList;

@@ -68,12 +68,12 @@ public class InteractableEnvironmentObject : MonoBehaviour
                 StartCoroutine(PlayExplosiveSound(0.1f, mapDataScript.incendiarySFX));
                 if (!ieoIsProp)
                 {
-                    ItemEffect itemEffect = new ItemEffect((int)ItemEffect.ItemEffectTypeEnum.Incendiary, 3f, 100, 3, 1, 1);
+                    ItemEffect itemEffect = new ItemEffect((int)Enums.itemEffectEnums.Burning, 3f, 100, 3, 1, 1);
                     mapDataScript.ApplyItemEffectsToTiles(characterWhoActivated, (int) tileGridPosition.x, (int)tileGridPosition.y, itemEffect, fuelBarrelPerTurnDamage);
                 }
                 else
                 {
-                    ItemEffect itemEffect = new ItemEffect((int)ItemEffect.ItemEffectTypeEnum.Incendiary, 0f, 100, 3, 1, 1);
+                    ItemEffect itemEffect = new ItemEffect((int)Enums.itemEffectEnums.Burning, 0f, 100, 3, 1, 1);
                     mapDataScript.ApplyItemEffectsToTiles(characterWhoActivated, (int)tileGridPosition.x, (int)tileGridPosition.y, itemEffect, fuelBarrelPerTurnDamage);
                 }
 
@@ -181,7 +181,7 @@ public class InteractableEnvironmentObject : MonoBehaviour
 
     public void HandleCharacterEnteringEffectRadius (CharacterMainScript thisCharacterScriptIn)
     {
-        if (thisCharacterScriptIn.charContainer.faction == (int)GameManagerScript.factionEnum.DefaultEnemy)
+        if (thisCharacterScriptIn.charContainer.faction == (int)Enums.factionEnum.Criminal)
         {
             // Adjacent non-player character
             adjacentEnemies.Add(thisCharacterScriptIn);
@@ -196,7 +196,7 @@ public class InteractableEnvironmentObject : MonoBehaviour
 
     public void HandleCharacterLeavingEffectRadius(CharacterMainScript thisCharacterScriptIn)
     {
-        if (thisCharacterScriptIn.charContainer.faction == (int)GameManagerScript.factionEnum.DefaultEnemy)
+        if (thisCharacterScriptIn.charContainer.faction == (int)Enums.factionEnum.Criminal)
         {
             // Adjacent non-player character
             RemoveEnemyFromAdjacentCharacterList(thisCharacterScriptIn.characterID);

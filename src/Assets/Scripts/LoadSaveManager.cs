@@ -11,6 +11,8 @@ public class LoadSaveManager : MonoBehaviour {
     public string saveFolder = "Save2/";
     public static int criminalID = 0;
 
+    public enum Perks { isMediaHound = 44 }    //perk id (PerkDataScript) of Combat Rigging, the perk that gives the third equipped slot
+
     
     /*          SAVE GAME METHODS           */
     public void SaveGame()

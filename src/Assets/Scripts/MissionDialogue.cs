@@ -12,7 +12,7 @@ public class MissionDialogue {
 	public int newspaperOrDiary;
 	public int entryID;
 
-	public MissionDialogue(List<DialogueNode> dialogueNodeListIn,bool isCombatDialogueIn,bool isPreCombatDialogueIn,bool isPostCombatDialogueIn,bool allEnemiesAwareOfPlayerAtEndDialogueIn, int diaryOrNewspaperIn = -1,int entryNumberIn = -1) {
+	public MissionDialogue(List<DialogueNode> dialogueNodeListIn,bool isCombatDialogueIn,bool isPreCombatDialogueIn = false,bool isPostCombatDialogueIn = true,bool allEnemiesAwareOfPlayerAtEndDialogueIn = true, int diaryOrNewspaperIn = -1,int entryNumberIn = -1) {
 		dialogueNodes = dialogueNodeListIn;
 		isCombatDialogue = isCombatDialogueIn;
 		isPreCombatDialogue = isPreCombatDialogueIn;
@@ -25,7 +25,7 @@ public class MissionDialogue {
 		startingCameraRot = new Vector3(-1,-1,-1);
 	}
 
-	public MissionDialogue(List<DialogueNode> dialogueNodeListIn,Vector3 startingCameraPosIn,Vector3 startingCameraRotIn,bool isCombatDialogueIn,bool isPreCombatDialogueIn,bool isPostCombatDialogueIn,bool allEnemiesAwareOfPlayerAtEndDialogueIn, int diaryOrNewspaperIn = -1,int entryNumberIn = -1) {
+	public MissionDialogue(List<DialogueNode> dialogueNodeListIn,Vector3 startingCameraPosIn,Vector3 startingCameraRotIn,bool isCombatDialogueIn = true,bool isPreCombatDialogueIn = true,bool isPostCombatDialogueIn = false,bool allEnemiesAwareOfPlayerAtEndDialogueIn = true, int diaryOrNewspaperIn = -1,int entryNumberIn = -1) {
 		dialogueNodes = dialogueNodeListIn;
 		isCombatDialogue = isCombatDialogueIn;
 		isPreCombatDialogue = isPreCombatDialogueIn;

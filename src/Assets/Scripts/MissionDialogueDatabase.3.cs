@@ -82,7 +82,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         d++;
         //Skippable with Bypass
         string conChar17 = "";
-        DialogueNode dialogueAthletics1 = new DialogueNode(d, conChar17, true, new List<DialogueLink> { new DialogueLink(d + 1, "Attempt to discreetly alert the driver to your presence"), new DialogueLink(d + 2, "[Bypass] Discreetly alert the driver to your presence", new DialogueAdvantageRequisite(Enums.DialogueRequisiteType.Class, Enums.DialogueRequisiteCheck.LTArgs, 24, 1)) }, "CharacterPortraits/ProtagonistPortrait", gameDataScript.allAlliesContainerList[0].characterName, 0, -1, -1);
+        DialogueNode dialogueAthletics1 = new DialogueNode(d, conChar17, true, new List<DialogueLink> { new DialogueLink(d + 1, "Attempt to discreetly alert the driver to your presence"), new DialogueLink(d + 2, "[Bypass] Discreetly alert the driver to your presence", new DialogueAdvantageRequisite((int)Enums.dialogueEffectRequirements.Skill, (int)Enums.charSkillsEnum.Bypass, 24, 1)) }, "CharacterPortraits/ProtagonistPortrait", gameDataScript.allAlliesContainerList[0].characterName, 0, -1, -1);
         dialogueNodes.Add(dialogueAthletics1);
         d++;
         //Failed attempt
@@ -165,7 +165,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
             d++;
             //convince her to hold off or restrain her:
             string skipLine1 = "";
-            List<DialogueLink> skipLink1 = new List<DialogueLink> { new DialogueLink(d + 2, "[Presence] Convince DeSoto not to attack prematurely", new DialogueAdvantageRequisite(Enums.DialogueRequisiteType.Class, Enums.DialogueRequisiteCheck.Presence, GetDialogueSkillCheckValue(7, 2), 1)), new DialogueLink(d + 3, "[Prowess] Restrain DeSoto", new DialogueAdvantageRequisite(Enums.DialogueRequisiteType.Attribute, Enums.DialogueRequisiteCheck.Prowess, 8, 1)), new DialogueLink(d + 1, "Attempt to restrain DeSoto") };
+            List<DialogueLink> skipLink1 = new List<DialogueLink> { new DialogueLink(d + 2, "[Presence] Convince DeSoto not to attack prematurely", new DialogueAdvantageRequisite((int)Enums.dialogueEffectRequirements.Skill, (int)Enums.charSkillsEnum.Presence, GetDialogueSkillCheckValue(7, 2), 1)), new DialogueLink(d + 3, "[Prowess] Restrain DeSoto", new DialogueAdvantageRequisite((int)Enums.dialogueEffectRequirements.Stat, (int)Enums.charStatsEnum.Prowess, 8, 1)), new DialogueLink(d + 1, "Attempt to restrain DeSoto") };
             DialogueNode skipNode1 = new DialogueNode(d, skipLine1, true, skipLink1, mainCharPortrait, mainCharName, 0, -1, -1);
             dialogueNodes.Add(skipNode1);
             d++;
@@ -244,7 +244,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 
 
         string skipLine = "";
-        List<DialogueLink> skipLink = new List<DialogueLink> { new DialogueLink(d + 1, "[Bypass] Reposition while the survivalists are busy", new DialogueAdvantageRequisite(Enums.DialogueRequisiteType.Class, Enums.DialogueRequisiteCheck.LTArgs, GetDialogueSkillCheckValue(3, 0), 1)), new DialogueLink(d + 2, "Attack the survivalists") };
+        List<DialogueLink> skipLink = new List<DialogueLink> { new DialogueLink(d + 1, "[Bypass] Reposition while the survivalists are busy", new DialogueAdvantageRequisite((int)Enums.dialogueEffectRequirements.Skill, (int)Enums.charSkillsEnum.Bypass, GetDialogueSkillCheckValue(3, 0), 1)), new DialogueLink(d + 2, "Attack the survivalists") };
         DialogueNode skipNode = new DialogueNode(d, skipLine, true, skipLink, mainCharPortrait, mainCharName, 0, -1, -1);
         dialogueNodes.Add(skipNode);
         d++;
@@ -326,7 +326,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 
         //Conceal character link
         string skipLine = "";
-        List<DialogueLink> skipLink = new List<DialogueLink> { new DialogueLink(d + 1, "Attack the Churchers"), new DialogueLink(d + 2, "[Presence] Distract the churchers", new DialogueAdvantageRequisite(Enums.DialogueRequisiteType.Class, Enums.DialogueRequisiteCheck.Presence, GetDialogueSkillCheckValue(7, 1), 1)) };
+        List<DialogueLink> skipLink = new List<DialogueLink> { new DialogueLink(d + 1, "Attack the Churchers"), new DialogueLink(d + 2, "[Presence] Distract the churchers", new DialogueAdvantageRequisite((int)Enums.dialogueEffectRequirements.Skill, (int)Enums.charSkillsEnum.Presence, GetDialogueSkillCheckValue(7, 1), 1)) };
         DialogueNode skipNode = new DialogueNode(d, skipLine, true, skipLink, mainCharPortrait, mainCharName, 0, -1, -1);
         dialogueNodes.Add(skipNode);
         d++;

@@ -7,7 +7,7 @@ using ES2Internal;          //Easy Save
 
 public partial class MissionDialogueDatabase : MonoBehaviour {
 
-    public MissionDialogue GetKurtRenkoPostCombat(int gangNoIn, CityMapTileScript cmtsIn, List<int> additionalCharCriminalIdsIn)
+    public MissionDialogue GetKurtRenkoPostCombat(int gangNoIn, CityMapTileScript cmtsIn, List<int> additionalCharCriminalIdsIn = null)
     {
         List<DialogueNode> dialogueNodeList = new List<DialogueNode>();
         string protagonistPortraitStringPath = "CharacterPortraits/ProtagonistPortrait";
@@ -208,7 +208,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         dialogueText = "<color=cyan>[You take the mafia retainer meant for the survivalist, which amounts to €1500.]</color>";
 
         dialogueNodeList.Add(new DialogueNode(currDialogueNode, dialogueText, false, dialogueLinksIn: new List<DialogueLink>() { new DialogueLink(currDialogueNode + 1) }, protagonistPortraitStringPath, protagonistCharacterName, 0, -1,
-            dialogueEffectsList, missionRowBeneficiaryVigilanteId: 3));
+            dialogueEffectsList, routingNodeIdIn: 3));
 
 
         #region Renko Kennels Region Intel
@@ -225,7 +225,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
             currDialogueNode++;
 
             dialogueNodeList.Add(new DialogueNode(currDialogueNode, dialogueText, false, dialogueLinksIn: new List<DialogueLink>() { }, protagonistPortraitStringPath, protagonistCharacterName, 0, -1,
-                dialogueEffectsList, missionRowBeneficiaryVigilanteId: 2));
+                dialogueEffectsList, routingNodeIdIn: 2));
 
             UnityEngine.Debug.Log("MissionDialogueDatabase.KenReinerPostCombat. Boss intel available");
         }
@@ -240,7 +240,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
             currDialogueNode++;
 
             dialogueNodeList.Add(new DialogueNode(currDialogueNode, dialogueText, false, dialogueLinksIn: new List<DialogueLink>() { }, protagonistPortraitStringPath, protagonistCharacterName, 0, -1,
-                dialogueEffectsList, missionRowBeneficiaryVigilanteId: 2));
+                dialogueEffectsList, routingNodeIdIn: 2));
 
             UnityEngine.Debug.Log("MissionDialogueDatabase.KenReinerPostCombat. Racket intel available");
         }
@@ -251,7 +251,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
             currDialogueNode++;
 
             dialogueNodeList.Add(new DialogueNode(currDialogueNode, dialogueText, false, dialogueLinksIn: new List<DialogueLink>() { }, protagonistPortraitStringPath, protagonistCharacterName, 0, -1,
-                missionRowBeneficiaryVigilanteId: 2));
+                routingNodeIdIn: 2));
 
             UnityEngine.Debug.Log("MissionDialogueDatabase.KenReinerPostCombat. No new intel available");
         }
@@ -268,7 +268,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 
 
 
-    public MissionDialogue GetKurtRenkoPostCombatNoElena(int gangNoIn, CityMapTileScript cmtsIn, List<int> additionalCharCriminalIdsIn)
+    public MissionDialogue GetKurtRenkoPostCombatNoElena(int gangNoIn, CityMapTileScript cmtsIn, List<int> additionalCharCriminalIdsIn = null)
     {
         List<DialogueNode> dialogueNodeList = new List<DialogueNode>();
         string protagonistPortraitStringPath = "CharacterPortraits/ProtagonistPortrait";
@@ -320,13 +320,13 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         string dialogueText = "<color=cyan>[Another dangerous criminal out of action. You take the mafia retainer meant for the survivalist, which amounts to €1500.]</color>";
 
         dialogueNodeList.Add(new DialogueNode(currDialogueNode, dialogueText, false, dialogueLinksIn: new List<DialogueLink>() { }, protagonistPortraitStringPath,
-            protagonistCharacterName, 0, -1, noResponsibilityRewardDialogueEffectsList, missionRowBeneficiaryVigilanteId: 3));
+            protagonistCharacterName, 0, -1, noResponsibilityRewardDialogueEffectsList, routingNodeIdIn: 3));
 
         currDialogueNode++;
 
         dialogueText = "<color=cyan>[You wait around, to see if whoever Reiner was waiting for shows up. Seems they either didn't show, or fled when they heard the gunfire.]</color>";
         dialogueNodeList.Add(new DialogueNode(currDialogueNode, dialogueText, false, dialogueLinksIn: new List<DialogueLink>() { }, protagonistPortraitStringPath,
-            protagonistCharacterName, 0, -1, missionRowBeneficiaryVigilanteId: 2));
+            protagonistCharacterName, 0, -1, routingNodeIdIn: 2));
 
         MissionDialogue returnMissionDialogue = new MissionDialogue(dialogueNodeList, true, false, true, true);
 

@@ -232,12 +232,12 @@ public class PostMissionLootManager : MonoBehaviour
 
     public void GetCharactersWithHighestSurveillanceAndBypass()
     {
-        Vector2 bypassReturnValue = uiManagerScript.battleControlScript.ReturnValueAndPositionOfPlayerCharacterWithHighestSkill((int)Enums.SkillIDs.Bypass);
+        Vector2 bypassReturnValue = uiManagerScript.battleControlScript.ReturnValueAndPositionOfPlayerCharacterWithHighestSkill((int)Enums.charSkillsEnum.Bypass);
         posOfCharacterWithHighestBypass = (int)bypassReturnValue.y;
         highestBypassSkillValue = (int)bypassReturnValue.x;
 
 
-        Vector2 scoutReturnValue = uiManagerScript.battleControlScript.ReturnValueAndPositionOfPlayerCharacterWithHighestSkill((int)Enums.SkillIDs.Surveillance);
+        Vector2 scoutReturnValue = uiManagerScript.battleControlScript.ReturnValueAndPositionOfPlayerCharacterWithHighestSkill((int)Enums.charSkillsEnum.Surveillance);
         posOfCharacterWithHighestSurveillance = (int)scoutReturnValue.y;
         highestPartySurveillanceSkillValue = (int)scoutReturnValue.x;
     }
@@ -272,11 +272,11 @@ public class PostMissionLootManager : MonoBehaviour
             thisLootContainerScriptIn.HandleSurveillanceOutcome(true);
             if (posOfCharacterWithHighestSurveillance == 0)
             {
-                uiManagerScript.gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.SkillIDs.Surveillance, Enums.skillGainPerUse);
+                uiManagerScript.gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.charSkillsEnum.Surveillance, Enums.skillGainPerUse);
             }
             else
             {
-                uiManagerScript.gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.SkillIDs.Surveillance, Enums.skillGainPerUse / 2f);
+                uiManagerScript.gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.charSkillsEnum.Surveillance, Enums.skillGainPerUse / 2f);
             }
         }
         else

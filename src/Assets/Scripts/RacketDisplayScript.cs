@@ -60,7 +60,7 @@ public class RacketDisplayScript : MonoBehaviour
 	{
 		string bonusString = string.Empty;
 
-		if (racketTypeIn == (int)Enums.RacketTypes.Dogs)
+		if (racketTypeIn == (int)RacketDataScript.RacketEnums.ElysiumLab)
 		{
 			if(racketLevelIn == 1)
 			{
@@ -71,7 +71,7 @@ public class RacketDisplayScript : MonoBehaviour
 				bonusString = "<color=White>Each enemy has 80% chance of Jacked Up buff</color>";
 			}
 		}
-		else if (racketTypeIn == (int)Enums.RacketTypes.Dealers)
+		else if (racketTypeIn == (int)RacketDataScript.RacketEnums.BlackMarket)
 		{
 			if (racketLevelIn == 1)
 			{
@@ -82,7 +82,7 @@ public class RacketDisplayScript : MonoBehaviour
 				bonusString = "<color=White>+1 equipment bonus & 20% chance of Hotloaded Ammo</color>";
 			}
 		}
-		else if (racketTypeIn == (int)Enums.RacketTypes.Hammers)
+		else if (racketTypeIn == (int)RacketDataScript.RacketEnums.ChopShop)
 		{
 			if (racketLevelIn == 1)
 			{
@@ -93,7 +93,7 @@ public class RacketDisplayScript : MonoBehaviour
 				bonusString = "<color=White>Better melee weapon (30%) & better Armour (30%)</color>";
 			}
 		}
-			else if (racketTypeIn == (int)Enums.RacketTypes.IrishTravellers)
+			else if (racketTypeIn == (int)RacketDataScript.RacketEnums.NightClub)
 		{
 			if (racketLevelIn == 1)
 			{
@@ -104,7 +104,7 @@ public class RacketDisplayScript : MonoBehaviour
 				bonusString = "<color=White>Each enemy has 40% chance of The Old Country Buff</color>";
 			}
 		}
-		else if (racketTypeIn == (int)Enums.RacketTypes.Kickers)
+		else if (racketTypeIn == (int)RacketDataScript.RacketEnums.TrainingFacility)
 		{
 			if (racketLevelIn == 1)
 			{

@@ -24,7 +24,7 @@ public partial class BattleControlScript : MonoBehaviour
                 UnityEngine.Debug.Log("BattleControlScript.DetermineRightClickAction. Is using an active perk.");
                 HandleActivePerk(selectedTileGridPositionIn, true);
             }
-            else if (currentCharacterScript.selectedItem.rangedWeaponClass == (int)RangedWeaponClasses.Shotgun)    // LOGIC WHEN SHOTGUN IS EQUPPED
+            else if (currentCharacterScript.selectedItem.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Shotgun)    // LOGIC WHEN SHOTGUN IS EQUPPED
             {
                 // IF THE CHARACTER IS NOT IN SHOTGUN FIRING MODE
                 if (currentCharacterScript.isInShotgunFireMode == false)
@@ -176,7 +176,7 @@ public partial class BattleControlScript : MonoBehaviour
             }
             else  // LOGIC FOR REDUCED COST MOVEMENT AND GRENADE THROW IS HANDLED IN THE SAME WAY
             {
-                if (currentCharacterScript.selectedEquippedItemType == (int)ItemTypecurrentCharacterScript.Explosive)
+                if (currentCharacterScript.selectedEquippedItemType == (int)Enums.itemTypeEnum.Explosive)
                 {
                     UnityEngine.Debug.Log("BattleControlScript.DetermineRightClickAction. Character is using explosives.");
                     if (currentCharacterScript.charContainer.isInGrenadeThrowMode == true)   // Character is in throwing mode
@@ -307,7 +307,7 @@ public partial class BattleControlScript : MonoBehaviour
                 {
                     if (selectedTile.isOccupied)            // MELEE WEAPON OR PISTOL
                     {
-                        if (currentCharacterScript.selectedEquippedItemType == (int)ItemTypecurrentCharacterScript.Melee)     // MELEE ATTACK
+                        if (currentCharacterScript.selectedEquippedItemType == (int)Enums.itemTypeEnum.MeleeWeapon)     // MELEE ATTACK
                         {
                             CharacterMainScript selectedTileCharScript = GetGridPosCharacterScript(selectedTile.tileGridPosition);          // The targetted character
 
@@ -399,7 +399,7 @@ public partial class BattleControlScript : MonoBehaviour
                                 }
                             }
                         }
-                        else if (currentCharacterScript.selectedEquippedItemType == (int)ItemTypecurrentCharacterScript.Ranged)                  // RANGED ATTACK
+                        else if (currentCharacterScript.selectedEquippedItemType == (int)Enums.itemTypeEnum.Firearm)                  // RANGED ATTACK
                         {
                             CharacterMainScript selectedTileCharScript = GetGridPosCharacterScript(selectedTile.tileGridPosition);       // The targetted character
                             uiManagerScript.HideAOOText();
@@ -535,7 +535,7 @@ public partial class BattleControlScript : MonoBehaviour
                             }
 
                         }
-                        else if ((currentCharacterScript.selectedEquippedItemType == (int)ItemTypecurrentCharacterScript.Equipment) && 
+                        else if ((currentCharacterScript.selectedEquippedItemType == (int)Enums.itemTypeEnum.Equipment) && 
                             (currentCharacterScript.selectedItem.equipmentSubType == 0) )    // HEALING OTHER CHARACTER                                 
                         {
                             CharacterMainScript selectedTileCharScript = GetGridPosCharacterScript(selectedTile.tileGridPosition);       // The targetted character
@@ -638,8 +638,8 @@ public partial class BattleControlScript : MonoBehaviour
             {
                 if (tileX == currentCharacterScript.currentTilePosition.x && tileY == currentCharacterScript.currentTilePosition.y)  // Is current position
                 {
-                    if ((currentCharacterScript.selectedItem.itemType == (int)ItemTypecurrentCharacterScript.Equipment && currentCharacterScript.selectedItem.equipmentSubType < (int)EquipmentTypecurrentCharacterScript.GrenadeType) ||
-                        currentCharacterScript.selectedItem.itemType == (int)ItemTypecurrentCharacterScript.Explosive)    // Item is a healing or explosive item
+                    if ((currentCharacterScript.selectedItem.itemType == (int)Enums.itemTypeEnum.Equipment && currentCharacterScript.selectedItem.equipmentSubType == (int)Enums.equipmentSubTypeEnum.Healing) ||
+                        currentCharacterScript.selectedItem.itemType == (int)Enums.itemTypeEnum.Explosive)    // Item is a healing or explosive item
                     {
 
                     }
@@ -670,7 +670,7 @@ public partial class BattleControlScript : MonoBehaviour
 
     public void GetTraitRevealChance()
     {
-        Vector2 highestSurveillanceSkillAndPosition = ReturnValueAndPositionOfPlayerCharacterWithHighestSkill((int)CharacterSkills.Surveillance);        // Returns the value and position of the characters with highest surveillance skill
+        Vector2 highestSurveillanceSkillAndPosition = ReturnValueAndPositionOfPlayerCharacterWithHighestSkill((int)Enums.charSkillsEnum.Surveillance);        // Returns the value and position of the characters with highest surveillance skill
         highestPlayerSurveillanceSkill = (int)highestSurveillanceSkillAndPosition.x;
         chanceToRevealTrait = highestPlayerSurveillanceSkill / 4;
     }

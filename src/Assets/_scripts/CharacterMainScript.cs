@@ -79,7 +79,7 @@ public partial class CharacterMainScript : MonoBehaviour {
 		if (combatModeIsLethal)
         {
 			float grenadeBaseDamage = thisThrownWeaponIn.damage; 
-			float grenadeDamageMultiplier = charContainer.GetItemEffectivenessFromSkill((int)Enums.Skills.Explosives) * lethalCombatModeMultiplier * grudgeDamageModifier * charContainer.dangerLevelDamagePercentBonus * charContainer.difficultyDamageMultiplier * nocturnalDamageDealtModifier * gameDataScript.facilityDataScript.damageHealingMultipliers[(int)Enums.FacilityBonuses.Explosives] * charContainer.courtMartialPostLeaderKODamage;
+			float grenadeDamageMultiplier = charContainer.GetItemEffectivenessFromSkill((int)Enums.charSkillsEnum.Explosives) * lethalCombatModeMultiplier * grudgeDamageModifier * charContainer.dangerLevelDamagePercentBonus * charContainer.difficultyDamageMultiplier * nocturnalDamageDealtModifier * gameDataScript.facilityDataScript.damageHealingMultipliers[(int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive] * charContainer.courtMartialPostLeaderKODamage;
             if (charContainer.hasAllOutOffensive)
             {
                 grenadeDamageMultiplier *= Enums.allOutOffensiveDamageMultiplier;
@@ -92,7 +92,7 @@ public partial class CharacterMainScript : MonoBehaviour {
             if (charContainer.charPerkList[(int)Enums.Perks.Volatile] && gameDataScript.CheckIfIntRollSucceeds(Enums.volatileChance))
             {
                 grenadeDamageMultiplier *= Enums.volatileDamageMultiplier;
-                InstantiateFloatingTextObject("Volatile!", (int)Enums.TextFloatColours.Red);
+                InstantiateFloatingTextObject("Volatile!", (int)Enums.floatingTextType.CriticalDamage);
             }
 
             tws.SetGrenadeAttributes(grenadeBaseDamage, grenadeDamageMultiplier, thisThrownWeaponIn.useModes[0].itemEffect, true);
@@ -100,7 +100,7 @@ public partial class CharacterMainScript : MonoBehaviour {
         else //If non-lethal, adjust damage and blast minLethality
         {
 			float grenadeBaseDamage = thisThrownWeaponIn.damage;
-			float grenadeDamageMultiplier = charContainer.GetItemEffectivenessFromSkill((int)Enums.Skills.Explosives) * grudgeDamageModifier * charContainer.dangerLevelDamagePercentBonus * charContainer.difficultyDamageMultiplier * nocturnalDamageDealtModifier * gameDataScript.facilityDataScript.damageHealingMultipliers[(int)Enums.FacilityBonuses.Explosives] * charContainer.courtMartialPostLeaderKODamage;
+			float grenadeDamageMultiplier = charContainer.GetItemEffectivenessFromSkill((int)Enums.charSkillsEnum.Explosives) * grudgeDamageModifier * charContainer.dangerLevelDamagePercentBonus * charContainer.difficultyDamageMultiplier * nocturnalDamageDealtModifier * gameDataScript.facilityDataScript.damageHealingMultipliers[(int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive] * charContainer.courtMartialPostLeaderKODamage;
             if (charContainer.hasAllOutOffensive)
             {
                 grenadeDamageMultiplier *= Enums.allOutOffensiveDamageMultiplier;
@@ -113,7 +113,7 @@ public partial class CharacterMainScript : MonoBehaviour {
             if (charContainer.charPerkList[(int)Enums.Perks.Volatile] && gameDataScript.CheckIfIntRollSucceeds(Enums.volatileChance))
             {
                 grenadeDamageMultiplier *= Enums.volatileDamageMultiplier;
-                InstantiateFloatingTextObject("Volatile!", (int)Enums.TextFloatColours.Red);
+                InstantiateFloatingTextObject("Volatile!", (int)Enums.floatingTextType.CriticalDamage);
             }
             tws.SetGrenadeAttributes(grenadeBaseDamage, grenadeDamageMultiplier, thisThrownWeaponIn.useModes[0].itemEffect, false);
 		}
@@ -138,22 +138,22 @@ public partial class CharacterMainScript : MonoBehaviour {
         {
             if (hitsTargetTileIn)
             {
-                gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.Skills.Explosives, (Enums.skillGainPerUse * Enums.explosivesSkillGainMultipler));
+                gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.charSkillsEnum.Explosives, (Enums.skillGainPerUse * Enums.explosivesSkillGainMultipler));
             }
             else
             {
-                gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.Skills.Explosives, ((Enums.skillGainPerUse/2) * Enums.explosivesSkillGainMultipler));
+                gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.charSkillsEnum.Explosives, ((Enums.skillGainPerUse/2) * Enums.explosivesSkillGainMultipler));
             }
         }
         else if (charContainer.isPlayerControlled)
         {
             if (hitsTargetTileIn)
             {
-                gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.Skills.Explosives, (Enums.contractorSkillGainPerUse * Enums.explosivesSkillGainMultipler));
+                gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.charSkillsEnum.Explosives, (Enums.contractorSkillGainPerUse * Enums.explosivesSkillGainMultipler));
             }
             else
             {
-                gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.Skills.Explosives, ((Enums.contractorSkillGainPerUse / 2) * Enums.explosivesSkillGainMultipler));
+                gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.charSkillsEnum.Explosives, ((Enums.contractorSkillGainPerUse / 2) * Enums.explosivesSkillGainMultipler));
             }
         }
 
@@ -203,17 +203,17 @@ public partial class CharacterMainScript : MonoBehaviour {
             damageIn *= Enums.traumatisedDamageMultiplier;
         }
 
-		damageRecievedAfterResistance = charContainer.equippedArmor.ReturnDamageAfterResistance(damageIn, (int)Enums.DamageTypes.Explosive, charContainer);
+		damageRecievedAfterResistance = charContainer.equippedArmor.ReturnDamageAfterResistance(damageIn, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, charContainer);
         Debug.Log("CharacterMainScript.HandleExplosiveDamage. Damage post armour resistance is: " + damageRecievedAfterResistance);
         
         //reduce HP by damage amount
         if (attackerScriptIn.combatModeIsLethal)
         {
-            ReduceHP(damageIn, 100, (int)Enums.DamageTypes.Explosive, null, isCritical, attackerScriptIn, true, (int)Enums.DamageTypes.Explosive, false, false, false, false, false, false, false);
+            ReduceHP(damageIn, 100, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, null, isCritical, attackerScriptIn, true, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, false, false, false, false, false, false, false);
         }
         else
         {
-            ReduceHP(damageIn, selectedItem.minimumLethality, (int)Enums.DamageTypes.Explosive, null, isCritical, attackerScriptIn, false, (int)Enums.DamageTypes.Explosive, false, false, false, false, false, false, false);
+            ReduceHP(damageIn, selectedItem.minimumLethality, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, null, isCritical, attackerScriptIn, false, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, false, false, false, false, false, false, false);
         }
            
         //Check if character has died
@@ -317,11 +317,11 @@ public partial class CharacterMainScript : MonoBehaviour {
         {
 			battleControlScript.uiManagerScript.apDisplayScript.HandleAPDisplay(0, 0, charContainer);
 		}
-        if (thisHealingItem.useModes[0].itemEffect.effectType == (int)Enums.EffectTypes.HealHp)
+        if (thisHealingItem.useModes[0].itemEffect.effectType == (int)Enums.itemEffectEnums.Healing)
         {
             float itemHealAmount = thisHealingItem.useModes[0].itemEffect.effectAmount;
-            float effectivnessFromSkill = charContainer.GetItemEffectivenessFromSkill((int)Enums.Skills.FirstAid);
-            float healingAmount = itemHealAmount * effectivnessFromSkill * gameDataScript.facilityDataScript.damageHealingMultipliers[(int)Enums.FacilityBonuses.FirstAid] * charContainer.utilityItemHealingBonus;
+            float effectivnessFromSkill = charContainer.GetItemEffectivenessFromSkill((int)Enums.charSkillsEnum.Medicine);
+            float healingAmount = itemHealAmount * effectivnessFromSkill * gameDataScript.facilityDataScript.damageHealingMultipliers[(int)Enums.armourDamageAndFacilityBonusTypeEnum.Healing] * charContainer.utilityItemHealingBonus;
             Debug.Log("CharacterMainScript.ConcludeHealBuff. Applying healing effect. item heal amount: " + itemHealAmount + " effectiveness from skill: " + effectivnessFromSkill +  " healing amount: " + healingAmount);
 
             //Check for 1st aid perks
@@ -329,7 +329,7 @@ public partial class CharacterMainScript : MonoBehaviour {
             {
                 Debug.Log("CharacterMainScript.ConcluadeHealBuff. Paramedic effect applied");
                 healingAmount *= Enums.paramedicHealBonusModifier;
-                StartCoroutine(DelayedInstantiateFloatingTextObject(0, "Paramedic!", (int)Enums.TextFloatColours.Green));
+                StartCoroutine(DelayedInstantiateFloatingTextObject(0, "Paramedic!", (int)Enums.floatingTextType.Healing));
                 yield return new WaitForSeconds(0.2f);
             }
 
@@ -337,7 +337,7 @@ public partial class CharacterMainScript : MonoBehaviour {
             {
                 Debug.Log("CharacterMainScript.ConcludeHealBuff. This character has Read The Label. Pre bonus: " + healingAmount);
                 healingAmount *= 1.1f;
-                StartCoroutine(DelayedInstantiateFloatingTextObject(0, "Read The Label!", (int)Enums.TextFloatColours.Green));
+                StartCoroutine(DelayedInstantiateFloatingTextObject(0, "Read The Label!", (int)Enums.floatingTextType.Healing));
                 yield return new WaitForSeconds(0.2f);
                 Debug.Log("CharacterMainScript.ConcludeHealBuff. This character has Read The Label. Post bonus: " + healingAmount);
             }
@@ -366,11 +366,11 @@ public partial class CharacterMainScript : MonoBehaviour {
 		//Increase First Aid skill
 		if (charContainer.isPlayerCharacter)
 		{
-			gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.Skills.FirstAid, (Enums.skillGainPerUse * 1.25f));
+			gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.charSkillsEnum.Medicine, (Enums.skillGainPerUse * 1.25f));
 		}
         else if (charContainer.isPlayerControlled)
         {
-			gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.Skills.FirstAid, (Enums.contractorSkillGainPerUse * 1.25f));
+			gameDataScript.IncreaseSkillAmountToNextLevel((int)Enums.charSkillsEnum.Medicine, (Enums.contractorSkillGainPerUse * 1.25f));
 		}
 
         if (!charContainer.isPlayerControlled)
@@ -422,7 +422,7 @@ public partial class CharacterMainScript : MonoBehaviour {
         }
         else
         {
-            if (usedItem.itemType == (int)Enums.ItemTypes.Weapon)
+            if (usedItem.itemType == (int)Enums.itemTypeEnum.Explosive)
             {
                 //Reload same gun game object with newly used ammo child now active.
                 characterMovementScript.weaponListObjectScript.ActivateWeaponGameobject(usedItem.weaponListPosition, -1, -1); //Set ignore of start/end sounds.   
@@ -445,7 +445,7 @@ public partial class CharacterMainScript : MonoBehaviour {
                 halfCondLossOnAddedAODialogue = true;
             }
             //NPC in human faction shouldn't lose condition on attack
-            if (charContainer.faction == (int)Enums.Factions.Human)
+            if (charContainer.faction == (int)Enums.factionEnum.Player)
             {
                 usedItemIn.ApplyDeteriorationFromUse(useModePosIn, halfCondLossOnAddedAODialogue);
             }
@@ -708,7 +708,7 @@ public partial class CharacterMainScript : MonoBehaviour {
 
         foreach (Item item in charContainer.charSelectedItemsList)
         {
-            if (item.inventoryItemType == (int)Enums.InventoryItemTypes.Equipment)
+            if (item.inventoryItemType == (int)Enums.inventoryItemTypeEnum.Equipment)
             {
                 UseModeRecord thisRecord = new UseModeRecord(item.itemID, 0);
                 useModeRecords.Add(thisRecord);

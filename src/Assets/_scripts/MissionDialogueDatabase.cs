@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public partial class MissionDialogueDatabase : MonoBehaviour {
 
-	public MissionDialogue GetKurtRenkoPreCombat(int gangNoIn, CityMapTileScript cmtsIn, List<int> additionalCharCriminalIdsIn) {
+	public MissionDialogue GetKurtRenkoPreCombat(int gangNoIn, CityMapTileScript cmtsIn, List<int> additionalCharCriminalIdsIn = null) {
 
 		List<DialogueNode> totDListOut = new List<DialogueNode>();
 		
@@ -18,12 +18,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 		string protagName = gameDataScript.allAlliesContainerList[0].characterName;
 		List<CharacterContainer> currentLevelEnemyList = gameDataScript.currentLevelCriminalContainerList;
 		
-		int positionOfErykSummersInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.ActiveAllies.Erykitten);
-		int positionOfHyperiusStormInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.ActiveAllies.Hyperius);
-		int positionOfEdgarAlbertoInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.ActiveAllies.Edgar);
-		int positionOfMercyBalletInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.ActiveAllies.Mercy);
-		int positionOfLucyGoosemanInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.ActiveAllies.Lucy);
-		int positionOfValentinaKissInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.ActiveAllies.Valentina);
+		int positionOfErykSummersInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.contractorEnum.RayCase);
+		int positionOfHyperiusStormInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.contractorEnum.EmiliaDeSoto);
+		int positionOfEdgarAlbertoInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.contractorEnum.Edgar);
+		int positionOfMercyBalletInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.contractorEnum.Caia);
+		int positionOfLucyGoosemanInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.contractorEnum.Arcadi);
+		int positionOfValentinaKissInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.contractorEnum.ElenaFurey);
 		
 		List<int> enemySpeakerIndices = new List<int>();
 		enemySpeakerIndices.Add(4);
@@ -231,15 +231,15 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 		string dialogueText16 = "";
 		tempDL = new List<DialogueLink>();
 		tempDL.Add(new DialogueLink(-1, "Attack")); //normal attack order
-		tempDL.Add(new DialogueLink(i + 2, "[Presence] Walk in to their midst", new DialogueAdvantageRequisite((int) Enums.DialogueDifficultyChecks.PresenceCheck, (int) Enums.DialogueSkillChecks.Perception, GetDialogueSkillCheckValue((int) Enums.DialogueSkillChecks.Perception, 2), 1)));
-		tempDL.Add(new DialogueLink(i + 1, "[Bypass] Get to a better position", new DialogueAdvantageRequisite((int) Enums.DialogueDifficultyChecks.PresenceCheck, (int) Enums.DialogueSkillChecks.Dexterity, GetDialogueSkillCheckValue((int) Enums.DialogueSkillChecks.Dexterity, 1), 1)));
+		tempDL.Add(new DialogueLink(i + 2, "[Presence] Walk in to their midst", new DialogueAdvantageRequisite((int) Enums.dialogueEffectRequirements.Skill, (int) Enums.charSkillsEnum.Presence, GetDialogueSkillCheckValue((int) Enums.charSkillsEnum.Presence, 2), 1)));
+		tempDL.Add(new DialogueLink(i + 1, "[Bypass] Get to a better position", new DialogueAdvantageRequisite((int) Enums.dialogueEffectRequirements.Skill, (int) Enums.charSkillsEnum.Bypass, GetDialogueSkillCheckValue((int) Enums.charSkillsEnum.Bypass, 1), 1)));
 		DialogueNode dialogueNode16 = new DialogueNode(i, dialogueText16, true, tempDL, portraitLocationProtag, protagName);
 		//add it to the list for later retrieval on start of combat
 		totDListOut.Add(dialogueNode16);
 		i++;
 		
 		List<DialogueEffect> tempDE17 = new List<DialogueEffect>();
-		DialogueEffect tempDialogueEffect18 = new DialogueEffect((int) Enums.DialogueEffects.AttemptSteltharBypass, 3);
+		DialogueEffect tempDialogueEffect18 = new DialogueEffect((int) Enums.dialogueEffectType.Reposition, 3);
 		tempDE17.Add(tempDialogueEffect18);
 		
 		string dialogueText17 = "<color=cyan>[You quickly and quietly get into a better position, as they make the arrangements for your death.]</color>";
@@ -273,7 +273,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 		
 		if (positionOfEdgarAlbertoInCurrentLevelTeam != -1) { //if the ally has been recruited at some point, add their portrait etc
 			List<DialogueEffect> tempDEEdgar = new List<DialogueEffect>();
-			DialogueEffect tempDialogueEffectEdgar = new DialogueEffect(true, false, 0, 1, (int) Enums.ActiveAllies.Edgar);
+			DialogueEffect tempDialogueEffectEdgar = new DialogueEffect(true, false, 0, 1, (int) Enums.contractorEnum.Edgar);
 			tempDEEdgar.Add(tempDialogueEffectEdgar);
 			
 			string dialogueText21 = "<color=cyan>[Edgar walks to your side, crams a handful of cashew nuts into his mouth. He crumples the empty bag, tosses it, grabs an incendiary grenade, pulls the pin.]</color>\n\nYou're all gonna die screaming. And on fire.";
@@ -315,12 +315,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 		string portraitLocationProtag = "CharacterPortraits/ProtagonistPortrait";
 		string protagName = gameDataScript.allAlliesContainerList[0].characterName;
 		List<CharacterContainer> currentLevelEnemyList = gameDataScript.currentLevelCriminalContainerList;
-		int positionOfErykSummersInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.ActiveAllies.Erykitten);
-		int positionOfHyperiusStormInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.ActiveAllies.Hyperius);
-		int positionOfEdgarAlbertoInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.ActiveAllies.Edgar);
-		int positionOfMercyBalletInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.ActiveAllies.Mercy);
-		int positionOfLucyGoosemanInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.ActiveAllies.Lucy);
-		int positionOfValentinaKissInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.ActiveAllies.Valentina);
+		int positionOfErykSummersInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.contractorEnum.RayCase);
+		int positionOfHyperiusStormInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.contractorEnum.EmiliaDeSoto);
+		int positionOfEdgarAlbertoInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.contractorEnum.Edgar);
+		int positionOfMercyBalletInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.contractorEnum.Caia);
+		int positionOfLucyGoosemanInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.contractorEnum.Arcadi);
+		int positionOfValentinaKissInCurrentLevelTeam = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int) Enums.contractorEnum.ElenaFurey);
 		
 		List<int> enemySpeakerIndices = new List<int>();
 		enemySpeakerIndices.Add(4);
@@ -497,7 +497,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 			string dialogueText18 = "";
 			tempDL = new List<DialogueLink>();
 			tempDL.Add(new DialogueLink(i + 1, "Attempt to focus Emilia on the threat at hand"));
-			tempDL.Add(new DialogueLink(i + 2, "[Presence] Focus Emilia on the threat at hand", new DialogueAdvantageRequisite((int) Enums.DialogueDifficultyChecks.PresenceCheck, (int) Enums.DialogueSkillChecks.Perception, GetDialogueSkillCheckValue((int) Enums.DialogueSkillChecks.Perception, 2), 1)));
+			tempDL.Add(new DialogueLink(i + 2, "[Presence] Focus Emilia on the threat at hand", new DialogueAdvantageRequisite((int) Enums.dialogueEffectRequirements.Skill, (int) Enums.charSkillsEnum.Presence, GetDialogueSkillCheckValue((int) Enums.charSkillsEnum.Presence, 2), 1)));
 			DialogueNode dialogueNode18 = new DialogueNode(i, dialogueText18, true, tempDL, portraitLocationProtag, protagName);
 			//add it to the list for later retrieval on start of combat
 			tot2DListOut.Add(dialogueNode18);

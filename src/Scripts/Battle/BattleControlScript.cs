@@ -808,4 +808,10 @@ public partial class BattleControlScript : MonoBehaviour
         CheckIfAllEnemiesHaveBeenSpawned();
     }
 
+    //perk ids (PerkDataScript): 39 Tactical Delay (free delays), 65 Know No Fear (fear reduction)
+    public enum Perks
+    {
+        AlphaCommander = 39,
+        Bulwark = 65
+    }
 }

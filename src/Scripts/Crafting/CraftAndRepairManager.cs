@@ -109,11 +109,11 @@ public class CraftAndRepairManager : MonoBehaviour
     {
         if (currentlyStatUpgradingWeapon)
         {
-            SetCraftingUpgradeSessionType(Enums.CraftingType.weaponTypeUpgradeCraft);
+            SetCraftingUpgradeSessionType((int)Enums.sessionCraftingType.WeaponTypeUpgrade);
         }
         else
         {
-            SetCraftingUpgradeSessionType(Enums.CraftingType.armourTypeUpgradeCraft);
+            SetCraftingUpgradeSessionType((int)Enums.sessionCraftingType.ArmourUpgrade);
         }
     }
 
@@ -123,7 +123,7 @@ public class CraftAndRepairManager : MonoBehaviour
 
         switch (thisSessionCraftingType)
         {
-            case Enums.CraftingType.armourTypeUpgradeCraft:
+            case (int)Enums.sessionCraftingType.ArmourUpgrade:
 
                 SetEnabledStateOfQuantityPanel(false);
                 uiManagerScript.HandleEnabledStateOfMainUIPanels(2);
@@ -145,7 +145,7 @@ public class CraftAndRepairManager : MonoBehaviour
                     SetActiveReceipe(craftingReceipe);
                 }
                 break;
-            case Enums.CraftingType.weaponTypeUpgradeCraft:
+            case (int)Enums.sessionCraftingType.WeaponTypeUpgrade:
                 SetEnabledStateOfQuantityPanel(false);
                 uiManagerScript.HandleEnabledStateOfMainUIPanels(2);
                 availableUnavailableReceipeParentPanel.SetActive(false);
@@ -165,7 +165,7 @@ public class CraftAndRepairManager : MonoBehaviour
                     SetActiveReceipe(upgradeWeaponRecipe, true);
                 }
                 break;
-            case Enums.CraftingType.statUpgrade:
+            case (int)Enums.sessionCraftingType.WeaponStatUpgrade:
                 Debug.Log("CraftAndRepairManager.SetCraftingUpgradeSessionType. Weapon Stat Upgrade");
                 SetInventoryPanelState(true);
 
@@ -190,7 +190,7 @@ public class CraftAndRepairManager : MonoBehaviour
                 SetStatUpgradePartsImageEnableState(true);
                 GetWeaponCurrentAndPotentialStatUpgrades(true);
                 break;
-            case Enums.CraftingType.armourTypeUpgrade:
+            case (int)Enums.sessionCraftingType.ArmourStatUpgrade:
                 SetInventoryPanelState(true);
                 SetStatUpgradePartsImageEnableState(false);
                 inventoryStatUpgradeItemName.text = thisArmourToUpgrade.name.ToUpper();
@@ -1302,7 +1302,7 @@ public class CraftAndRepairManager : MonoBehaviour
 
             uiManagerScript.PassTime(timeToPass, 1);
 
-            if (thisSessionCraftingType == Enums.CraftingType.defaultCrafting)
+            if (thisSessionCraftingType == (int)Enums.sessionCraftingType.Crafting)
             {
                 Debug.Log("CraftAndRepairManager.CraftItem. Method called. Creating item with id: " + currentReceipe.craftedItemId);
                 Item craftedItem = new Item(uiManagerScript.gameDataScript.itemDataBase.CopyAndReturnItem(currentReceipe.craftedItemId, currentReceipe.numberOfItemsCreated));
@@ -1340,7 +1340,7 @@ public class CraftAndRepairManager : MonoBehaviour
                     }
                 }
             }
-            else if(thisSessionCraftingType == Enums.CraftingType.weaponTypeUpgradeCraft)
+            else if(thisSessionCraftingType == (int)Enums.sessionCraftingType.WeaponTypeUpgrade)
             {
                 Debug.Log("CraftAndRepairManager.CraftItem. Upgrading weapon to : " + thisWeaponToUpgrade.itemID);
                 thisWeaponToUpgrade.UpgradeItemToNewType(uiManagerScript.gameDataScript.itemDataBase.CopyAndReturnItem(currentReceipe.craftedItemId));

@@ -193,7 +193,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         // Effect
 
         links = new List<DialogueLink>();
-        DialogueEffect dialogueEffect = new DialogueEffect((int)Enums.DialogueEffectsTypes.Reward_Party_Credits, 200);
+        DialogueEffect dialogueEffect = new DialogueEffect((int)Enums.dialogueEffectType.AddCash, 200);
         List<DialogueEffect> tempListDiaEffects = new List<DialogueEffect>();
         tempListDiaEffects.Add(dialogueEffect);
         diaNodes.Add(new DialogueNode(unique_diaNodeCounter, text, false, links, unique_portraitLocation1, unique_speakerName1, 3, -1, tempListDiaEffects));
@@ -267,8 +267,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         // Dia effects
 
         // Reward
-        DialogueEffect cashRewardA = new DialogueEffect((int)Enums.DialogueEffectsTypes.Reward_Party_Credits, 200);
-        DialogueEffect incommittalA = new DialogueEffect((int)Enums.DialogueEffectsTypes.Increase_Party_Skill, (int)Enums.Skill.Presence, 2);
+        DialogueEffect cashRewardA = new DialogueEffect((int)Enums.dialogueEffectType.AddCash, 200);
+        DialogueEffect incommittalA = new DialogueEffect((int)Enums.dialogueEffectType.AddSkill, (int)Enums.charSkillsEnum.Presence, 2);
         List<DialogueEffect> tempListDiaEffectsB = new List<DialogueEffect>();
         tempListDiaEffectsB.Add(dialogueEffect);
         tempListDiaEffectsB.Add(incommittalA);
@@ -313,7 +313,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         Debug.Log("" + 1);
         // Case enforcement
-        DialogueEffect tempOnlyOutcomeChangeEffectA = new DialogueEffect(true, true, 1, (int)Enums.CharacterStatus.Hostile, enforcerTemp);
+        DialogueEffect tempOnlyOutcomeChangeEffectA = new DialogueEffect(true, true, 1, (int)GameDataScript.RelationshipEnum.Hostile, enforcerTemp);
         okeyDokeyEffectList.Add(tempOnlyOutcomeChangeEffectA);
 
         // Check for ally presence
@@ -401,7 +401,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         links = new List<DialogueLink>();
         links.Add(new DialogueLink(diaNodeCounter + 1));
         List<DialogueEffect> tempListDiaEffects = new List<DialogueEffect>();
-        DialogueEffect successEffect = new DialogueEffect(false, false, (int)Enums.DialogueEffectsTypes.Reward_Special_Weapon, (int)Enums.SpecialPlayerWeapon.VICTORYBATON, 1);
+        DialogueEffect successEffect = new DialogueEffect(false, false, (int)Enums.dialogueEffectType.AddItem, (int)Enums.SpecialPlayerWeapon.VICTORYBATON, 1);
         DialogueEffect weaponSwitchEffect = new DialogueEffect(true, false, (int)Enums.DialogueEffectsTypes.Weapon_Equip_Forced_Switch, 1, -1);
         tempListDiaEffects.Add(successEffect);
         tempListDiaEffects.Add(weaponSwitchEffect);

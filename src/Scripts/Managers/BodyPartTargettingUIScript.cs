@@ -93,7 +93,7 @@ public class BodyPartTargettingUIScript : MonoBehaviour
         //Sniper perk - reset this off and then set it if the weapon type is that of a 'sniper rifle', otherwise, it will remain off and we collect the standard body part modifiers
         sniperBodyPartCTHBonus = 0;
         sniperBodyPartCTHModifier = 0;
-        if(weaponTypeIn == (int)Enums.WeaponTypes.Sniper == true && attackingCharacterScriptIn.charContainer.charPerkList[(int)Enums.PerkIndexes.Sniper] == true)
+        if(weaponTypeIn == (int)Enums.weaponTypeEnum.SniperRifle == true && attackingCharacterScriptIn.charContainer.charPerkList[(int)Enums.PerkIndexes.Sniper] == true)
         {
             sniperBodyPartCTHBonus = Enums.sniperBodyPartBonus;
             sniperBodyPartCTHModifier = Enums.sniperBodyPartBonus / 100f;
@@ -113,7 +113,7 @@ public class BodyPartTargettingUIScript : MonoBehaviour
 
 
     //Method to deactivate the body part targetting panel
-    public void DeactivateBodyPartPanel(bool enablePlayerInputInstantly)
+    public void DeactivateBodyPartPanel(bool enablePlayerInputInstantly = false)
     {
 
         Debug.Log("BodyPartTargettingUIScript.DeactivateBodyPartPanel. Method called.");
@@ -235,7 +235,7 @@ public class BodyPartTargettingUIScript : MonoBehaviour
 
 
                 //Start the coroutine to commence the attack on the overwatcher
-                StartCoroutine(uiManagerScript.battleControlScript.overwatchManager.StartNextAttackOfOpportunity(0.5f, (int)OverwatchManager.OverwatchAttackMode.Targetting));
+                StartCoroutine(uiManagerScript.battleControlScript.overwatchManager.StartNextAttackOfOpportunity(0.5f, (int)OverwatchManager.aooTypeEnum.rangedTargettedAttackVersusEnemy));
 
             }
             else

@@ -322,14 +322,14 @@ public partial class BattleControlScript : MonoBehaviour
 		{
 			Debug.Log("BattleControlScript.DetermineRightClickAction. Setting up ranged attack. No strafe. Use mode position is: " + currentCharacterScript.selectedEquippedItemUseMode);
 			uiManagerScript.bodyPartTargettingUIScript.DeactivateBodyPartPanel();
-			currentCharacterScript.SetupRangedAttack(targetScriptIn, currentCharacterScript.selectedEquippedItemUseMode, isFireAttackIn: true, cthModifierIn, damageModifierIn, statusEffectPosIn);
+			currentCharacterScript.SetupRangedAttack(targetScriptIn, currentCharacterScript.selectedEquippedItemUseMode, isTargettedIn: true, cthModifierIn, damageModifierIn, statusEffectPosIn);
 			UpdatePlayerCharacterCurrentActionCost(0);
 			return;
 		}
-		currentCharacterScript.characterMovementScript.SetIsAimingAnimationParameter(aimingIn: true);
+		currentCharacterScript.characterMovementScript.SetIsAimingAnimationParameter(isAimingIn: true, ikDelay: 0f);
 		uiManagerScript.bodyPartTargettingUIScript.DeactivateBodyPartPanel();
 		Debug.Log("BattleControlScript.DetermineRightClickAction. Setting up ranged attack. Strafe required. Use mode position is: " + currentCharacterScript.selectedEquippedItemUseMode);
-		currentCharacterScript.characterMovementScript.SetupStrafe(currentCharacterScript.currentTile, currentCharacterScript.fullCoverAdjacentMovementTiles[currentCharacterScript.selectedFullCoverMovePosition], isNewCoverFacingIn: false, targetScriptIn, currentCharacterScript.selectedEquippedItemUseMode, isFireAttackIn: true, cthModifierIn, damageModifierIn, statusEffectPosIn, isSwitchinggCoverIn: false, isAooIn);
+		currentCharacterScript.characterMovementScript.SetupStrafe(currentCharacterScript.currentTile, currentCharacterScript.fullCoverAdjacentMovementTiles[currentCharacterScript.selectedFullCoverMovePosition], isStrafingToOriginIn: false, targetScriptIn, currentCharacterScript.selectedEquippedItemUseMode, isTargettedShotIn: true, cthModifierIn, damageModifierIn, statusEffectPosIn, isOverwatchAttackIn: false, isAooIn);
 	}
 
 	public int GetRangedChanceToHitInteractableObject(InteractableEnvironmentObject ieoScriptIn, CharacterMainScript attackerScriptIn, int distanceModifierIn, int thisAttackUseModePosIn)
@@ -430,7 +430,7 @@ public partial class BattleControlScript : MonoBehaviour
 		if (minimumRange > 1)
 		{
 			Debug.Log("BattleControlScript.GetRangedCTH. Method called. This weapon's minimum range is: " + minimumRange);
-			if (attackerScriptIn.charContainer.charPerkList[6])
+			if (attackerScriptIn.charContainer.charPerkList[7])
 			{
 				minimumRange -= 2;
 				Debug.Log("BattleControlScript.GetRangedCTH. Character has from the hip perk. New weapon min range: " + minimumRange);
@@ -441,11 +441,11 @@ public partial class BattleControlScript : MonoBehaviour
 			{
 				if (minimumRangePenalty > 0)
 				{
-					uiManagerScript.HandleEnableStateOfMinRangeIcon(enabledIn: true);
+					uiManagerScript.HandleEnableStateOfMinRangeIcon(hasMinimumRangePenaltyIn: true);
 				}
 				else
 				{
-					uiManagerScript.HandleEnableStateOfMinRangeIcon(enabledIn: false);
+					uiManagerScript.HandleEnableStateOfMinRangeIcon(hasMinimumRangePenaltyIn: false);
 				}
 			}
 			startingCTHIn -= minimumRangePenalty;
@@ -643,7 +643,7 @@ public partial class BattleControlScript : MonoBehaviour
 	{
 		for (int i = 0; i < criminalTeamList.Count; i++)
 		{
-			criminalTeamList[i].additionalTargetCTHDisplay.SetActiveState(enabled: false);
+			criminalTeamList[i].additionalTargetCTHDisplay.SetActiveState(requestedActiveStateIn: false);
 		}
 	}
 

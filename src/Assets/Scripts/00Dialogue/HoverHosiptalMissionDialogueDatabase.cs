@@ -224,8 +224,8 @@ public partial class MissionDialogueDatabase: MonoBehaviour
 		string dialogueChoice = string.Empty;
 		links = new List<DialogueLink> ();
 		links.Add (new DialogueLink (n + 1, "Attack the Churchers"));
-		links.Add (new DialogueLink (n + 2, "[Firearms] Open Fire on the Churchers", new DialogueAdvantageRequisite (Enums.DialogueAdvantageTypes.Advantage_Skill, Enums.CharacterSkillSetTypes.Skill_Firearms, GetDialogueSkillCheckValue (Enums.CharacterSkillSetTypes.Skill_Firearms, 1), 1)));
-		links.Add (new DialogueLink (n + 3, "[Bypass] Reposition", new DialogueAdvantageRequisite (Enums.DialogueAdvantageTypes.Advantage_Skill, Enums.CharacterSkillSetTypes.Skill_Bypass, GetDialogueSkillCheckValue (Enums.CharacterSkillSetTypes.Skill_Bypass, 1), 1)));
+		links.Add (new DialogueLink (n + 2, "[Firearms] Open Fire on the Churchers", new DialogueAdvantageRequisite ((int)Enums.dialogueEffectRequirements.Skill, (int)Enums.charSkillsEnum.Firearms, GetDialogueSkillCheckValue ((int)Enums.charSkillsEnum.Firearms, 1), 1)));
+		links.Add (new DialogueLink (n + 3, "[Bypass] Reposition", new DialogueAdvantageRequisite ((int)Enums.dialogueEffectRequirements.Skill, (int)Enums.charSkillsEnum.Bypass, GetDialogueSkillCheckValue ((int)Enums.charSkillsEnum.Bypass, 1), 1)));
 		DialogueNode mdnChoice1 = new DialogueNode (n, dialogueChoice, true, links, playerProtrait, playerName, 0, -1);
 		nodes.Add (mdnChoice1);
 		n += 1;
@@ -244,7 +244,7 @@ public partial class MissionDialogueDatabase: MonoBehaviour
 		n += 1;
 		
 		List<DialogueEffect> de2L = new List<DialogueEffect>();
-		DialogueEffect de2 = new DialogueEffect(Common.DialogueEffectTypes.Effect_StartCombat, 2);
+		DialogueEffect de2 = new DialogueEffect((int)Enums.dialogueEffectType.Reposition, 2);
 		de2L.Add (de2);
 		dialogueIn = "<color=cyan>[You act quickly, making the most of the gap in the action to close in on the engagement.]</color>";
 		links = new List<DialogueLink> ();
@@ -314,7 +314,7 @@ public partial class MissionDialogueDatabase: MonoBehaviour
 		string dialogueChoice = string.Empty;
 		links = new List<DialogueLink> ();
 		links.Add (new DialogueLink (n + 3, "Explain your motivation"));
-		links.Add (new DialogueLink (n + 1, "[Presence] Wise crack", new DialogueAdvantageRequisite (Enums.DialogueAdvantageTypes.Advantage_Skill, Enums.CharacterSkillSetTypes.Skill_Presence, GetDialogueSkillCheckValue (Enums.CharacterSkillSetTypes.Skill_Presence, 0), 1)));
+		links.Add (new DialogueLink (n + 1, "[Presence] Wise crack", new DialogueAdvantageRequisite ((int)Enums.dialogueEffectRequirements.Skill, (int)Enums.charSkillsEnum.Presence, GetDialogueSkillCheckValue ((int)Enums.charSkillsEnum.Presence, 0), 1)));
 		DialogueNode mdnChoice1 = new DialogueNode (n, dialogueChoice, true, links, playerPortrait, playerName, 0, -1);
 		nodes.Add (mdnChoice1);
 		n += 1;
@@ -348,5 +348,14 @@ public partial class MissionDialogueDatabase: MonoBehaviour
 		
 		MissionDialogue mdOut = new MissionDialogue (nodes, true, false, true, true);
 		return mdOut;
+	}
+
+	//damage percent of a dialogue shot that connects poorly (the neighbouring encounters use 20 for minor damage)
+	public static class Common
+	{
+		public static class CriminalAttributes
+		{
+			public const int Trait_AttackDamageMod = 20;
+		}
 	}
 }

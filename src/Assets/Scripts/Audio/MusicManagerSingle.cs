@@ -112,7 +112,7 @@ public class MusicManagerSingle : MonoBehaviour
         StartCoroutine(PlayTrack(combatTrackIn, 0, delayIn, loopIn));
     }
 
-    public IEnumerator PlayTrack(string trackName, int sourceNo, float delayIn, bool loopIn, float audioVolume = -1)
+    public IEnumerator PlayTrack(string trackName, int sourceNo = 0, float delayIn = 0f, bool loopIn = true, float audioVolume = -1)
     {
 
         yield return new WaitForSeconds(delayIn);

@@ -35,6 +35,8 @@ public class RacketDataScript : MonoBehaviour
 
     public enum RacketEnums {MafiaHQ, ChurchHQ, SurvivalistHQ, ElysiumLab, BlackMarket, TrainingFacility, ChopShop, NightClub}           //Enum list of rackets to match with the racket names above
 
+    public enum Character {LandMineExpertise, MarksmanshipExpert}                                //Specialist fields named by the character specialist bonuses below (their bonusID)
+
     //The current number of the racket being processed.
     public static int currentRacketID;
 
@@ -167,35 +169,35 @@ public class RacketDataScript : MonoBehaviour
     public void InitialiseCommonData()
     {
         //L1 CHAR SPECIALIST: Good for Churcher HQ, Survivalist HQ, Black Market, Training Facility
-        l1CharSpecialistBonus = new RacketBonus(BonusDataScript.BonusEnums.CharSpecialist, true, 100, (int)Character.LandMineExpertise);
+        l1CharSpecialistBonus = new RacketBonus((int)RacketBonus.racketBonuses.LevelToSpecialisationBonus, true, 100, (int)Character.LandMineExpertise);
         //L2 CHAR SPECIALIST: Good for Survivalist HQ, Elysium Lab
-        l2CharSpecialistBonus = new RacketBonus(BonusDataScript.BonusEnums.CharSpecialist, true, 100, (int)Character.MarksmanshipExpert);
+        l2CharSpecialistBonus = new RacketBonus((int)RacketBonus.racketBonuses.LevelToSpecialisationBonus, true, 100, (int)Character.MarksmanshipExpert);
         //DAMAGE: Good for Churcher HQ, Survivalist HQ, Elysium Lab
-        damageBonus = new RacketBonus(BonusDataScript.BonusEnums.Damage, true, 100, 1.1f);
+        damageBonus = new RacketBonus((int)RacketBonus.racketBonuses.DamageBonus, true, 100, 1.1f);
         //ARMOUR: Good for Survivalist HQ, Elysium Lab, Chop Shop
-        armourBonus = new RacketBonus(BonusDataScript.BonusEnums.Armour, true, 100);
+        armourBonus = new RacketBonus((int)RacketBonus.racketBonuses.ArmourBonus, true, 100);
         //EQUIPMENT LEVEL (GLOBAL): Good for Black Market
-        equipmentLevelGlobalBonus = new RacketBonus(BonusDataScript.BonusEnums.EquipmentLevelGlobal, true, 100);
+        equipmentLevelGlobalBonus = new RacketBonus((int)RacketBonus.racketBonuses.EquipmentLevelBonus, true, 100);
         //MEDKIT: Good for Mafia HQ, Churcher HQ, Survivalist HQ, Elysium Lab
-        medkitBonus = new RacketBonus(BonusDataScript.BonusEnums.Medkit, true, 100);
+        medkitBonus = new RacketBonus((int)RacketBonus.racketBonuses.Medkit, true, 100);
         //LEVEL: N/A for now
-        levelBonus = new RacketBonus(BonusDataScript.BonusEnums.Level, true, 100);
+        levelBonus = new RacketBonus((int)RacketBonus.racketBonuses.LevelUp, true, 100);
         //2X REINFORCEMENTS: Make this the default for Churcher HQ
-        spawn2xReinforcements = new RacketBonus(BonusDataScript.BonusEnums.Spawn2xReinforcements, true, 100);
+        spawn2xReinforcements = new RacketBonus((int)RacketBonus.racketBonuses.Spawn2xReinforcements, true, 100);
         //JACKED UP CHANCE (GLBOAL): Good for Elysium Lab
-        globalJackedUpChance = new RacketBonus(BonusDataScript.BonusEnums.JackedUpChanceGlobal, true, 40, 25);
+        globalJackedUpChance = new RacketBonus((int)RacketBonus.racketBonuses.JackedUpChance, true, 40, 25);
         //GUARANTEED CHURCHER FANATIC: Default for Churcher HQ
-        guaranteedChurcherFanatic = new RacketBonus(BonusDataScript.BonusEnums.GuaranteedChurcherFanatic, false, 100, 2);
+        guaranteedChurcherFanatic = new RacketBonus((int)RacketBonus.racketBonuses.GuaranteedSpecialist, false, 100, 2);
         //HOTLOADED AMMO CHANCE: Default for Black Market
-        hotloadedAmmoChance = new RacketBonus(BonusDataScript.BonusEnums.HotloadedAmmoChance, true, 20);
+        hotloadedAmmoChance = new RacketBonus((int)RacketBonus.racketBonuses.HotloadedAmmo, true, 20);
         //HOORAH (GLOBAL): Default for Training Facility
-        hoorahGlobalBonus = new RacketBonus(BonusDataScript.BonusEnums.HoorahGlobal, false, 20, 26);
+        hoorahGlobalBonus = new RacketBonus((int)RacketBonus.racketBonuses.HoohChance, false, 20, 26);
         //THE OLD COUNTRY (GLOBAL): Default for Numbers Racket
-        theOldCountryGlobalBonus = new RacketBonus(BonusDataScript.BonusEnums.TheOldCountryGlobal, false, 20, 27);
+        theOldCountryGlobalBonus = new RacketBonus((int)RacketBonus.racketBonuses.TheOldCountryChance, false, 20, 27);
         //ARMOUR UPGRADE CHANCE: 30% for Chop Shop
-        armourUpgradeChance = new RacketBonus(BonusDataScript.BonusEnums.ArmourUpgradeChance, true, 30);
+        armourUpgradeChance = new RacketBonus((int)RacketBonus.racketBonuses.ArmourBonusChance, true, 30);
         //MELEE WEAPON UPGRADE CHANCE: 30% for Chop Shop
-        meleeWeaponUpgradeChance = new RacketBonus(BonusDataScript.BonusEnums.MeleeWeaponUpgradeChance, true, 30);
+        meleeWeaponUpgradeChance = new RacketBonus((int)RacketBonus.racketBonuses.MeleeBonusChance, true, 30);
     }
 
     //Method to initialise the Survivalist Main Base data

@@ -3865,7 +3865,7 @@ public class CharacterAIScript : MonoBehaviour
   /// </summary>
   /// <param name="delayIn">Delay in.</param>
   /// <param name="forceEndTurnIn">End the turn if no orders remain in the meta order.</param>
-  public IEnumerator ReturnControlToAI(float delayIn, bool forceEndTurnIn)
+  public IEnumerator ReturnControlToAI(float delayIn, bool forceEndTurnIn = false)
   {
     yield return new WaitForSeconds(delayIn);
     if (characterMainScript.charContainer.actionPointsCurrent < 1)

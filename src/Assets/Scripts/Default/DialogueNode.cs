@@ -84,6 +84,15 @@ public class DialogueNode{
         routeToNodeID = -1;
     }
 
+    //constructor for calls without a speaker id: the 7th value (named assignedCameraPositionIn by some callers) is the faction id, effects are optional
+    public DialogueNode(int nodeIDIn, string thisDialogueIn, bool isPlayerChoiceNodeIn, List<DialogueLink> dialogueLinksIn, string speakerPortraitLocationStringIn,
+        string speakerNameIn,
+        int assignedCameraPositionIn = -1, List<DialogueEffect> assignedDialogueEffectListIn = null)
+        : this(nodeIDIn, thisDialogueIn, isPlayerChoiceNodeIn, dialogueLinksIn, speakerPortraitLocationStringIn, speakerNameIn,
+            assignedCameraPositionIn, -1, assignedDialogueEffectListIn ?? new List<DialogueEffect>())
+    {
+    }
+
     //constructor which takes in one interaction to turn on
     public DialogueNode(int nodeIDIn, string thisDialogueIn, bool isPlayerChoiceNodeIn, List<DialogueLink> dialogueLinksIn, string speakerPortraitLocationStringIn,
         string speakerNameIn,

@@ -93,8 +93,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 			//Add options for giving cash or Wraith
 			string playerWords = string.Empty;
 			List<DialogueLink> playerLinks = new List<DialogueLink>{new DialogueLink(dialoguePointer+1, "Leave"), 
-				new DialogueLink(dialoguePointer+3, "[Cash 200] Give Danny money to flee the city", new DialogueAdvantageRequisite(advantageCategory.Resources, (int)campaignResourceType.Cash, 200, 1)), 
-				new DialogueLink(dialoguePointer+7,"[Cash 200 + 4 Hours] Give Danny money & escort him out of town", new DialogueAdvantageRequisite(advantageCategory.Resources, (int)campaignResourceType.Cash, 200, 1))};
+				new DialogueLink(dialoguePointer+3, "[Cash 200] Give Danny money to flee the city", new DialogueAdvantageRequisite((int)Enums.dialogueEffectRequirements.Cash, (int)Enums.dialogueEffectRequirements.Cash, 200, 1)), 
+				new DialogueLink(dialoguePointer+7,"[Cash 200 + 4 Hours] Give Danny money & escort him out of town", new DialogueAdvantageRequisite((int)Enums.dialogueEffectRequirements.Cash, (int)Enums.dialogueEffectRequirements.Cash, 200, 1))};
 			DialogueNode playerNode = new DialogueNode(dialoguePointer, playerWords, true, playerLinks, speakerPortrait, speakerName);
 			dialogueRoot.Add(playerNode);
 			dialoguePointer++;
@@ -115,8 +115,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 			//added cash end
 			string wordsCash = "Take this, but it comes with a price tag.";
 			List<DialogueEffect> itemsCash = new List<DialogueEffect>();
-			DialogueEffect lostHoursCash = new DialogueEffect(effectTypeIndex.Day, 2);
-			DialogueEffect lostAdvCash = new DialogueEffect(effectTypeIndex.LoseCash, 200);
+			DialogueEffect lostHoursCash = new DialogueEffect((int)Enums.dialogueEffectType.PassTime, 2);
+			DialogueEffect lostAdvCash = new DialogueEffect((int)Enums.dialogueEffectType.RemoveCash, 200);
 			itemsCash.Add(lostHoursCash);
 			itemsCash.Add(lostAdvCash);
 			List<DialogueLink> linksCash = new List<DialogueLink>{new DialogueLink(dialoguePointer+1)};
@@ -170,8 +170,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 
 			string speakerWraithCashLine2 = "<color=cyan>[While you pick up Charlene, help them change their appearance, and escort the grateful pair to the train station, Danny offers you a number of useful pointers on hand to hand combat.]</color>";
 			List<DialogueEffect> speakerWraithCashEffects = new List<DialogueEffect>();
-			DialogueEffect lostHoursWraithCash = new DialogueEffect(effectTypeIndex.Minute, 240);
-			DialogueEffect gainWraithUseA = new DialogueEffect(effectTypeIndex.UseAdvantage, 0, 2);
+			DialogueEffect lostHoursWraithCash = new DialogueEffect((int)Enums.dialogueEffectType.PassTime, 240);
+			DialogueEffect gainWraithUseA = new DialogueEffect((int)Enums.dialogueEffectType.AddSkill, 0, 2);
 			speakerWraithCashEffects.Add(lostHoursWraithCash);
 			speakerWraithCashEffects.Add(gainWraithUseA);
 			List<DialogueLink> speakerWraithCashLinks2 = new List<DialogueLink>();
@@ -295,7 +295,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 
 			//Beat11
 			string playerBeat11Line1 = string.Empty;
-			List<DialogueLink> playerBeat11Links = new List<DialogueLink>{new DialogueLink(dialoguePointer+1, "Wish Jack Luck."), new DialogueLink(dialoguePointer+2, "[Bypass + 4 hours] Sneak Jack's family out of Reiker", new DialogueAdvantageRequisite(advantageCategory.Skills, 3, GetDialogueSkillCheckValue(3,1), 1))};
+			List<DialogueLink> playerBeat11Links = new List<DialogueLink>{new DialogueLink(dialoguePointer+1, "Wish Jack Luck."), new DialogueLink(dialoguePointer+2, "[Bypass + 4 hours] Sneak Jack's family out of Reiker", new DialogueAdvantageRequisite((int)Enums.dialogueEffectRequirements.Skill, 3, GetDialogueSkillCheckValue(3,1), 1))};
 			DialogueNode playerBeat11Node = new DialogueNode(dialoguePointer, playerBeat11Line1, true, playerBeat11Links, playerPortrait, playerName);
 			dialogueRoot.Add(playerBeat11Node);
 			dialoguePointer++;
@@ -330,7 +330,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 			}
 
 			List<DialogueEffect> speakerBeat16Effects = new List<DialogueEffect>();
-			DialogueEffect gainJackCOns = new DialogueEffect(effectTypeIndex.UseAdvantage, 6, 3);
+			DialogueEffect gainJackCOns = new DialogueEffect((int)Enums.dialogueEffectType.AddSkill, 6, 3);
 			speakerBeat16Effects.Add(gainJackCOns);
 			string speakerBeat16Line1 = "<color=cyan>[On the way out of Reiker, Jack keeps coming back to the new restaurant he's going to set up. How he's going to do things better. Despite the conversation's rambling quality, you gain a number of insights into business and trading.]</color>";
 			List<DialogueLink> speakerBeat16Links = new List<DialogueLink>{};

@@ -92,10 +92,10 @@ public class MouseTrackerScript : MonoBehaviour
                         if (!battleControlScript.isInDialogue && !battleControlScript.uiManagerScript.tacticalRepositionManager.isRepositioning)
                         {
 
-                            if (battleControlScript.currentCharacterScript.charContainer.faction == FactionList.PlayerFaction)
+                            if (battleControlScript.currentCharacterScript.charContainer.faction == (int)Enums.factionEnum.Player)
                             {
 
-                                if (battleControlScript.currentCharacterScript.selectedItem.rangedWeaponClass == WeaponManagerScript.SHOTGUN_RANGED_WEAPON_CLASS_CONSTANT && battleControlScript.currentCharacterScript.isInShotgunFireMode)
+                                if (battleControlScript.currentCharacterScript.selectedItem.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Shotgun && battleControlScript.currentCharacterScript.isInShotgunFireMode)
                                 {
 
                                     selectionGridPosition = GetSelectionObjectGridPosition();
@@ -315,7 +315,7 @@ public class MouseTrackerScript : MonoBehaviour
         yield return new WaitForSeconds(delayIn);
 
         //When the character is actively selected, refresh the inputted grid position
-        if (battleControlScript.currentCharacterScript != null && battleControlScript.currentCharacterScript.charContainer.faction == FactionList.PlayerFaction)
+        if (battleControlScript.currentCharacterScript != null && battleControlScript.currentCharacterScript.charContainer.faction == (int)Enums.factionEnum.Player)
         {
             if (GameOptionsScript.playerLogEnabled) { Debug.Log("MouseTrackerScript.RefreshInput. Method called. Grid position is: " + selectionGridPosition); }
 
@@ -364,7 +364,7 @@ public class MouseTrackerScript : MonoBehaviour
     {
         CharacterMainScript attackingCharScript = battleControlScript.currentCharacterScript;
 
-        if (attackingCharScript.charContainer.faction == FactionList.PlayerFaction)
+        if (attackingCharScript.charContainer.faction == (int)Enums.factionEnum.Player)
         { //player character execution - otherwise ignore
 
             if (battleControlScript.CheckIfTileOccupied(coverSelectionGridPosition))
@@ -380,10 +380,10 @@ public class MouseTrackerScript : MonoBehaviour
                 //Display the targetted character's combat icon
                 battleControlScript.uiManagerScript.combatQueueManager.AnimateCombatantIconOfSelectedModel(targetCharacterScript.characterID);
 
-                if (targetCharacterScript.charContainer.faction != FactionList.PlayerFaction)
+                if (targetCharacterScript.charContainer.faction != (int)Enums.factionEnum.Player)
                 {//Character not of the same faction - display a CTH
 
-                    if (attackingCharScript.selectedItem.itemType == StaticItemList.WeaponItemType)
+                    if (attackingCharScript.selectedItem.itemType == (int)Enums.itemTypeEnum.MeleeWeapon)
                     {
                         int attackingUseModeType = attackingCharScript.GetUseModeType();
                         int currentUseMode = attackingCharScript.selectedEquippedItemUseMode;
@@ -405,7 +405,7 @@ public class MouseTrackerScript : MonoBehaviour
                         battleControlScript.uiManagerScript.SetRMBActionText("RMB: Attack");
 
                     }
-                    else if (attackingCharScript.selectedItem.itemType == StaticItemList.ThrownItemType)
+                    else if (attackingCharScript.selectedItem.itemType == (int)Enums.itemTypeEnum.Explosive)
                     {
                         int cthUpdate = battleControlScript.GetThrowingChanceToHit(attackingCharScript, attackingCharScript.currentTilePosition, coverSelectionGridPosition, 0, attackingCharScript.selectedEquippedItemUseMode);
 
@@ -447,10 +447,10 @@ public class MouseTrackerScript : MonoBehaviour
                     }
 
                 }
-                else if (attackingCharScript.selectedItem.itemType == StaticItemList.MedicalItemType)
+                else if (attackingCharScript.selectedItem.itemType == (int)Enums.itemTypeEnum.Equipment)
                 { //Medical item - character target is of same faction
 
-                    if (attackingCharScript.selectedItem.equipmentSubType == StaticItemList.MedicalItemSubtype)
+                    if (attackingCharScript.selectedItem.equipmentSubType == (int)Enums.equipmentSubTypeEnum.Healing)
                     {
                         int attackingUseModeType = attackingCharScript.GetUseModeType();
                         int currentUseMode = attackingCharScript.selectedEquippedItemUseMode;
@@ -468,7 +468,7 @@ public class MouseTrackerScript : MonoBehaviour
                     }
 
                 }
-                else if (attackingCharScript.selectedItem.itemType == StaticItemList.ThrownItemType)
+                else if (attackingCharScript.selectedItem.itemType == (int)Enums.itemTypeEnum.Explosive)
                 {
                     //Optional - display information about the friendly
                     int throwingCTH = battleControlScript.GetThrowingChanceToHit(attackingCharScript, attackingCharScript.currentTilePosition, coverSelectionGridPosition, 0, attackingCharScript.selectedEquippedItemUseMode);
@@ -530,7 +530,7 @@ public class MouseTrackerScript : MonoBehaviour
 
                     //RMB ID'ing
 
-                    if (attackingCharScript.selectedItem.itemType == StaticItemList.WeaponItemType)
+                    if (attackingCharScript.selectedItem.itemType == (int)Enums.itemTypeEnum.MeleeWeapon)
                     {
                         displayInfoIcon = true;
                         chanceToHitString = "100%";

@@ -62,7 +62,7 @@ public class ItemDisplayObjectScript : MonoBehaviour, IDropHandler {
 
             SetUpgradeLevelImage();
 
-            if (thisItem.itemType == (int)Item.ItemType.RANGED_WEAPON) {
+            if (thisItem.itemType == (int)Enums.itemTypeEnum.Firearm) {
 
                 if (thisItem.currentClip > 0) {
                     unloadButton.SetActive(true);
@@ -79,7 +79,7 @@ public class ItemDisplayObjectScript : MonoBehaviour, IDropHandler {
             DisableRepairButton();
             upgradeButton.SetActive(false);
 
-            if (thisItem.itemType == (int)Item.ItemType.RANGED_WEAPON) {
+            if (thisItem.itemType == (int)Enums.itemTypeEnum.Firearm) {
 
                 if (thisItem.currentClip > 0) {
                     unloadButton.SetActive(true);
@@ -115,7 +115,7 @@ public class ItemDisplayObjectScript : MonoBehaviour, IDropHandler {
 
         SetUpgradeLevelImage();
 
-        if (thisItem.itemType == (int)Item.ItemType.RANGED_WEAPON && uiManagerScript.activePanelNo == (int)UIManagerScript.AllPanelTypes.SHOP) {
+        if (thisItem.itemType == (int)Enums.itemTypeEnum.Firearm && uiManagerScript.activePanelNo == (int)UIManagerScript.AllPanelTypes.SHOP) {
 
             if (thisItem.currentClip > 0) {
                 unloadButton.SetActive(true);
@@ -132,9 +132,9 @@ public class ItemDisplayObjectScript : MonoBehaviour, IDropHandler {
 
         if (uiManagerScript.activePanelNo == (int)UIManagerScript.AllPanelTypes.INVENTORY_AND_STATS || uiManagerScript.activePanelNo == (int)UIManagerScript.AllPanelTypes.SHOP || uiManagerScript.activePanelNo == (int)UIManagerScript.AllPanelTypes.CRAFTING) {
 
-            if (thisItem.inventoryItemType == (int)Item.InventoryItemType.WEAPON) {
+            if (thisItem.inventoryItemType == (int)Enums.inventoryItemTypeEnum.Weapon) {
 
-                if (thisItem.itemType != (int)Item.ItemType.SPECIAL_ITEM) {
+                if (thisItem.itemType != (int)Enums.itemTypeEnum.Explosive) {
                     if (uiManagerScript.activePanelNo == (int)UIManagerScript.AllPanelTypes.INVENTORY_AND_STATS) {
                         upgradeButton.SetActive(true);
                     } else {
@@ -154,7 +154,7 @@ public class ItemDisplayObjectScript : MonoBehaviour, IDropHandler {
                     upgradeImage.sprite = upgradeLevelImages[thisItem.ReturnUpgradeCount()];
                 }
             } else {
-                if (thisItem.inventoryItemType == (int)Item.InventoryItemType.ARMOUR) {
+                if (thisItem.inventoryItemType == (int)Enums.inventoryItemTypeEnum.Armor) {
                     if (thisItem.itemID != 4) {//If not a personal suite
                         upgradeButton.SetActive(true);
                         upgradeImageGameobject.SetActive(true);
@@ -172,7 +172,7 @@ public class ItemDisplayObjectScript : MonoBehaviour, IDropHandler {
     public void EnableRepairButton() {
         if (thisItem.isStackable == false) {
             if (thisItem.itemCondition < thisItem.itemMaxCondition) {
-                if (thisItem.inventoryItemType == (int)Item.InventoryItemType.WEAPON || thisItem.itemType == (int)Item.ItemType.SPECIAL_ITEM) { //This is only activated if the item is a weapon type. Armour is not "repaired"
+                if (thisItem.inventoryItemType == (int)Enums.inventoryItemTypeEnum.Weapon || thisItem.itemType == (int)Enums.itemTypeEnum.Explosive) { //This is only activated if the item is a weapon type. Armour is not "repaired"
                     repairButton.gameObject.SetActive(true);
                 }
             }
@@ -192,13 +192,13 @@ public class ItemDisplayObjectScript : MonoBehaviour, IDropHandler {
         uiManagerScript.uiInputAudioScript.PlayUIPositive();
         uiManagerScript.craftAndRepairManager.SetCurrentlyUpgradedItemDisplayObjectScript(this);
 
-        if (thisItem.inventoryItemType == (int)Item.InventoryItemType.ARMOUR) {
+        if (thisItem.inventoryItemType == (int)Enums.inventoryItemTypeEnum.Armor) {
             uiManagerScript.PassArmourForUpgrade(thisItem);
-            uiManagerScript.craftAndRepairManager.SetCraftingUpgradeSessionType((int)CraftAndRepairManagerScript.CraftingUpgradeSessionType.ARMOUR_UPGRADE);
+            uiManagerScript.craftAndRepairManager.SetCraftingUpgradeSessionType((int)Enums.sessionCraftingType.ArmourStatUpgrade);
             uiManagerScript.craftAndRepairManager.currentlyStatUpgradingWeapon = false;
         } else {
             uiManagerScript.craftAndRepairManager.PassWeaponForUpgrade(thisItem);
-            uiManagerScript.craftAndRepairManager.SetCraftingUpgradeSessionType((int)CraftAndRepairManagerScript.CraftingUpgradeSessionType.STAT_UPGRADE);
+            uiManagerScript.craftAndRepairManager.SetCraftingUpgradeSessionType((int)Enums.sessionCraftingType.WeaponStatUpgrade);
             uiManagerScript.craftAndRepairManager.currentlyStatUpgradingWeapon = true;
         }
     }
@@ -276,11 +276,11 @@ public class ItemDisplayObjectScript : MonoBehaviour, IDropHandler {
     }
 
     public void CheckIfShowHotloadedIcon() {
-        if (thisItem.itemType == (int)Item.ItemType.ORDINANCE) {
+        if (thisItem.itemType == (int)Enums.itemTypeEnum.Explosive) {
             if (thisItem.isCraftOnly) {
                 hotloadedIcon.gameObject.SetActive(true);
             }
-        } else if (thisItem.itemType == (int)Item.ItemType.RANGED_WEAPON) {
+        } else if (thisItem.itemType == (int)Enums.itemTypeEnum.Firearm) {
             if (thisItem.isHotLoaded) {
                 hotloadedIcon.gameObject.SetActive(true);
             }
@@ -295,7 +295,7 @@ public class ItemDisplayObjectScript : MonoBehaviour, IDropHandler {
                 itemConditionFrame.gameObject.SetActive(false);
                 itemConditionBar.gameObject.SetActive(false);
             } else {
-                if (thisItem.itemType == (int)Item.ItemType.AMMO) { //Ammo doesn't have a condition
+                if (thisItem.itemType == (int)Enums.itemTypeEnum.Ammo) { //Ammo doesn't have a condition
                     itemConditionFrame.gameObject.SetActive(false);
                     itemConditionBar.gameObject.SetActive(false);
                 } else {
@@ -335,7 +335,7 @@ public class ItemDisplayObjectScript : MonoBehaviour, IDropHandler {
             quantityText.text = "x" + thisItem.numberOfItems;
         } else if (!(thisItem.isStackable == true && thisItem.numberOfItems == 0)) {
             //Check if weapon, set to normal text and show ammo
-            if (thisItem.isStackable == false && thisItem.itemType == (int)Item.ItemType.RANGED_WEAPON) {
+            if (thisItem.isStackable == false && thisItem.itemType == (int)Enums.itemTypeEnum.Firearm) {
                 quantityText.text = thisItem.currentClip + "/" + thisItem.clipCapacity;
             } else {
                 quantityText.gameObject.SetActive(false);

@@ -69,7 +69,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         //********** NODE 5 **********
         string s5_text0 = string.Empty;
         string s5_text1 = "[Explosives] Suggest an alternative.";
-        DialogueAdvantageRequisite s5_d1Requisite = new DialogueAdvantageRequisite(1, 2, GetDialogueSkillCheckValue(7, (int)Enums.skillRating.Fair), (int)Enums.advantageRequisiteType.OneWayChoice);
+        DialogueAdvantageRequisite s5_d1Requisite = new DialogueAdvantageRequisite(1, 2, GetDialogueSkillCheckValue(7, (int)SkillCheckDifficulty.Medium), (int)Enums.advantageRequisiteType.OneWayChoice);
         List<DialogueLink> linkList5_0 = new List<DialogueLink>();
         linkList5_0.Add(new DialogueLink(-1, "[Attack]"));
         linkList5_0.Add(new DialogueLink(nodeId+1, s5_text1, s5_d1Requisite));
@@ -187,7 +187,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         //********** NODE 4 **********
         string s4_text0 = string.Empty;
         string s4_text1 = "[Firearms] Put an end to the chaplain's speech.";
-        DialogueAdvantageRequisite s4_d1Requisite = new DialogueAdvantageRequisite(1, (int)Enums.criminalStats.Combat, GetDialogueSkillCheckValue((int)Enums.firearmsSkills.Projectiles, (int)Enums.skillRating.Fair), (int)Enums.advantageRequisiteType.OneWayChoice);
+        DialogueAdvantageRequisite s4_d1Requisite = new DialogueAdvantageRequisite(1, (int)Enums.charSkillsEnum.Firearms, GetDialogueSkillCheckValue((int)Enums.charSkillsEnum.Firearms, (int)SkillCheckDifficulty.Medium), (int)Enums.advantageRequisiteType.OneWayChoice);
         List<DialogueLink> linkList4_0 = new List<DialogueLink>();
         linkList4_0.Add(new DialogueLink(5, "Do nothing."));
         linkList4_0.Add(new DialogueLink(8, s4_text1, s4_d1Requisite));
@@ -223,7 +223,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
             linkList8_0.Add(new DialogueLink(9));
             List<DialogueEffect> effectList8_1 = new List<DialogueEffect>();
             DialogueEffect de8_1 = new DialogueEffect(true, false, (int)Enums.onNodeEffects.IncreasePlayerTurns, 1, -1);
-            DialogueEffect de8_2 = new DialogueEffect(true, true, (int)Enums.onNodeEffects.HurtSpeaker, 33, speakerPosition);
+            DialogueEffect de8_2 = new DialogueEffect(true, true, (int)Enums.dialogueEffectType.Damage, 33, speakerPosition);
             effectList8_1.Add(de8_1);
             effectList8_1.Add(de8_2);
             dialogue.Add(new DialogueNode(8, s8_text0, false, linkList8_0, "CharacterPortraits/" + gameDataScript.currentLevelAllyList[vigilanteId].characterName, gameDataScript.currentLevelAllyList[vigilanteId].characterName, 0, -1, effectList8_1, -1));
@@ -235,7 +235,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
             linkList8_0.Add(new DialogueLink(9));
             List<DialogueEffect> effectList8_1 = new List<DialogueEffect>();
             DialogueEffect de8_1 = new DialogueEffect(true, false, (int)Enums.onNodeEffects.IncreasePlayerTurns, 1, -1);
-            DialogueEffect de8_2 = new DialogueEffect(true, true, (int)Enums.onNodeEffects.HurtSpeaker, 33, speakerPosition);
+            DialogueEffect de8_2 = new DialogueEffect(true, true, (int)Enums.dialogueEffectType.Damage, 33, speakerPosition);
             effectList8_1.Add(de8_1);
             effectList8_1.Add(de8_2);
             dialogue.Add(new DialogueNode(8, s8_text0, false, linkList8_0, speakerPortrait, speakerName, 0, -1, effectList8_1, -1));
@@ -336,7 +336,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         string s7_text0 = string.Empty;
         List<DialogueLink> linkList7_0 = new List<DialogueLink>();
         linkList7_0.Add(new DialogueLink(8, "Engage the mafiosi."));
-        linkList7_0.Add(new DialogueLink(9, "[Presence] Call out to the hoods, pretending to be a police officer.", new DialogueAdvantageRequisite(1, (int)Enums.criminalStats.Presence, GetDialogueSkillCheckValue((int)Enums.presenceSkills.Conduct, (int)Enums.skillRating.Fair), (int)Enums.advantageRequisiteType.OneWayChoice)));
+        linkList7_0.Add(new DialogueLink(9, "[Presence] Call out to the hoods, pretending to be a police officer.", new DialogueAdvantageRequisite(1, (int)Enums.charSkillsEnum.Presence, GetDialogueSkillCheckValue((int)Enums.charSkillsEnum.Presence, (int)SkillCheckDifficulty.Medium), (int)Enums.advantageRequisiteType.OneWayChoice)));
         dialogue.Add(new DialogueNode(0, s7_text0, true, linkList7_0, speakerPortrait, speakerName, 0, -1, -1));
 
         //********** NODE 8 **********

@@ -224,6 +224,8 @@ public class UIManagerScript : MonoBehaviour {
     public GameObject invScreenSwitcherButtonPanels;
 
     public int activePanelNo = 0;
+    // Panel numbers passed to ChangeActivePanel (the shop shows the player's own items in panel 6, the sell side)
+    public enum AllPanelTypes { INVENTORY_AND_STATS = 1, CRAFTING = 2, SHOP = 6 }
 
     // Main UI Panels
     public GameObject charScreenPanel;
@@ -1977,7 +1979,7 @@ public class UIManagerScript : MonoBehaviour {
             {
                 // Player has sufficient AP: unjam
                 battleControlScript.characterScriptList[battleControlScript.selectedCharacterListPosition].ReduceAP(unjamCostInAP);
-                battleControlScript.characterScriptList[battleControlScript.selectedCharacterListPosition].selectedItem.UnjamWeapon(battleControlScript.characterScriptList[battleControlScript.selectedCharacterListPosition].charContainer.charSkillList[(int)Skill.SkillNames.Crafting].finalSkillValue);
+                battleControlScript.characterScriptList[battleControlScript.selectedCharacterListPosition].selectedItem.UnjamWeapon(battleControlScript.characterScriptList[battleControlScript.selectedCharacterListPosition].charContainer.charSkillList[(int)Enums.charSkillsEnum.Crafting].finalSkillValue);
                 StartCoroutine(battleControlScript.characterScriptList[battleControlScript.selectedCharacterListPosition].HandleReloadAnimationAndInput());
                 // Reduce the player AP
                 apDisplayScript.HandleAPDisplay(0, 0, battleControlScript.characterScriptList[battleControlScript.selectedCharacterListPosition].charContainer);
@@ -2216,7 +2218,7 @@ public class UIManagerScript : MonoBehaviour {
             craftedItemParentPanel.SetActive(false);
             gameDataScript.GetAvailableAndUnavailableCraftingReceipes();
 
-            craftAndRepairManager.SetCraftingUpgradeSessionType((int)CraftAndRepairManager.ItemSessionTypes.Crafting);
+            craftAndRepairManager.SetCraftingUpgradeSessionType((int)Enums.sessionCraftingType.Crafting);
             craftAndRepairManager.SetRecipeAvailabilityText();
         }
         else if (panelNumberIn == 4)
@@ -3339,13 +3341,13 @@ public class UIManagerScript : MonoBehaviour {
 
     public void PassShoppingCartInventory()
     {
-        shopBuySellCartDisplayScript.SetItemsList(gameDataScript.GetSubInventory((int)InventoryContainer.InventoryNames.ShoppingCart, 0), 0);
+        shopBuySellCartDisplayScript.SetItemsList(gameDataScript.GetSubInventory((int)Enums.inventoryMainTypeEnum.shoppingCartInventory, 0), 0);
     }
 
     public void PassShopSaleInventory()
     {
         Debug.Log("HBS.PassShopSaleInventory. Method called");
-        shopBuySellCartDisplayScript.SetItemsList(gameDataScript.GetSubInventory((int)InventoryContainer.InventoryNames.ShopSaleArea, 0), 0);
+        shopBuySellCartDisplayScript.SetItemsList(gameDataScript.GetSubInventory((int)Enums.inventoryMainTypeEnum.shopSaleAreaInventory, 0), 0);
     }
 
     public void SwitchShopBetweenBuyAndSell()
@@ -3442,7 +3444,7 @@ public class UIManagerScript : MonoBehaviour {
     {
         Debug.Log("UIManagerScript.IgnoreContractorEncounter. Method called. Player chose to ignore contractor encounter. Mission type is : " + contractorEncounterTempMissionType);
 
-        if (contractorEncounterTempMissionType == (int)CityMapTileScript.MissionType.Surveillance)
+        if (contractorEncounterTempMissionType == (int)Enums.MissionTypeEnums.Surveillance)
         {
             contractorEncounterUI.gameObject.SetActive(false);
             // Run the surveillance event
@@ -4386,12 +4388,12 @@ public class UIManagerScript : MonoBehaviour {
     {
         // Skill and stat screen UI
         availablePrimaryStatsText.text = thisCharacterContainer.availableStatPoints.ToString();
-        utilityStatAmountText.text = thisCharacterContainer.GetFinalStatValueString((int)CharacterContainer.PrimaryStatNames.Utility);
-        powerStatAmountText.text = thisCharacterContainer.GetFinalStatValueString((int)CharacterContainer.PrimaryStatNames.Power);
-        leadershipStatAmountText.text = thisCharacterContainer.GetFinalStatValueString((int)CharacterContainer.PrimaryStatNames.Leadership);
-        instinctStatAmountText.text = thisCharacterContainer.GetFinalStatValueString((int)CharacterContainer.PrimaryStatNames.Instinct);
-        fleetnessStatAmountText.text = thisCharacterContainer.GetFinalStatValueString((int)CharacterContainer.PrimaryStatNames.Fleetness);
-        toughnessStatAmountText.text = thisCharacterContainer.GetFinalStatValueString((int)CharacterContainer.PrimaryStatNames.Toughness);
+        utilityStatAmountText.text = thisCharacterContainer.GetFinalStatValueString((int)Enums.charStatsEnum.Utility);
+        powerStatAmountText.text = thisCharacterContainer.GetFinalStatValueString((int)Enums.charStatsEnum.Prowess);
+        leadershipStatAmountText.text = thisCharacterContainer.GetFinalStatValueString((int)Enums.charStatsEnum.Leadership);
+        instinctStatAmountText.text = thisCharacterContainer.GetFinalStatValueString((int)Enums.charStatsEnum.Instinct);
+        fleetnessStatAmountText.text = thisCharacterContainer.GetFinalStatValueString((int)Enums.charStatsEnum.Fleetness);
+        toughnessStatAmountText.text = thisCharacterContainer.GetFinalStatValueString((int)Enums.charStatsEnum.Toughness);
 
     }
 
@@ -4437,17 +4439,17 @@ public class UIManagerScript : MonoBehaviour {
     {
         // Skill and stat screen UI
         availableSkillPointsText.text = string.Empty + thisCharacterContainer.availableSkillPoints;
-        meleeSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Skill.SkillNames.CloseCombat].finalSkillValue;
+        meleeSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Enums.charSkillsEnum.CloseCombat].finalSkillValue;
 
-        firearmSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Skill.SkillNames.Firearms].finalSkillValue;
-        throwingSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Skill.SkillNames.Explosives].finalSkillValue;
-        bypassSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Skill.SkillNames.Bypass].finalSkillValue;
-        craftingSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Skill.SkillNames.Crafting].finalSkillValue;
-        medicineSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Skill.SkillNames.Medicine].finalSkillValue;
+        firearmSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Enums.charSkillsEnum.Firearms].finalSkillValue;
+        throwingSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Enums.charSkillsEnum.Explosives].finalSkillValue;
+        bypassSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Enums.charSkillsEnum.Bypass].finalSkillValue;
+        craftingSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Enums.charSkillsEnum.Crafting].finalSkillValue;
+        medicineSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Enums.charSkillsEnum.Medicine].finalSkillValue;
 
-        tradeSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Skill.SkillNames.Trade].finalSkillValue;
-        presenceSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Skill.SkillNames.Presence].finalSkillValue;
-        surveillanceSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Skill.SkillNames.Surveillance].finalSkillValue;
+        tradeSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Enums.charSkillsEnum.Trade].finalSkillValue;
+        presenceSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Enums.charSkillsEnum.Presence].finalSkillValue;
+        surveillanceSkillAmountText.text = string.Empty + thisCharacterContainer.charSkillList[(int)Enums.charSkillsEnum.Surveillance].finalSkillValue;
     }
 
     public void SetLevelUpProgressBar()
@@ -4494,27 +4496,27 @@ public class UIManagerScript : MonoBehaviour {
             {
                 if (thisCharacterContainer.charStatsList[i].finalStatValue == 12)
                 {
-                    if (i == (int)CharacterContainer.PrimaryStatNames.Utility)
+                    if (i == (int)Enums.charStatsEnum.Utility)
                     {
                         SteamAchievements.instance.UnlockAchievement(SteamAchievements.Achievement.ACH_22);
                     }
-                    else if (i == (int)CharacterContainer.PrimaryStatNames.Power)
+                    else if (i == (int)Enums.charStatsEnum.Prowess)
                     {
                         SteamAchievements.instance.UnlockAchievement(SteamAchievements.Achievement.ACH_23);
                     }
-                    else if (i == (int)CharacterContainer.PrimaryStatNames.Leadership)
+                    else if (i == (int)Enums.charStatsEnum.Leadership)
                     {
                         SteamAchievements.instance.UnlockAchievement(SteamAchievements.Achievement.ACH_24);
                     }
-                    else if (i == (int)CharacterContainer.PrimaryStatNames.Instinct)
+                    else if (i == (int)Enums.charStatsEnum.Instinct)
                     {
                         SteamAchievements.instance.UnlockAchievement(SteamAchievements.Achievement.ACH_25);
                     }
-                    else if (i == (int)CharacterContainer.PrimaryStatNames.Fleetness)
+                    else if (i == (int)Enums.charStatsEnum.Fleetness)
                     {
                         SteamAchievements.instance.UnlockAchievement(SteamAchievements.Achievement.ACH_26);
                     }
-                    else if (i == (int)CharacterContainer.PrimaryStatNames.Toughness)
+                    else if (i == (int)Enums.charStatsEnum.Toughness)
                     {
                         SteamAchievements.instance.UnlockAchievement(SteamAchievements.Achievement.ACH_27);
                     }

@@ -7,6 +7,14 @@ public class ItemSlot : MonoBehaviour, IDropHandler
 {
     public int thisInventoryType = (int)ItemStorageType.NONE;
 
+    public enum ItemStorageType { NONE = -1 }                  //An equipped slot is in none of the inventories (Enums.inventoryMainTypeEnum)
+    public enum SideMenu { BACKPACK = 1, ALLY_INVENTORY = 1, STORAGE_INVENTORY = 1 }   //Backpack, ally inventory and storage are all shown in the inventory panel (ChangeActivePanel(1))
+    public enum Armour { NO_ARMOUR = 4 }                       //Item id of "No Armour" (ItemDataBase.InitialiseArmour)
+    public enum EquipmentType { HEADGEAR = 4 }                 //No equipment sub type (Enums.equipmentSubTypeEnum 0-3) is headgear
+    //Item id 8 is the "Empty" utility item; the others are not in ItemDataBase, so they get ids that no item has
+    public enum UtilityItems { NO_UTILITY_ITEM = 8, CAMO_FACE_PAINT = 1000, AN_PVS_17, AN_PVS_17_AMMO_49, COAR_15, COAR_15_XSPA01_MAGNIFIER, ELBIT_EYE_III_V2,
+        ELBIT_EYE_III_V2_AXIS7_CLIP, EST, SMOKE_BOMB, EXPLOSIVE_BOMB, RIFLE_PATCH, SR25_MAGNIFIER, RIFLE_GRENADE }
+
     public bool isSlotAccessible = false;
     public bool isDraggable = false;
     public bool isArmourSlot = false;
@@ -55,10 +63,10 @@ public class ItemSlot : MonoBehaviour, IDropHandler
                     {
                         HandleItemDroppedOnOriginSlot(tempDraggedItem);
                     }
-                    else if (tempDraggedItem.itemType == (int)ItemType.UTILITY_ITEM)
+                    else if (tempDraggedItem.itemType == (int)Enums.itemTypeEnum.UtilityItem)
                     {
                     }
-                    else if (tempDraggedItem.inventoryItemType == (int)CombatItemType.FIREARM || (tempDraggedItem.itemType == (int)ItemType.EQUIPMENT && tempDraggedItem.equipmentSubType != (int)EquipmentType.HEADGEAR))
+                    else if (tempDraggedItem.inventoryItemType == (int)Enums.inventoryItemTypeEnum.Weapon || (tempDraggedItem.itemType == (int)Enums.itemTypeEnum.Equipment && tempDraggedItem.equipmentSubType != (int)EquipmentType.HEADGEAR))
                     {
                         //Process for weapons dragged into the slot
                         UnityEngine.Debug.Log("ItemSlot.OnDrop. Is weapon or equipment dropped in equipped items");
@@ -94,7 +102,7 @@ public class ItemSlot : MonoBehaviour, IDropHandler
                             uiManagerScript.PopulateEquippedItemSlots();
                         }
                     }
-                    else if (tempDraggedItem.inventoryItemType == (int)CombatItemType.AMMO)
+                    else if (tempDraggedItem.inventoryItemType == (int)Enums.inventoryItemTypeEnum.Ammo)
                     {
                         //Process for ammo/magazines dragged into the slot
                         UnityEngine.Debug.Log("ItemSlot.OnDrop. Ammo dropped on slot" + slotNumber);
@@ -103,7 +111,7 @@ public class ItemSlot : MonoBehaviour, IDropHandler
                         {
                             UnityEngine.Debug.Log("ItemSlot.OnDrop. Ammo dropped on slot. Item in slot");
 
-                            if (thisSlotItem.itemType == (int)ItemType.FIREARM)
+                            if (thisSlotItem.itemType == (int)Enums.itemTypeEnum.Firearm)
                             {
                                 HandleAmmoDraggedIntoSlot(tempDraggedItem);
                             }
@@ -129,7 +137,7 @@ public class ItemSlot : MonoBehaviour, IDropHandler
             //Process for for equipped armour
             else if (isArmourSlot)
             {
-                if (DragHandler.itemBeingDragged.gameObject.GetComponent<ItemDisplayObjectScript>().thisItem.inventoryItemType == (int)ArmourType.ARMOUR)
+                if (DragHandler.itemBeingDragged.gameObject.GetComponent<ItemDisplayObjectScript>().thisItem.inventoryItemType == (int)Enums.inventoryItemTypeEnum.Armor)
                 {
                     HandleArmourDraggedIntoSlot();
                     uiManagerScript.RefreshInventory(true);
@@ -146,7 +154,7 @@ public class ItemSlot : MonoBehaviour, IDropHandler
                     ItemDisplayObjectScript tempItemDisplayObjectScript = DragHandler.itemBeingDragged.gameObject.GetComponent<ItemDisplayObjectScript>();
                     Item tempDraggedItem = tempItemDisplayObjectScript.thisItem;
 
-                    if (CheckIfUtilityItemCanBeAdded(tempDraggedItem.itemID, tempEquippedUtilityItemIDs) && tempDraggedItem.itemType == (int)ItemType.UTILITY_ITEM)
+                    if (CheckIfUtilityItemCanBeAdded(tempDraggedItem.itemID, tempEquippedUtilityItemIDs) && tempDraggedItem.itemType == (int)Enums.itemTypeEnum.UtilityItem)
                     {
                         if (tempItemDisplayObjectScript.thisItemSlot != null)
                         {
@@ -720,23 +728,23 @@ public class ItemSlot : MonoBehaviour, IDropHandler
     {
         if (uiManagerScript.sceneName != "HomeScene")
         {
-            uiManagerScript.gameDataScript.ClearZeroCountItems((int)ItemStorageType.FIREARM);
-            uiManagerScript.gameDataScript.ClearZeroCountItems((int)ItemStorageType.OTHER_ITEMS);
+            uiManagerScript.gameDataScript.ClearZeroCountItems((int)Enums.inventoryMainTypeEnum.personalInventory);
+            uiManagerScript.gameDataScript.ClearZeroCountItems((int)Enums.inventoryMainTypeEnum.personalInventory);
         }
         else if (uiManagerScript.activePanelNo == (int)SideMenu.BACKPACK)
         {
-            uiManagerScript.gameDataScript.ClearZeroCountItems((int)ItemStorageType.FIREARM);
-            uiManagerScript.gameDataScript.ClearZeroCountItems((int)ItemStorageType.OTHER_ITEMS);
+            uiManagerScript.gameDataScript.ClearZeroCountItems((int)Enums.inventoryMainTypeEnum.personalInventory);
+            uiManagerScript.gameDataScript.ClearZeroCountItems((int)Enums.inventoryMainTypeEnum.personalInventory);
         }
         else if (uiManagerScript.activePanelNo == (int)SideMenu.ALLY_INVENTORY)
         {
-            uiManagerScript.gameDataScript.ClearZeroCountItems((int)ItemStorageType.UTILITY);
-            uiManagerScript.gameDataScript.ClearZeroCountItems((int)ItemStorageType.EQUIPMENT);
+            uiManagerScript.gameDataScript.ClearZeroCountItems((int)Enums.inventoryMainTypeEnum.personalInventory);
+            uiManagerScript.gameDataScript.ClearZeroCountItems((int)Enums.inventoryMainTypeEnum.personalInventory);
         }
         else if (uiManagerScript.activePanelNo == (int) SideMenu.STORAGE_INVENTORY)
         {
-            uiManagerScript.gameDataScript.ClearZeroCountItems((int)ItemStorageType.UTILITY);
-            uiManagerScript.gameDataScript.ClearZeroCountItems((int)ItemStorageType.STORAGE_EQUIPMENT);
+            uiManagerScript.gameDataScript.ClearZeroCountItems((int)Enums.inventoryMainTypeEnum.personalInventory);
+            uiManagerScript.gameDataScript.ClearZeroCountItems((int)Enums.inventoryMainTypeEnum.homeInventory);
         }
     }
 
@@ -758,7 +766,7 @@ public class ItemSlot : MonoBehaviour, IDropHandler
             {
                 InventoryDisplayScript tempInventoryDisplayScript = DragHandler.startParent.gameObject.GetComponent<InventoryDisplayScript>();
 
-                if (tempInventoryDisplayScript != null && tempInventoryDisplayScript.thisInventoryType == (int) StorageItemStorageType.STORAGE_INVENTORY)
+                if (tempInventoryDisplayScript != null && tempInventoryDisplayScript.thisInventoryType == (int)Enums.inventoryMainTypeEnum.lootInventory)
                 {
                     activeTransactionIn = false;
                     uiManagerScript.notificationManager.InstantiateNotification ("Move ammo to personal inventory first!", tempCharacterContainer.smallPortait);
@@ -907,7 +915,7 @@ public class ItemSlot : MonoBehaviour, IDropHandler
 
                         UnityEngine.Debug.Log("ItemSlot.OnDrop. NOT in Homescene. Creating new object of id: " + tempReturnAmmoItem.itemID + " with " + tempReturnAmmoItem.numberOfItems + " bullets in stack");
 
-                        uiManagerScript.gameDataScript.AddItemToCorrectInventory(tempReturnAmmoItem, (int) ItemStorageType.AMMO);
+                        uiManagerScript.gameDataScript.AddItemToCorrectInventory(tempReturnAmmoItem, (int) Enums.inventoryMainTypeEnum.personalInventory);
                     }
                 }
 

@@ -643,9 +643,9 @@ public class OverwatchManager : MonoBehaviour
 
     public int ReturnAOOBonusFromAttackerCloseCombat(CharacterContainer attacker, CharacterContainer defender)
     {
-        int attackerCloseCombatLevel = attacker.charSkillList[(int)Enums.SkillNames.CloseCombat].finalSkillValue;
+        int attackerCloseCombatLevel = attacker.charSkillList[(int)Enums.charSkillsEnum.CloseCombat].finalSkillValue;
 
-        int defenderCloseCombatLevel = defender.charSkillList[(int)Enums.SkillNames.CloseCombat].finalSkillValue;
+        int defenderCloseCombatLevel = defender.charSkillList[(int)Enums.charSkillsEnum.CloseCombat].finalSkillValue;
 
         if (attackerCloseCombatLevel > defenderCloseCombatLevel)
         {
@@ -952,7 +952,7 @@ public class OverwatchManager : MonoBehaviour
     public void RemoveCharacterFromMeleeOverwatchList(CharacterMainScript charMainScriptIn)
     {
         bool isCharacterPlayerControlled = false;
-        if(charMainScriptIn.charContainer.faction == Enums.FactionID.Player)
+        if(charMainScriptIn.charContainer.faction == (int)Enums.factionEnum.Player)
         {
             isCharacterPlayerControlled = true;
         }

@@ -126,7 +126,7 @@ public partial class CharacterMainScript : MonoBehaviour
         characterMovementScript.SetAdjacentMeleeOpponentAnimatorParameter(false);
     }
 
-    public float GetCriticalChance(CharacterMainScript targetScriptIn, int skillUsedIn)
+    public float GetCriticalChance(CharacterMainScript targetScriptIn, int skillUsedIn = (int)Enums.charSkillsEnum.Firearms)
     {
         float damageClassModifierBonus = 0.0f;
         int bladedCriticalModifier = 0;

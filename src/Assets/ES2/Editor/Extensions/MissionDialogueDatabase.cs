@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class MissionDialogueDatabase : MonoBehaviour
+public partial class MissionDialogueDatabase : MonoBehaviour
 {
-    public GameDataScript gameDataScript;
-
     public MissionDialogue GetMafiaBossPreMissionDialogue(int gangNoIn, CityMapTileScript cmtsIn)
     {
         List<DialogueNode> preMissionDialogue = new List<DialogueNode>();

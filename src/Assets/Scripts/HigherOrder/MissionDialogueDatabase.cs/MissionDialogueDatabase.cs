@@ -317,7 +317,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 	}
 
 
-	public int GetDialogueSkillCheckValue (int skillNumberIn, int checkDifficultyIn)
+	public int GetDialogueSkillCheckValue (int skillNumberIn, int checkDifficultyIn = (int)SkillCheckDifficulty.Medium)
 	{
 		//pass in the specilisation number and the dialogue check difficulty enum number. this will calculate the required check value for this level of the player
 
@@ -607,4 +607,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
 
 
+	//dialogue effect type of the senator's flag (GetBlackmailPostMissionDialogue), numbered after Enums.DialogueEffectTypes; DialogueManager.ApplyNodeEffect has no branch for it
+	public static class SpecialModeButtonScript
+	{
+		public static class SpecialMode
+		{
+			public const int HeroMission1 = 40;
+		}
+	}
 }

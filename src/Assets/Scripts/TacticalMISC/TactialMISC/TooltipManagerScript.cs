@@ -430,7 +430,7 @@ public class TooltipManagerScript : MonoBehaviour
 
         EnableAndDisbleAppropriateStandardToolipTexts(8);
 
-        if(tooltipItemIn.rangedWeaponClass == (int)Enums.ItemClasses.shotgun)
+        if(tooltipItemIn.rangedWeaponClass == (int)Enums.RangedWeaponClassEnum.Shotgun)
         {
             standardItemTextList[8].text = "50% damage at max range";
             standardItemTextList[8].gameObject.SetActive(true);
@@ -442,7 +442,7 @@ public class TooltipManagerScript : MonoBehaviour
 
             attackTypeAndAP[i].text = thisUseMode.apCost + " AP " + thisUseMode.useModeName + " - " + CalculateDamagePerActionPoints(tooltipItemIn, thisUseMode);
 
-            if (thisUseMode.itemEffect.effectType != (int)Enums.ItemEffects.none) // no standard item effect here... there may be a conditional effect
+            if (thisUseMode.itemEffect.effectType != (int)Enums.itemEffectEnums.None) // no standard item effect here... there may be a conditional effect
             {
                 attackEffect[i].text = GetUseModeEffect(thisUseMode);
                 attackEffect[i].gameObject.SetActive(true);
@@ -487,13 +487,13 @@ public class TooltipManagerScript : MonoBehaviour
 
         for (int i = 0; i < tooltipItemIn.useModes.Count; i++)
         {
-            if(tooltipItemIn.useModes[i].requisitePerk == (int)Perk.perkNames.none)
+            if(tooltipItemIn.useModes[i].requisitePerk == -1)
             {
                 ItemUseMode thisUseMode = tooltipItemIn.useModes[i];
                 attackTypeAndAP[i].text = thisUseMode.useModeName + " - " + thisUseMode.apCost + "AP"; // name and AP cost
                 attackDPAP[i].text = CalculateDamagePerActionPoints(tooltipItemIn, thisUseMode); // damage possible
                 
-                if (thisUseMode.itemEffect.effectType != (int)Enums.ItemEffects.none) // no standard item effect here... there may be a conditional effect
+                if (thisUseMode.itemEffect.effectType != (int)Enums.itemEffectEnums.None) // no standard item effect here... there may be a conditional effect
                 {
                     attackEffect[i].text = GetUseModeEffect(thisUseMode);
                     attackEffect[i].gameObject.SetActive(true);
@@ -525,18 +525,18 @@ public class TooltipManagerScript : MonoBehaviour
             attackTypeAndAP[i].text = thisUseMode.apCost + " AP " + thisUseMode.useModeName + " - " + CalculateDamagePerActionPoints(tooltipItemIn, thisUseMode); //damage possible                                                                                                                                  
         }
 
-        if (tooltipItemIn.useModes[0].itemEffect.effectType != (int)Enums.ItemEffects.none ) // firebomb, basic only
+        if (tooltipItemIn.useModes[0].itemEffect.effectType != (int)Enums.itemEffectEnums.None ) // firebomb, basic only
         {
             hasAdditionalStatusEffect = true;
             ItemUseMode thisUseMode = tooltipItemIn.useModes[0];
             Debug.Log("TooltipManagerScript.SetupExplosiveItemTooltip. This use mode type is: " + thisUseMode.itemEffect.effectType);
 
-            if (thisUseMode.itemEffect.effectType == (int)Enums.ItemEffects.smoke) // smoke grenade
+            if (thisUseMode.itemEffect.effectType == (int)Enums.itemEffectEnums.Smoke) // smoke grenade
             {
                 attackTypeAndAP[tooltipItemIn.useModes.Count].text = "+ Smoke " + thisUseMode.itemEffect.effectDuration + " turns";
             }
 
-            else if (thisUseMode.itemEffect.effectType == (int)Enums.ItemEffects.fire) // firebomb
+            else if (thisUseMode.itemEffect.effectType == (int)Enums.itemEffectEnums.Burning) // firebomb
             {
                 attackTypeAndAP[tooltipItemIn.useModes.Count].text = "+ Fire Damage " + tooltipItemIn.damage + " X " + thisUseMode.itemEffect.effectDuration + " turns";
             }
@@ -585,7 +585,7 @@ public class TooltipManagerScript : MonoBehaviour
 
         // item multiple use modes
 
-        if(tooltipItemIn.equipmentSubType == (int)Enums.EquipmentSubType.medical)
+        if(tooltipItemIn.equipmentSubType == (int)Enums.equipmentSubTypeEnum.Healing)
         {
             itemTypeText.text = "Health Restoration";
 
@@ -595,7 +595,7 @@ public class TooltipManagerScript : MonoBehaviour
                 attackTypeAndAP[i].text = thisUseMode.useModeName + " - " + thisUseMode.apCost + "AP";
                 attackTypeAndAP[i].gameObject.SetActive(true);
 
-                if (thisUseMode.itemEffect.effectType != (int)Enums.ItemEffects.none)
+                if (thisUseMode.itemEffect.effectType != (int)Enums.itemEffectEnums.None)
                 {
                     attackTypeAndAP[i].text = attackTypeAndAP[i].text + " - " + GetUseModeEffect(thisUseMode);
                 }
@@ -604,7 +604,7 @@ public class TooltipManagerScript : MonoBehaviour
             int tooltipAttackModeAPTextListLength = tooltipItemIn.useModes.Count;   
         }
 
-        else if (tooltipItemIn.equipmentSubType == (int)Enums.EquipmentSubType.serum)
+        else if (tooltipItemIn.equipmentSubType == (int)Enums.equipmentSubTypeEnum.TruthSerum)
         {
             itemTypeText.text = "Truth Serum";
             attackTypeAndAP[0].text = "Interrogation Bonus: " + tooltipItemIn.weaponListPosition.ToString() + "%";
@@ -655,7 +655,7 @@ public class TooltipManagerScript : MonoBehaviour
     {
         float tempDamage = itemIn.damage;
 
-        if (itemIn.itemType == (int)Enums.ItemCategories.melee || itemIn.itemType == (int)Enums.ItemCategories.explosives) // calculation for melee or explosives
+        if (itemIn.itemType == (int)Enums.itemTypeEnum.MeleeWeapon || itemIn.itemType == (int)Enums.itemTypeEnum.Explosive) // calculation for melee or explosives
         {
             float melee_dp_per_ap = (float)Math.Round((tempDamage / useModeIn.apCost), 1);
             String tempString = melee_dp_per_ap + " Dam / AP";
@@ -682,7 +682,7 @@ public class TooltipManagerScript : MonoBehaviour
 
     public string GetWeaponRange(Item itemIn)
     {
-        if (itemIn.rangedWeaponClass != (int)Enums.ItemClasses.shotgun)
+        if (itemIn.rangedWeaponClass != (int)Enums.RangedWeaponClassEnum.Shotgun)
         {
             return itemIn.minimumRange + "-" + itemIn.maxEffectiveRange + "m (tiles) Effective Range";
         }
@@ -733,7 +733,7 @@ public class TooltipManagerScript : MonoBehaviour
         }
         else
         {
-            if(itemIn.damageType == (int)Enums.MeleeDamageTypes.blade)
+            if(itemIn.damageType == (int)Enums.damageTypeEnum.Bladed)
             {
                 return "Bleeding Effect: " + itemIn.maxEffectiveRange + "%";
             }
@@ -825,11 +825,11 @@ public class TooltipManagerScript : MonoBehaviour
 
     public string GetItemSubClass(Item itemIn)
     {
-        if (itemIn.itemType == (int)Enums.ItemCategories.firearm) //ranged weapons
+        if (itemIn.itemType == (int)Enums.itemTypeEnum.Firearm) //ranged weapons
         {
             return Enums.RangedWeaponClassStrings[itemIn.rangedWeaponClass];
         }
-        else if (itemIn.itemType == (int)Enums.ItemCategories.melee) // melee weapons
+        else if (itemIn.itemType == (int)Enums.itemTypeEnum.MeleeWeapon) // melee weapons
         {
             if (itemIn.itemID == (int)Items.masterItemIDs.eitherFists)
             {
@@ -837,7 +837,7 @@ public class TooltipManagerScript : MonoBehaviour
             }
             else
             {
-                if (itemIn.damageType == (int)Enums.MeleeDamageTypes.blade)
+                if (itemIn.damageType == (int)Enums.damageTypeEnum.Bladed)
                 {
                     return "Bladed Weapon";
                 }
@@ -847,17 +847,17 @@ public class TooltipManagerScript : MonoBehaviour
                 }
             }
         }
-        else if (itemIn.itemType == (int)Enums.ItemCategories.explosives) // explosives
+        else if (itemIn.itemType == (int)Enums.itemTypeEnum.Explosive) // explosives
         {
-            if (itemIn.weaponListPosition == (int)Enums.MasterItemList.fragGrenade)
+            if (itemIn.weaponListPosition == (int)Enums.weaponListPositions.gren_ied)
             {
                 return "Grenade";
             }
-            else if (itemIn.weaponListPosition == (int)Enums.MasterItemList.firebomb)
+            else if (itemIn.weaponListPosition == (int)Enums.weaponListPositions.gren_incendiary)
             {
                 return "Incendiary Grenade";
             }
-            else if (itemIn.weaponListPosition == (int)Enums.MasterItemList.smokeGrenade)
+            else if (itemIn.weaponListPosition == (int)Enums.weaponListPositions.gren_smoke)
             {
                 return "Smoke Grenade";
             }
@@ -1388,21 +1388,21 @@ public class TooltipManagerScript : MonoBehaviour
             int tooltipCharacterFaction = tooltipCharacterContainer.faction;
             switch (statusEffectNumberIn)
             {
-                case (int)Enums.StatusEffects.bleeding:
+                case (int)Enums.statusEffects.Bleeding:
                     return "Bleeding: Lose " + (Enums.regularBleedingDamagePercent * 100f).ToString("f0") + "% health at the beginning of each turn for " + tooltipCharacterContainer.bleedingTurns + " turns.";
-                case (int)Enums.StatusEffects.winded:
+                case (int)Enums.statusEffects.Winded:
                     return "Winded: Suffering from an AP penalty for " + tooltipCharacterContainer.windedTurns + " turns.";
-                case (int)Enums.StatusEffects.concussed:
+                case (int)Enums.statusEffects.Concussed:
                     return "Concussed: Suffers a " + Enums.concussedCTHPenalty + "% CTH penalty on all attacks and when defending from close combat attacks";
-                case (int)Enums.StatusEffects.crowded:
+                case (int)Enums.statusEffects.Crowded:
                     return "Crowded: Has an adjacent enemy and is trying to use a rifle, resulting in a CTH penalty.";
-                case (int)Enums.StatusEffects.demoraled:
+                case (int)Enums.statusEffects.Demoralised:
                     return "Demoralised: Believes they will lose the engagement, resulting in -1 initiative, -1 AP and Max AP";
-                case (int)Enums.StatusEffects.distracted:
+                case (int)Enums.statusEffects.Distracted:
                     return "Distracted: Starts the next turn with 50% AP.";
-                case (int)Enums.StatusEffects.highMorale:
+                case (int)Enums.statusEffects.HighMorale:
                     return "High Morale: Believes they will win the engagement, resulting in increases prowess and instinct stats.";
-                case (int)Enums.StatusEffects.leaderBonus:
+                case (int)Enums.statusEffects.LeadershipBonus:
                     if (tooltipCharacterFaction == 0)
                     {
                         return "Leader Bonus: Close to leader and receiving a CTH Bonus of: " + uiManagerScript.battleControlScript.playerTeamLeaderCTHBonus + "%";
@@ -1411,77 +1411,77 @@ public class TooltipManagerScript : MonoBehaviour
                     {
                         return "Leader Bonus: Close to leader and receiving a CTH Bonus of: " + uiManagerScript.battleControlScript.criminalTeamLeaderCTHBonus + "%";
                     }
-                case (int)Enums.StatusEffects.minRangePenalty:
+                case (int)Enums.statusEffects.MinimumRange:
                     return "Min Range Penalty: Aiming at an enemy, who is closer than the minimum range of this weapon.";
-                case (int)Enums.StatusEffects.onFire:
+                case (int)Enums.statusEffects.OnFire:
                     return "On Fire: Will suffer " + tooltipCharacterContainer.characterMainScript.fireDamagePerTurn.ToString("f1") + " damage for the next " + tooltipCharacterContainer.turnsUntilFireExtinguished + " turns";
-                case (int)Enums.StatusEffects.weakness:
+                case (int)Enums.statusEffects.WeaknessFound:
                     return "Weakness: A weakness which can be exploited to deal 30% extra damage has been identified.";
-                case (int)Enums.StatusEffects.taunting:
+                case (int)Enums.statusEffects.Taunting:
                     return "Taunting: Enemies are more likely to attack this character for " + tooltipCharacterContainer.tauntTurnDuration + " turns";
-                case (int)Enums.StatusEffects.paralyzed:
+                case (int)Enums.statusEffects.Paralyzed:
                     return "Paralyzed: This character is paralyzed and will miss their next turn. They cannot dodge melee attacks, until the paralysis is removed.";
-                case (int)Enums.StatusEffects.hamstrung:
+                case (int)Enums.statusEffects.Hamstrung:
                     return "Hamstrung: Suffering from an AP penalty for " + tooltipCharacterContainer.hamstrungTurns + " turns.";
-                case (int)Enums.StatusEffects.shakyHands:
+                case (int)Enums.statusEffects.ShakyHands:
                     return "Shaky Hands: Chance to hit reduced by " + Enums.shakyHandsCTHPenalty + "% for " + tooltipCharacterContainer.shakyHandsTurns + " turns.";
-                case (int)Enums.StatusEffects.fear:
+                case (int)Enums.statusEffects.Fear:
                     return "Fear: Chance to hit reduced by " + Enums.fearCTHPenalty + "%.";
-                case (int)Enums.StatusEffects.hunkered:
+                case (int)Enums.statusEffects.HunkerDown:
                     return "Hunkered Down: Enemy Chance to hit reduced by " + Enums.hunkerDownEnemyCTHPenalty + "% & explosive damage reduced by " + ((1f - Enums.hunkerDownExplosiveDamageModifier) * 100f) + "%";
-                case (int)Enums.StatusEffects.tagged:
+                case (int)Enums.statusEffects.Tagged:
                     return "Tagged: Damage against this enemy increased by " + (Enums.taggedDamageModifier - 1f) * 100f + " for 2 turns";
-                case (int)Enums.StatusEffects.heavyBleeding:
+                case (int)Enums.statusEffects.HeavyBleeding:
                     return "Heavy Bleeding: Lose " + (Enums.regularBleedingDamagePercent * 100f * 2f).ToString("f0") + "% health at the beginning of each turn for " + tooltipCharacterContainer.heavyBleedingTurns + " turns.";
-                case (int)Enums.StatusEffects.heavyConcussed:
+                case (int)Enums.statusEffects.HeavyConcussion:
                     return "Heavily Concussed: Inflicts a " + Enums.heavyConcussedCTHPenalty + "% CTH penalty on attacks and when defending in close combat";
-                case (int)Enums.StatusEffects.regularWound:
+                case (int)Enums.statusEffects.LightWounds:
                     return "Light Wounds: AP -" + Enums.woundedAPPenalty[1] + ". Suffers a " + Enums.woundedCTHPenalty[1] + "% CTH penalty and is " + Enums.woundedCTHPenalty[1] + "% easier to hit";
-                case (int)Enums.StatusEffects.heavyWound:
+                case (int)Enums.statusEffects.HeavyWounds:
                     return "Heavy Wounds: AP -" + Enums.woundedAPPenalty[2] + ". Suffers a " + Enums.woundedCTHPenalty[2] + "% CTH penalty and is " + Enums.woundedCTHPenalty[2] + "% easier to hit";
-                case (int)Enums.StatusEffects.traumatised:
+                case (int)Enums.statusEffects.Traumatised:
                     return "Traumatised: Increased chance to flee and all incoming damage increased by " + Enums.traumatisedDamageMultiplier * 100f + "%";
-                case (int)Enums.StatusEffects.insulted:
+                case (int)Enums.statusEffects.Insulted:
                     return "Insulted: Critical attacks against this character are " + Enums.insultCriticalBonus + "% more likely";
-                case (int)Enums.StatusEffects.jacked:
+                case (int)Enums.statusEffects.JackedUp:
                     return "Jacked Up: Someone's been inhaling plant fertiliser again! Increases Prowess and Fleetness by 1";
-                case (int)Enums.StatusEffects.oohrah:
+                case (int)Enums.statusEffects.HooRa:
                     return "Oohrah: Increases Instinct and Fleetness by 1";
-                case (int)Enums.StatusEffects.oldCountry:
+                case (int)Enums.statusEffects.TheOldCountry:
                     return "The Old Country: Increases Prowess and Instinct by 1";
-                case (int)Enums.StatusEffects.surrounded:
+                case (int)Enums.statusEffects.Surrounded:
                     return "Surrounded: This character is surrounded by " + tooltipCharacterContainer.numberOfSurroundingEnemies + " enemies and is " + Enums.surroundedCountDefensivePenalty[tooltipCharacterContainer.numberOfSurroundingEnemies] + "% easier to hit";
-                case (int)Enums.StatusEffects.heavilySurrounded:
+                case (int)Enums.statusEffects.HeavilySurrounded:
                     return "Heavily Surrounded: This character is surrounded by " + tooltipCharacterContainer.numberOfSurroundingEnemies + " enemies and is " + Enums.surroundedCountDefensivePenalty[tooltipCharacterContainer.numberOfSurroundingEnemies] + "% easier to hit";
-                case (int)Enums.StatusEffects.allOutOffensive:
+                case (int)Enums.statusEffects.AllOutOffensive:
                     return "All Out Offensive: Is receiving tactical guidance from the leader. Attacks do " + (Enums.allOutOffensiveDamageMultiplier - 1f) * 100f + "% more damage this turn";
-                case (int)Enums.StatusEffects.ronin:
+                case (int)Enums.statusEffects.Ronin:
                     return "Ronin: This team's leader has been incapacitated, resulting in -1 initiative, -1 AP and Max AP";
-                case (int)Enums.StatusEffects.terror:
+                case (int)Enums.statusEffects.Terror:
                     return "Terror: Chance to hit reduced by " + Enums.terrorCTHPenalty + "%.";
-                case (int)Enums.StatusEffects.leader:
+                case (int)Enums.statusEffects.Leader:
                     return "Leader: This character provides a CTH bonus to nearby allies.";
-                case (int)Enums.StatusEffects.controlledBreathing:
+                case (int)Enums.statusEffects.ControlledBreathing:
                     return "Controlled Breathing: " + Enums.controlledBreathingTurn1RangedCTHBonus + "% ranged CTH bonus in this turn " + Enums.controlledBreathingTurn2RangedCTHPenalty + " penalty next turn";
-                case (int)Enums.StatusEffects.closeCombatResistant:
+                case (int)Enums.statusEffects.MeleeResistant:
                     return "Close Combat Resistance: " + Enums.traitResistanceBonus + "% resistance to close combat attacks.";
-                case (int)Enums.StatusEffects.firearmResistant:
+                case (int)Enums.statusEffects.FirearmResistant:
                     return "Bullet Resistance: " + Enums.traitResistanceBonus + "% resistance to attacks from firearms.";
-                case (int)Enums.StatusEffects.martialArtist:
+                case (int)Enums.statusEffects.MartialArtist:
                     return "Martial Artist: Knows Kung Fu. Has a " + Enums.martialArtistCTHBonus + "% higher chance to deliver and avoid close combat attacks";
-                case (int)Enums.StatusEffects.marksman:
+                case (int)Enums.statusEffects.Marksman:
                     return "Marksman: Has a " + Enums.marksmanCTHBonus + "% higher chance to hit with firearms";
-                case (int)Enums.StatusEffects.fearsomePresence:
+                case (int)Enums.statusEffects.FearsomePresence:
                     return "Fearsome Presence: This character inflicts fear on nearby enemies.";
-                case (int)Enums.StatusEffects.terrifyingPresence:
+                case (int)Enums.statusEffects.TerrifyingPresence:
                     return "Terrifying Presence: This character inflicts terror on nearby enemies.";
-                case (int)Enums.StatusEffects.enemyUnknown:
+                case (int)Enums.statusEffects.UnknownTrait:
                     return "Enemy Unknown: Something unusual about this character, but you don't know what it is.";
-                case (int)Enums.StatusEffects.encumberedLight:
+                case (int)Enums.statusEffects.LightlyEncumbered:
                     return "Lightly Encumbered: Carrying too much! -1 initiative.";
-                case (int)Enums.StatusEffects.encumberedHeavy:
+                case (int)Enums.statusEffects.HeavilyEncumbered:
                     return "Heavily Encumbered: Carrying too much! -2 initiative, -1 AP";
-                case (int)Enums.StatusEffects.courtMartial:
+                case (int)Enums.statusEffects.CourtMartial:
                     return "Court Martial: Inflicts " + (Enums.courtMartialPostLeaderKODamage - 1f) * 100f + "% bonus damage";
                 default:
                     return string.Empty;
@@ -1526,5 +1526,20 @@ public class TooltipManagerScript : MonoBehaviour
     {
         int tipNumber = UnityEngine.Random.Range(0, gameTipsList.Count);
         return gameTipsList[tipNumber];
+    }
+
+    //tooltip types of ItemDynamicTooltipScript.HandleTooltipGeneration: 4 the item tooltip, 6 the upgrade tooltip
+    public enum TooltipType
+    {
+        ITEM = 4,
+        ITEM_UPGRADE = 6
+    }
+}
+
+public class Items
+{
+    public enum masterItemIDs
+    {
+        eitherFists = 0 // ItemDatabase: "Unarmed" has item id 0
     }
 }

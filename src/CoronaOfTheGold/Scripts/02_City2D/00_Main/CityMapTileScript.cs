@@ -171,7 +171,7 @@ public class CityMapTileScript
 
         float troopUnitsForCurrentCity = 0f;
 
-        if (occupyingGang < Enums.Gang.None)
+        if (occupyingGang < (int)Enums.cityTileOccupier.NoCriminalActivity)
         {
             troopUnitsForCurrentCity = tileGangMemberDataList.Count / Enums.gangMembersPerTroopUnit[occupyingGang];
         }
@@ -374,16 +374,16 @@ public class CityMapTileScript
         if (!isOccupyingGangKnown)
         {
 
-            occupyingGangToReturn = Enums.Gang.Unknown;
+            occupyingGangToReturn = (int)Enums.cityTileOccupier.Unknown;
         }
 
         else
         {
             int calculatedOccupyingGang = occupyingGang;
 
-            if (calculatedOccupyingGang == Enums.Gang.None)
+            if (calculatedOccupyingGang == (int)Enums.cityTileOccupier.NoCriminalActivity)
             {
-                occupyingGangToReturn = Enums.Gang.None;
+                occupyingGangToReturn = (int)Enums.cityTileOccupier.NoCriminalActivity;
             }
             else
             {
@@ -412,7 +412,7 @@ public class CityMapTileScript
         {
 
 
-            if (occupyingGang == Enums.Gang.None)
+            if (occupyingGang == (int)Enums.cityTileOccupier.NoCriminalActivity)
             {
                 return "No Gang Activity";
             }
@@ -466,7 +466,7 @@ public class CityMapTileScript
     {
         if (isOccupyingGangKnown)
         {
-            if (occupyingGang == Enums.Gang.None)
+            if (occupyingGang == (int)Enums.cityTileOccupier.NoCriminalActivity)
             {
                 return "District Danger Level is: <color=cyan>" + 0 + "</color>";
             }
@@ -491,7 +491,7 @@ public class CityMapTileScript
     {
         if (isOccupyingGangKnown)
         {
-            if (occupyingGang == Enums.Gang.None)
+            if (occupyingGang == (int)Enums.cityTileOccupier.NoCriminalActivity)
             {
                 return "Level: " + 0 + "";
             }
@@ -635,7 +635,7 @@ public class CityMapTileScript
     {
         if (isOccupyingGangKnown)
         {
-            if (occupyingGang == Enums.Gang.None)
+            if (occupyingGang == (int)Enums.cityTileOccupier.NoCriminalActivity)
             {
                 return "This district's Crime Rate is <color=cyan>0%</color>";
             }
@@ -662,7 +662,7 @@ public class CityMapTileScript
     {
         if (isOccupyingGangKnown)
         {
-            if (occupyingGang == Enums.Gang.None)
+            if (occupyingGang == (int)Enums.cityTileOccupier.NoCriminalActivity)
             {
                 return "Crime Rate: " + 0 + "%";
             }

@@ -93,7 +93,7 @@ public class Racket
         numberOfRacketDefenders += racketAdditionalDefenders;
 
         //set the defender strength
-        GangData gangDataScriptRef = gameDataScript.gangDataScript;
+        GangDataScript gangDataScriptRef = gameDataScript.gangDataScript;
         gangDataScriptRef.gangList[racketOwner].CalculateGangCharacterLevel();
         int racketDefenderLevel = gangDataScriptRef.gangList[racketOwner].finalGangCharacterLevel;
         Debug.Log("Racket.AddInitialDefendersToRacket. gang level: " + racketDefenderLevel + " additional levels from racket: " + defenderLevelBonus);
