@@ -33,7 +33,6 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; } = 0.05f;
-        public static float unscaledTime { get; internal set; }
         public static float timeScale { get; set; } = 1f;
     }
 
@@ -65,8 +64,6 @@ namespace UnityEngine
 
         public static bool anyKey { get { return down.Count > 0; } }
 
-        public static bool anyKeyDown { get { return down.Count > 0; } }
-
         public static string inputString
         {
             get
@@ -86,8 +83,6 @@ namespace UnityEngine
 
         public static Vector3 mousePosition { get { return Vector3.zero; } }
 
-        public static bool GetMouseButton(int button) { return false; }
-
         public static bool GetMouseButtonDown(int button) { return false; }
 
         public static bool GetMouseButtonUp(int button) { return false; }
@@ -104,10 +99,9 @@ namespace UnityEngine
 
     public struct Resolution
     {
-        public int width { get; set; }
-        public int height { get; set; }
-        public int refreshRate { get; set; }
-        public override string ToString() { return width + " x " + height + " @ " + refreshRate + "Hz"; }
+        public int width { get; internal set; }
+        public int height { get; internal set; }
+        public override string ToString() { return width + " x " + height; }
     }
 
     public static class Screen
@@ -122,9 +116,9 @@ namespace UnityEngine
             {
                 return new[]
                 {
-                    new Resolution { width = 1280, height = 720, refreshRate = 60 },
-                    new Resolution { width = 1600, height = 900, refreshRate = 60 },
-                    new Resolution { width = 1920, height = 1080, refreshRate = 60 },
+                    new Resolution { width = 1280, height = 720 },
+                    new Resolution { width = 1600, height = 900 },
+                    new Resolution { width = 1920, height = 1080 },
                 };
             }
         }
@@ -149,7 +143,7 @@ namespace UnityEngine
         bool logEnabled { get; set; }
     }
 
-    public class Logger : ILogger
+    class Logger : ILogger
     {
         public bool logEnabled { get; set; } = true;
     }
@@ -181,7 +175,7 @@ namespace UnityEngine
 
         public static void LogError(object message, Object context) { LogError(message); }
 
-        public static void LogException(Exception exception)
+        internal static void LogException(Exception exception)
         {
             if (logger.logEnabled) Console.Error.WriteLine(exception);
         }
@@ -190,38 +184,11 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public class HideInInspector : Attribute { }
-
-    public abstract class PropertyAttribute : Attribute { }
-
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public class HeaderAttribute : PropertyAttribute
+    public class HeaderAttribute : Attribute
     {
         public readonly string header;
         public HeaderAttribute(string header) { this.header = header; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class TooltipAttribute : PropertyAttribute
-    {
-        public readonly string tooltip;
-        public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class RangeAttribute : PropertyAttribute
-    {
-        public readonly float min, max;
-        public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class TextAreaAttribute : PropertyAttribute
-    {
-        public readonly int minLines, maxLines;
-        public TextAreaAttribute() { minLines = 3; maxLines = 3; }
-        public TextAreaAttribute(int minLines, int maxLines) { this.minLines = minLines; this.maxLines = maxLines; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -236,13 +203,6 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Class)]
     public class ExecuteInEditMode : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public class AddComponentMenu : Attribute
-    {
-        public AddComponentMenu(string menuName) { }
-        public AddComponentMenu(string menuName, int order) { }
-    }
 }
 
 namespace UnityEngine.SceneManagement

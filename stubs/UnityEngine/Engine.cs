@@ -41,7 +41,6 @@ namespace UnityEngine
             public MonoBehaviour owner;
             public string method;
             public float due;
-            public float repeat;
             public int frame;
         }
 
@@ -81,7 +80,6 @@ namespace UnityEngine
             Time.time = 0f;
             Time.timeScale = 1f;
             Time.deltaTime = frameStep;
-            Time.unscaledTime = 0f;
             Input.ResetState();
             Random.InitState(seed);
             Debug.logger.logEnabled = true;
@@ -108,6 +106,8 @@ namespace UnityEngine
                 Input.NextFrame();
                 RunStarts();
                 foreach (Component c in live.ToList())
+                    if (c.started && Runs(c)) CallMessage(c, "FixedUpdate");
+                foreach (Component c in live.ToList())
                     if (c.started && Runs(c)) CallMessage(c, "Update");
                 int stamp = ++yieldStamp;
                 foreach (Coroutine co in coroutines.ToList())
@@ -127,7 +127,6 @@ namespace UnityEngine
             finally { inFrame = false; }
             Time.deltaTime = frameStep * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.unscaledTime += frameStep;
             frameCount++;
         }
 
@@ -159,7 +158,7 @@ namespace UnityEngine
                 if (!invokes.Contains(e)) continue;
                 if (e.owner.destroyed) { invokes.Remove(e); continue; }
                 if (e.frame >= frameCount || Time.time + Eps < e.due) continue;
-                if (e.repeat > 0f) e.due += e.repeat; else invokes.Remove(e);
+                invokes.Remove(e);
                 MethodInfo m = FindMethod(e.owner.GetType(), e.method);
                 if (m == null) { Debug.LogError("Trying to Invoke method: " + e.owner.GetType().Name + "." + e.method + " couldn't be called."); continue; }
                 Call(m, e.owner, null);
@@ -479,19 +478,9 @@ namespace UnityEngine
             return a >= 0 && b > a ? n.Substring(a + 1, b - a - 1) : n;
         }
 
-        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+        internal static void AddInvoke(MonoBehaviour owner, string method, float time)
         {
-            invokes.Add(new InvokeEntry { owner = owner, method = method, due = Time.time + time, repeat = repeat, frame = CurrentFrameIndex() });
-        }
-
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            invokes.RemoveAll(e => e.owner == owner && (method == null || e.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Any(e => e.owner == owner && (method == null || e.method == method));
+            invokes.Add(new InvokeEntry { owner = owner, method = method, due = Time.time + time, frame = CurrentFrameIndex() });
         }
 
         // ---------------- scenes ----------------
@@ -578,7 +567,7 @@ namespace UnityEngine
 
         static Type ConcreteType(Type t)
         {
-            if (t == typeof(UI.Graphic) || t == typeof(UI.MaskableGraphic)) return typeof(UI.Image);
+            if (t == typeof(UI.Graphic)) return typeof(UI.Image);
             if (t == typeof(UI.Selectable)) return typeof(UI.Button);
             if (t == typeof(Renderer)) return typeof(MeshRenderer);
             if (t == typeof(Collider)) return typeof(BoxCollider);
@@ -610,81 +599,93 @@ namespace UnityEngine
             return f.IsPublic || f.IsDefined(typeof(SerializeField), true);
         }
 
+        // What a filling pass looks in: the scene (or the prefab) as it was before the pass; by-name
+        // lookups also see the placeholders the pass makes, so one name stays one object.
+        class FillScope
+        {
+            public GameObject prefabRoot;
+            public List<Component> list;
+            public List<GameObject> objects;
+            public Dictionary<string, GameObject> byName = new Dictionary<string, GameObject>();
+            public Dictionary<Type, Component> byType = new Dictionary<Type, Component>();
+        }
+
         static void FillFields(List<Component> list, GameObject prefabRoot)
         {
+            FillScope scope = new FillScope { prefabRoot = prefabRoot, list = list };
+            scope.objects = prefabRoot == null ? SceneObjects() : prefabRoot.SelfAndDescendants(true).ToList();
+            foreach (GameObject g in scope.objects) if (!scope.byName.ContainsKey(g.name)) scope.byName[g.name] = g;
             for (int i = 0; i < list.Count; i++)
             {
                 Component c = list[i];
                 if (c.destroyed || c.go == null || c.GetType().Assembly == typeof(Object).Assembly) continue;
                 foreach (FieldInfo f in SerializedFields(c.GetType(), typeof(MonoBehaviour)).ToList())
                 {
-                    if (f.IsDefined(typeof(HideInInspector), true)) continue;
                     Type ft = f.FieldType;
                     if (f.GetValue(c) != null) continue;
-                    if (ft.IsArray) { f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0)); continue; }
+                    if (ft.IsArray) { if (ft.GetArrayRank() == 1) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0)); continue; }
                     if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) { f.SetValue(c, Activator.CreateInstance(ft)); continue; }
                     if (!typeof(Object).IsAssignableFrom(ft)) continue;
-                    object value = FillValue(c, f.Name, ft, prefabRoot, list);
+                    object value = FillValue(c, f.Name, ft, scope);
                     if (value != null) f.SetValue(c, value);
                 }
             }
         }
 
-        static IEnumerable<GameObject> Scope(GameObject prefabRoot)
-        {
-            return prefabRoot == null ? SceneObjects() : prefabRoot.SelfAndDescendants(true).ToList();
-        }
-
-        static object FillValue(Component c, string fieldName, Type ft, GameObject prefabRoot, List<Component> list)
+        static object FillValue(Component c, string fieldName, Type ft, FillScope scope)
         {
             bool wantsGo = ft == typeof(GameObject) || ft == typeof(Object);
             if (wantsGo || ft == typeof(Transform))
             {
-                GameObject named = Scope(prefabRoot).FirstOrDefault(g => g.name == fieldName);
+                scope.byName.TryGetValue(fieldName, out GameObject named);
+                if (named != null && named.destroyed) named = null;
                 if (named == null && prefabs.ContainsKey(fieldName)) named = GetPrefab(fieldName);
-                if (named == null) named = Placeholder(c, fieldName, null, prefabRoot, list);
+                if (named == null) named = Placeholder(c, fieldName, null, scope);
                 return wantsGo ? (object)named : named.tf;
             }
             if (typeof(Component).IsAssignableFrom(ft))
             {
                 Component own = c.go.GetComponent(ft);
                 if (own != null) return own;
-                foreach (GameObject g in Scope(prefabRoot))
+                if (!scope.byType.TryGetValue(ft, out Component first))
                 {
-                    Component found = g.GetComponent(ft);
-                    if (found != null) return found;
+                    foreach (GameObject g in scope.objects)
+                        if (!g.destroyed && (first = g.GetComponent(ft)) != null) break;
+                    scope.byType[ft] = first;
                 }
+                if (first != null && !first.destroyed) return first;
                 if (!IsEngineOrPlugin(ft)) return null;
                 Type concrete = ConcreteType(ft);
                 if (concrete == null) return null;
-                GameObject holder = Placeholder(c, fieldName, concrete, prefabRoot, list);
-                return holder.GetComponent(ft);
+                return Placeholder(c, fieldName, concrete, scope).GetComponent(ft);
             }
             if (typeof(GameObject).IsAssignableFrom(ft)) return null;
             return NewAsset(ft, fieldName);
         }
 
-        static GameObject Placeholder(Component owner, string name, Type component, GameObject prefabRoot, List<Component> list)
+        static GameObject Placeholder(Component owner, string name, Type component, FillScope scope)
         {
-            if (prefabRoot != null) prefabDepth++;
+            bool inPrefab = scope.prefabRoot != null;
+            if (inPrefab) prefabDepth++;
             try
             {
                 GameObject g = new GameObject(name);
                 g.tf.SetParent(owner.go.tf, false);
+                if (!scope.byName.ContainsKey(name)) scope.byName[name] = g;
                 if (component != null)
                 {
                     int before = g.components.Count;
                     AddComponent(g, component);
-                    if (prefabRoot != null) list.AddRange(g.components.Skip(before));
+                    if (inPrefab) scope.list.AddRange(g.components.Skip(before));
                 }
                 return g;
             }
-            finally { if (prefabRoot != null) prefabDepth--; }
+            finally { if (inPrefab) prefabDepth--; }
         }
 
         // ---------------- Instantiate ----------------
 
-        internal static Object Clone(Object original, Transform parent, bool hasPose, Vector3 pos, Quaternion rot, bool worldSpace)
+        internal static Object Clone(Object original, bool hasPose, Vector3 pos, Quaternion rot)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject src = original as GameObject ?? (original as Component)?.gameObject;
@@ -699,20 +700,10 @@ namespace UnityEngine
             GameObject copy = CopyTree(src, map, pairs);
             foreach (var p in pairs) CopyFields(p.Key, p.Value, map);
             copy.name = src.name + "(Clone)";
-            if (parent != null)
-            {
-                copy.tf.parentTf = parent;
-                parent.children.Add(copy.tf);
-            }
             if (hasPose)
             {
                 copy.tf.position = pos;
                 copy.tf.rotation = rot;
-            }
-            else if (parent != null && worldSpace)
-            {
-                copy.tf.position = src.tf.position;
-                copy.tf.rotation = src.tf.rotation;
             }
             if (!copy.isPrefab)
             {
@@ -774,7 +765,7 @@ namespace UnityEngine
         static bool Serializable(Type t)
         {
             if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
-            if (t.Assembly == typeof(Object).Assembly) return t.IsValueType || t == typeof(AnimationCurve) || t == typeof(Gradient);
+            if (t.Assembly == typeof(Object).Assembly) return t.IsValueType || t == typeof(Gradient);
             if (t.IsArray || t.IsGenericType || t.IsAbstract || t.IsInterface) return false;
             return t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly;
         }

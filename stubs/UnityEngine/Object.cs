@@ -30,8 +30,6 @@ namespace UnityEngine
             return copy;
         }
 
-        public int GetInstanceID() { return instanceId; }
-
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         public override bool Equals(object other) { return other is Object o ? this == o : (other == null && destroyed); }
@@ -55,29 +53,15 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t) { Engine.QueueDestroy(obj, t); }
 
-        public static Object Instantiate(Object original) { return Engine.Clone(original, null, false, default, default, false); }
+        public static Object Instantiate(Object original) { return Engine.Clone(original, false, default, default); }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        { return Engine.Clone(original, null, true, position, rotation, false); }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        { return Engine.Clone(original, parent, true, position, rotation, false); }
-
-        public static Object Instantiate(Object original, Transform parent) { return Instantiate(original, parent, false); }
-
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-        { return Engine.Clone(original, parent, false, default, default, instantiateInWorldSpace); }
+        { return Engine.Clone(original, true, position, rotation); }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         { return (T)Instantiate((Object)original, position, rotation); }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        { return (T)Instantiate((Object)original, position, rotation, parent); }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        { return (T)Instantiate((Object)original, parent); }
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -94,8 +78,6 @@ namespace UnityEngine
         }
 
         public static T[] FindObjectsOfType<T>() where T : Object { return Engine.FindLiveObjects(typeof(T)).Cast<T>().ToArray(); }
-
-        public static T FindObjectOfType<T>() where T : Object { return Engine.FindLiveObjects(typeof(T)).Cast<T>().FirstOrDefault(); }
     }
 
     public sealed class GameObject : Object
@@ -130,8 +112,6 @@ namespace UnityEngine
 
         public string tag { get { return tagName; } set { tagName = value; } }
 
-        public bool CompareTag(string t) { return tagName == t; }
-
         public int layer { get; set; }
 
         public bool activeSelf { get { return selfActive; } }
@@ -163,12 +143,10 @@ namespace UnityEngine
             return null;
         }
 
-        public Component[] GetComponents(Type type)
+        internal Component[] GetComponents(Type type)
         {
             return components.Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray();
         }
-
-        public T[] GetComponents<T>() { return GetComponents(typeof(T)).Cast<T>().ToArray(); }
 
         internal IEnumerable<GameObject> SelfAndDescendants(bool includeInactive)
         {
@@ -222,8 +200,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return Engine.SceneObjects().Where(g => g.tagName == tag && g.activeInHierarchy).ToArray();
@@ -250,15 +226,11 @@ namespace UnityEngine
 
         public string tag { get { return go.tag; } set { go.tag = value; } }
 
-        public bool CompareTag(string t) { return go.CompareTag(t); }
-
         public Component GetComponent(Type type) { return go.GetComponent(type); }
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
 
         public Component GetComponent(string type) { return go.GetComponent(type); }
-
-        public T[] GetComponents<T>() { return go.GetComponents<T>(); }
 
         public Component GetComponentInChildren(Type type, bool includeInactive = false) { return go.GetComponentInChildren(type, includeInactive); }
 

@@ -9,8 +9,8 @@ namespace UnityEngine
 {
     public class Texture : Object
     {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
+        public virtual int width { get { return 0; } }
+        public virtual int height { get { return 0; } }
     }
 
     public class Texture2D : Texture
@@ -27,8 +27,8 @@ namespace UnityEngine
 
         internal Texture2D() : this(0, 0) { }
 
-        public override int width { get { return w; } set { } }
-        public override int height { get { return h; } set { } }
+        public override int width { get { return w; } }
+        public override int height { get { return h; } }
 
         internal override Object CloneAsset()
         {
@@ -37,17 +37,15 @@ namespace UnityEngine
             return copy;
         }
 
-        public Color GetPixel(int x, int y)
+        Color GetPixel(int x, int y)
         {
             return x >= 0 && y >= 0 && x < w && y < h ? pixels[y * w + x] : Color.clear;
         }
 
-        public void SetPixel(int x, int y, Color color)
+        void SetPixel(int x, int y, Color color)
         {
             if (x >= 0 && y >= 0 && x < w && y < h) pixels[y * w + x] = color;
         }
-
-        public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 
         public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
         {
@@ -56,11 +54,6 @@ namespace UnityEngine
                 for (int i = 0; i < blockWidth; i++)
                     block[j * blockWidth + i] = GetPixel(x + i, y + j);
             return block;
-        }
-
-        public void SetPixels(Color[] colors)
-        {
-            Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length));
         }
 
         public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
@@ -75,34 +68,24 @@ namespace UnityEngine
 
     public sealed class MovieTexture : Texture
     {
-        public bool isPlaying { get; private set; }
+        internal bool isPlaying;
         public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
     }
 
-    public class Sprite : Object
-    {
-        public Texture2D texture { get; set; }
-    }
-
-    public class Shader : Object { }
+    public class Sprite : Object { }
 
     public class Material : Object
     {
         readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 
-        public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source)
-        {
-            shader = source.shader;
-            properties = new Dictionary<string, object>(source.properties);
-            name = source.name;
-        }
         internal Material() { }
 
-        internal override Object CloneAsset() { return new Material(this); }
-
-        public Shader shader { get; set; }
+        internal override Object CloneAsset()
+        {
+            Material copy = new Material { name = name };
+            foreach (var p in properties) copy.properties[p.Key] = p.Value;
+            return copy;
+        }
 
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
@@ -110,11 +93,11 @@ namespace UnityEngine
 
         public void SetColor(string propertyName, Color value) { properties[propertyName] = value; }
 
-        public Color GetColor(string propertyName) { return properties.TryGetValue(propertyName, out object v) ? (Color)v : Color.white; }
+        Color GetColor(string propertyName) { return properties.TryGetValue(propertyName, out object v) ? (Color)v : Color.white; }
 
         public void SetTexture(string propertyName, Texture value) { properties[propertyName] = value; }
 
-        public Texture GetTexture(string propertyName) { return properties.TryGetValue(propertyName, out object v) ? (Texture)v : null; }
+        Texture GetTexture(string propertyName) { return properties.TryGetValue(propertyName, out object v) ? (Texture)v : null; }
 
         public void SetTextureScale(string propertyName, Vector2 scale) { properties[propertyName + "_ST"] = scale; }
     }
@@ -129,8 +112,6 @@ namespace UnityEngine
     }
 
     public class Gradient { }
-
-    public class AnimationCurve { }
 
     public class GUISkin : Object { }
 
@@ -159,11 +140,7 @@ namespace UnityEngine
             }
         }
 
-        public Material sharedMaterial { get { return material; } set { material = value; } }
-
         public Material[] sharedMaterials { get { return (Material[])mats.Clone(); } set { mats = value == null ? new Material[0] : (Material[])value.Clone(); } }
-
-        public Material[] materials { get { return sharedMaterials; } set { sharedMaterials = value; } }
     }
 
     public class MeshRenderer : Renderer { }
@@ -173,10 +150,8 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         internal Vector3[] positions = new Vector3[0];
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
-        public Color startColor { get; set; } = Color.white;
-        public Color endColor { get; set; } = Color.white;
+        internal float startWidth = 1f, endWidth = 1f;
+        internal Color startColor = Color.white, endColor = Color.white;
 
         public void SetVertexCount(int count) { Array.Resize(ref positions, Math.Max(0, count)); }
 
@@ -190,7 +165,6 @@ namespace UnityEngine
     public sealed class MeshFilter : Component
     {
         public Mesh mesh { get; set; }
-        public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
     }
 
     public sealed class ParticleSystem : Component
@@ -201,15 +175,15 @@ namespace UnityEngine
             public Vector3 box { get { return system.shapeBox; } set { system.shapeBox = value; } }
         }
 
-        internal Vector3 shapeBox = Vector3.one;
+        internal Vector3 shapeBox = new Vector3(1f, 1f, 1f);
+
+        internal bool isPlaying;
 
         public bool enableEmission { get; set; } = true;
-        public bool isPlaying { get; private set; }
         public ShapeModule shape { get { return new ShapeModule { system = this }; } }
 
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-        public void Emit(int count) { }
     }
 
     public enum LightType { Spot = 0, Directional = 1, Point = 2, Area = 3 }
@@ -222,7 +196,6 @@ namespace UnityEngine
         public Color color { get; set; } = Color.white;
         public LightShadows shadows { get; set; }
         public LightType type { get; set; } = LightType.Point;
-        public float range { get; set; } = 10f;
     }
 
     public sealed class ReflectionProbe : Behaviour
@@ -244,15 +217,13 @@ namespace UnityEngine
     {
         public float alpha { get; set; } = 1f;
         public bool blocksRaycasts { get; set; } = true;
-        public bool interactable { get; set; } = true;
     }
 
     public sealed class Camera : Behaviour
     {
         public float fieldOfView { get; set; } = 60f;
         public float orthographicSize { get; set; } = 5f;
-        public bool orthographic { get; set; }
-        public float nearClipPlane { get; set; } = 0.3f;
+        const float nearClipPlane = 0.3f;
 
         public static Camera main
         {
@@ -272,7 +243,7 @@ namespace UnityEngine
 
         float halfHeight(float depth)
         {
-            return orthographic ? orthographicSize : depth * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2f);
+            return depth * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2f);
         }
 
         public Vector3 WorldToViewportPoint(Vector3 position)
@@ -293,8 +264,7 @@ namespace UnityEngine
         public Ray ViewportPointToRay(Vector3 position)
         {
             Vector3 near = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
-            Vector3 dir = orthographic ? transform.forward : near - transform.position;
-            return new Ray(near, dir);
+            return new Ray(near, near - transform.position);
         }
 
         public Ray ScreenPointToRay(Vector3 position)
@@ -324,23 +294,18 @@ namespace UnityEngine
 
     public enum AvatarIKGoal { LeftFoot = 0, RightFoot = 1, LeftHand = 2, RightHand = 3 }
 
-    public class RuntimeAnimatorController : Object { }
-
     public sealed class Animator : Behaviour
     {
         Dictionary<string, object> parameters = new Dictionary<string, object>();
 
-        public string currentState { get; private set; }
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+        internal string currentState;
 
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
-        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) && v is float f ? f : 0f; }
         public void SetTrigger(string name) { parameters[name] = true; }
-        public void ResetTrigger(string name) { parameters[name] = false; }
 
         public void Play(string stateName) { currentState = stateName; }
         public void Play(string stateName, int layer) { currentState = stateName; }
@@ -355,8 +320,6 @@ namespace UnityEngine
         public void SetIKRotation(AvatarIKGoal goal, Quaternion goalRotation) { }
         public void SetLookAtWeight(float weight) { }
     }
-
-    public class PhysicMaterial : Object { }
 
     public class Collider : Component
     {
@@ -389,22 +352,19 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
-        public float distance { get; set; }
-        public Collider collider { get; set; }
-        public Transform transform { get { return collider == null ? null : collider.transform; } }
+        public Vector3 point { get; internal set; }
+        public Transform transform { get; internal set; }
     }
 
     public struct ContactPoint
     {
-        public Vector3 point { get; set; }
+        public Vector3 point { get; internal set; }
     }
 
     public class Collision
     {
-        public GameObject gameObject { get; set; }
-        public ContactPoint[] contacts { get; set; } = new ContactPoint[0];
+        public GameObject gameObject { get; internal set; }
+        public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
     }
 
     public static class Physics

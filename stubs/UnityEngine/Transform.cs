@@ -1,20 +1,19 @@
 // Stand-in for UnityEngine's Transform and RectTransform: the hierarchy (parent, children, Find) and
 // local/world position, rotation and scale with real math (world values follow the parent).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum Space { World = 0, Self = 1 }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         [NonSerialized] internal Transform parentTf;
         [NonSerialized] internal List<Transform> children = new List<Transform>();
         [NonSerialized] Vector3 localPos;
         [NonSerialized] Quaternion localRot = Quaternion.identity;
-        [NonSerialized] Vector3 localScl = Vector3.one;
+        [NonSerialized] Vector3 localScl = new Vector3(1f, 1f, 1f);
 
         internal void CopyLocalFrom(Transform other)
         {
@@ -44,7 +43,7 @@ namespace UnityEngine
             {
                 position = pos;
                 rotation = rot;
-                Vector3 ps = p == null ? Vector3.one : p.lossyScale;
+                Vector3 ps = p == null ? new Vector3(1f, 1f, 1f) : p.lossyScale;
                 localScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
             }
             if (go != null) Engine.HierarchyActivityChanged(go, wasActive);
@@ -52,7 +51,7 @@ namespace UnityEngine
 
         static float Div(float a, float b) { return b == 0f ? a : a / b; }
 
-        public Transform root
+        internal Transform root
         {
             get { Transform t = this; while (t.parentTf != null) t = t.parentTf; return t; }
         }
@@ -60,22 +59,6 @@ namespace UnityEngine
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index) { return children[index]; }
-
-        public int GetSiblingIndex() { return parentTf == null ? 0 : parentTf.children.IndexOf(this); }
-
-        public void SetAsLastSibling()
-        {
-            if (parentTf == null) return;
-            parentTf.children.Remove(this);
-            parentTf.children.Add(this);
-        }
-
-        public void SetAsFirstSibling()
-        {
-            if (parentTf == null) return;
-            parentTf.children.Remove(this);
-            parentTf.children.Insert(0, this);
-        }
 
         public Transform Find(string n)
         {
@@ -89,14 +72,6 @@ namespace UnityEngine
             }
             return current;
         }
-
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.parentTf) if (t == p) return true;
-            return false;
-        }
-
-        public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
         public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
 
@@ -128,33 +103,31 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 lossyScale
+        internal Vector3 lossyScale
         {
             get { return parentTf == null ? localScl : Vector3.Scale(parentTf.lossyScale, localScl); }
         }
 
         public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
 
-        public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.FromToRotation(Vector3.right, value); } }
+        public Vector3 right { get { return rotation * Vector3.right; } }
 
-        public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
+        public Vector3 up { get { return rotation * Vector3.up; } }
 
-        public Vector3 TransformPoint(Vector3 p)
+        internal Vector3 TransformPoint(Vector3 p)
         {
             Vector3 inParent = localPos + localRot * Vector3.Scale(localScl, p);
             return parentTf == null ? inParent : parentTf.TransformPoint(inParent);
         }
 
-        public Vector3 InverseTransformPoint(Vector3 p)
+        internal Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 inParent = parentTf == null ? p : parentTf.InverseTransformPoint(p);
             Vector3 v = Quaternion.Inverse(localRot) * (inParent - localPos);
             return new Vector3(Div(v.x, localScl.x), Div(v.y, localScl.y), Div(v.z, localScl.z));
         }
 
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
+        internal Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
         public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
         {
@@ -208,13 +181,10 @@ namespace UnityEngine
     {
         public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
         public Vector2 anchoredPosition { get; set; }
-        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
 
         public Rect rect
         {
-            get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); }
+            get { return new Rect(-0.5f * sizeDelta.x, -0.5f * sizeDelta.y, sizeDelta.x, sizeDelta.y); }
         }
     }
 }

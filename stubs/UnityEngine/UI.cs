@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.UI (Graphic, Text, Image, RawImage, Selectable, Button, Slider, Toggle,
-// Scrollbar, InputField, ColorBlock) and UnityEngine.EventSystems (EventSystem, PointerEventData,
-// ExecuteEvents, the pointer/drag/drop handler interfaces) and UnityEngine.Events (UnityAction): values set on them are kept; nothing is
-// drawn. Clicks come from the host, which calls the wired method itself.
+// Scrollbar, InputField, ColorBlock), UnityEngine.EventSystems (EventSystem, PointerEventData,
+// ExecuteEvents, the pointer/drag/drop handler interfaces) and UnityEngine.Events (UnityAction):
+// values set on them are kept; nothing is drawn. Clicks come from the host, which calls the wired
+// method itself.
 using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -14,8 +15,6 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.EventSystems
 {
-    public abstract class UIBehaviour : MonoBehaviour { }
-
     public interface IEventSystemHandler { }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
@@ -26,17 +25,14 @@ namespace UnityEngine.EventSystems
     public class BaseEventData
     {
         public BaseEventData(EventSystem eventSystem) { }
-        public GameObject selectedObject { get { return EventSystem.current.currentSelectedGameObject; } }
     }
 
     public class PointerEventData : BaseEventData
     {
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public Vector2 position { get; set; }
-        public GameObject pointerDrag { get; set; }
     }
 
-    public class EventSystem : UIBehaviour
+    public class EventSystem : MonoBehaviour
     {
         internal static EventSystem currentSystem;
 
@@ -55,7 +51,6 @@ namespace UnityEngine.EventSystems
                 finally { Engine.prefabDepth--; }
                 return currentSystem;
             }
-            set { currentSystem = value; }
         }
 
         public GameObject currentSelectedGameObject { get; private set; }
@@ -78,7 +73,7 @@ namespace UnityEngine.EventSystems
         {
             if (target == null || !target.activeInHierarchy) return false;
             bool any = false;
-            foreach (Component c in target.GetComponents<Component>())
+            foreach (Component c in target.GetComponents(typeof(Component)))
             {
                 if (!(c is T handler) || (c is Behaviour b && !b.isActiveAndEnabled)) continue;
                 try { functor(handler, eventData); }
@@ -93,27 +88,21 @@ namespace UnityEngine.EventSystems
 namespace UnityEngine.UI
 {
     [RequireComponent(typeof(RectTransform))]
-    public abstract class Graphic : UIBehaviour
+    public abstract class Graphic : MonoBehaviour
     {
         [SerializeField] Color m_Color = Color.white;
 
         public virtual Color color { get { return m_Color; } set { m_Color = value; } }
-
-        public RectTransform rectTransform { get { return transform as RectTransform; } }
     }
 
-    public abstract class MaskableGraphic : Graphic { }
-
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         [SerializeField] protected string m_Text = "";
 
         public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
-
-        public int fontSize { get; set; } = 14;
     }
 
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         [SerializeField] Sprite m_Sprite;
         [SerializeField] float m_FillAmount = 1f;
@@ -123,7 +112,7 @@ namespace UnityEngine.UI
         public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
     }
 
-    public class RawImage : MaskableGraphic
+    public class RawImage : Graphic
     {
         [SerializeField] Texture m_Texture;
 
@@ -135,32 +124,13 @@ namespace UnityEngine.UI
         public Color normalColor { get; set; }
         public Color highlightedColor { get; set; }
         public Color pressedColor { get; set; }
-        public Color disabledColor { get; set; }
-        public float colorMultiplier { get; set; }
-        public float fadeDuration { get; set; }
-
-        public static ColorBlock defaultColorBlock
-        {
-            get
-            {
-                return new ColorBlock
-                {
-                    normalColor = new Color32(255, 255, 255, 255),
-                    highlightedColor = new Color32(245, 245, 245, 255),
-                    pressedColor = new Color32(200, 200, 200, 255),
-                    disabledColor = new Color32(200, 200, 200, 128),
-                    colorMultiplier = 1f,
-                    fadeDuration = 0.1f,
-                };
-            }
-        }
     }
 
     [RequireComponent(typeof(RectTransform))]
-    public class Selectable : UIBehaviour, IPointerDownHandler
+    public class Selectable : MonoBehaviour, IPointerDownHandler
     {
         [SerializeField] bool m_Interactable = true;
-        [SerializeField] ColorBlock m_Colors = ColorBlock.defaultColorBlock;
+        [SerializeField] ColorBlock m_Colors = new ColorBlock { normalColor = Color.white, highlightedColor = new Color32(245, 245, 245, 255), pressedColor = new Color32(200, 200, 200, 255) };
 
         public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
 
@@ -209,8 +179,6 @@ namespace UnityEngine.UI
 
         public string text { get { return m_Text; } set { m_Text = value ?? ""; } }
 
-        public bool isFocused { get; private set; }
-
-        public void ActivateInputField() { isFocused = true; }
+        public void ActivateInputField() { Select(); }
     }
 }
