@@ -647,6 +647,11 @@ namespace UnityEngine
             {
                 Component own = c.go.GetComponent(ft);
                 if (own != null) return own;
+                // what a designer drags in: the scene object named after the field, carrying that type
+                if (scope.byName.TryGetValue(fieldName, out GameObject named) && !named.destroyed && (own = named.GetComponent(ft)) != null) return own;
+                // UI elements are many to a scene: another field's Text or Button is not this one's
+                bool many = ft.Namespace == "UnityEngine.UI" || typeof(UI.Graphic).IsAssignableFrom(ft) || typeof(UI.Selectable).IsAssignableFrom(ft);
+                if (many) return Placeholder(c, fieldName, ConcreteType(ft), scope).GetComponent(ft);
                 if (!scope.byType.TryGetValue(ft, out Component first))
                 {
                     foreach (GameObject g in scope.objects)
@@ -670,6 +675,7 @@ namespace UnityEngine
             try
             {
                 GameObject g = new GameObject(name);
+                if (component == null) CreateComponent(g, typeof(RectTransform)); // most wired objects are UI panels
                 g.tf.SetParent(owner.go.tf, false);
                 if (!scope.byName.ContainsKey(name)) scope.byName[name] = g;
                 if (component != null)

@@ -1,0 +1,83 @@
+// The start: loads the first scene as Unity would, runs frames, and plays the player's part from
+// standard input: key NAME, click OBJECT COMPONENT.METHOD [ARG], frames N, show OBJECT, quit.
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class Program
+{
+    public static void Main()
+    {
+        Scenes.Register();
+        SceneManager.LoadScene(Scenes.firstScene);
+        Engine.RunFrames(Scenes.startFrames);
+        string scene = Application.loadedLevelName;
+        Console.WriteLine("> scene " + scene);
+        string line;
+        while (!Engine.quitRequested && (line = Console.ReadLine()) != null)
+        {
+            if (line.Trim() == "quit") break;
+            try { Run(line); }
+            catch (Exception e) { Console.WriteLine("> " + e.GetBaseException().Message); }
+            if (Application.loadedLevelName != scene) Console.WriteLine("> scene " + (scene = Application.loadedLevelName));
+        }
+    }
+
+    public static void Run(string line)
+    {
+        string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return;
+        Console.WriteLine("> " + line.Trim());
+        switch (words[0])
+        {
+            case "key":
+                Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true));
+                Engine.RunFrames(2);
+                break;
+            case "click":
+                Click(words[1], words[2], words.Length > 3 ? words[3] : null);
+                Engine.RunFrames(1);
+                break;
+            case "frames":
+                Engine.RunFrames(int.Parse(words[1]));
+                break;
+            case "show":
+                foreach (string shown in Show(words[1])) Console.WriteLine(shown);
+                break;
+            default:
+                Console.WriteLine("> commands: key NAME, click OBJECT COMPONENT.METHOD [ARG], frames N, show OBJECT, quit");
+                break;
+        }
+    }
+
+    // What a button wired to COMPONENT.METHOD on OBJECT does when it is clicked.
+    public static object Click(string objectName, string target, string arg)
+    {
+        GameObject go = Find(objectName);
+        string[] parts = target.Split('.');
+        Component component = go.GetComponent(parts[0]);
+        if (component == null) throw new Exception("no " + parts[0] + " on " + objectName);
+        MethodInfo method = component.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+            .First(m => m.Name == parts[1] && m.GetParameters().Length == (arg == null ? 0 : 1));
+        object[] args = arg == null ? new object[0] : new[] { Convert.ChangeType(arg, method.GetParameters()[0].ParameterType) };
+        return method.Invoke(component, args);
+    }
+
+    // The Text values under an object, as a player would read them.
+    public static string[] Show(string objectName)
+    {
+        return Find(objectName).GetComponentsInChildren<Text>(true)
+            .Where(t => !string.IsNullOrEmpty(t.text))
+            .Select(t => t.gameObject.name + ": " + t.text).ToArray();
+    }
+
+    static GameObject Find(string objectName)
+    {
+        GameObject go = Engine.FindAny(objectName);
+        if (go == null) throw new Exception("no object " + objectName + " in " + Application.loadedLevelName);
+        return go;
+    }
+}

@@ -1,0 +1,42 @@
+// Shared start for the tests: the host's registration, a fresh engine and save folder, then the
+// player's clicks through the host's own click.
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Game
+{
+    public static readonly string dataPath = Path.Combine(Path.GetTempPath(), "gang-city-tests");
+
+    // Boots as the host does (QualitySettingsScene, splash, main menu) with an empty save folder.
+    public static void Boot()
+    {
+        if (Directory.Exists(dataPath)) Directory.Delete(dataPath, true);
+        Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dataPath);
+        Engine.Reset();
+        Scenes.Register();
+        SceneManager.LoadScene(Scenes.firstScene);
+        Engine.RunFrames(Scenes.startFrames);
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+    }
+
+    // From the main menu into character creation of a new campaign.
+    public static GameDataScript NewCampaign()
+    {
+        Boot();
+        Click("MainMenuUI", "MainMenuUIScript.HandleMainMenuButtonPress", "0");
+        Engine.RunFrames(40);
+        Assert.Equal("NewCampaignScene", Application.loadedLevelName);
+        return GameObject.FindGameObjectWithTag("GameDataObject").GetComponent<GameDataScript>();
+    }
+
+    public static void Click(string obj, string target, string arg = null)
+    {
+        Program.Click(obj, target, arg);
+        Engine.RunFrames(1);
+    }
+}
