@@ -36,8 +36,9 @@ public class FadeUIScript : MonoBehaviour {
 
 	public void SetupFadeIn (float fadeDurationIn, float timeUntilFadeStartsIn)
 	{
-		//object must be on for the fade to run and be seen
+		//object must be on for the fade to run and be seen, and a fade out still running must not switch it off again
 		gameObject.SetActive (true);
+		isFadingOut = false;
 
 		fadeDuration = fadeDurationIn;
 
