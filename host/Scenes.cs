@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class Scenes
+public static partial class Scenes
 {
     public const string firstScene = "QualitySettingsScene";
     public const int startFrames = 200;
@@ -43,6 +43,9 @@ public static class Scenes
             GameData(Make("GameData", "GameDataObject"));
             UI();
         };
+        RegisterCutscenes();
+        RegisterHome();
+        RegisterBattles();
         Engine.prefabs["gameDataObjectPrefab"] = go => { go.tag = "GameDataObject"; GameData(go); };
         Engine.prefabs["musicManagerPrefab"] = go =>
         {
