@@ -8,5 +8,58 @@ public static partial class Scenes
 {
     static void RegisterHome()
     {
+        Engine.scenes["HomeScene"] = () =>
+        {
+            Make("Main Camera", "MainCamera", typeof(Camera));
+            UI();
+            UIManagerScript ui = GameObject.FindGameObjectWithTag("UIManagerObject").GetComponent<UIManagerScript>();
+            ui.homeUITopButtons = List<Button>(ui.gameObject, "homeUITopButton", 13).ConvertAll(b => b.gameObject);
+            // a [Serializable] field of a scene object is never null in Unity: the scene holds an empty character here
+            ui.thisCharacterContainer = new CharacterContainer();
+            // the facility screen: ten benefit lines (the most a facility shows: a firing range level 3 -> 4) and two builder slots
+            FacilityManager facilities = Engine.FindAny("FacilityManager").GetComponent<FacilityManager>();
+            facilities.facilityBenefitsTextList = List<Text>(facilities.gameObject, "facilityBenefitsText", 10);
+            facilities.facilityBuilderPanelScriptList = List<FacilityBuilderAllyPanel>(facilities.gameObject, "facilityBuilderPanel", 2);
+            for (int i = 0; i < 2; i++) facilities.facilityBuilderPanelScriptList[i].thisSlotPosition = i;
+            // the operations screen: six operatives, a button per operation (AllyOperationsDataScript's five, numbered from 1)
+            // and a target button per gang (with its greyed-out copy)
+            AllyOperationsManager operations = Engine.FindAny("AllyOperationsManager").GetComponent<AllyOperationsManager>();
+            operations.operativeButtonScriptList = List<OperativeButtonScript>(operations.gameObject, "operativeButton", 6);
+            operations.operationTypeButtonScriptList = List<OperatiionTypeButtonScript>(operations.gameObject, "operationTypeButton", 5);
+            for (int i = 0; i < 5; i++) operations.operationTypeButtonScriptList[i].operationType = i + 1;
+            operations.operationTargetButtonScriptList = List<OperationTargetButtonScript>(operations.gameObject, "operationTargetButton", 6);
+            for (int i = 0; i < 6; i++) operations.operationTargetButtonScriptList[i].gangNumber = i % 3;
+            // the gang intel screen: the boss, four lieutenants and three rackets (a gang's rackets besides its main base)
+            GangIntelManager intel = Engine.FindAny("GangIntelManager").GetComponent<GangIntelManager>();
+            Make("bossPanelScript", null, typeof(GangLeaderPanelScript));
+            intel.gangLieutenantScriptList = List<GangLeaderPanelScript>(intel.gameObject, "gangLieutenantPanel", 4);
+            intel.racketPanelScriptList = List<RacketDisplayScript>(intel.gameObject, "racketPanel", 3);
+            intel.unknownGangLeaderSprites = new List<Sprite> { new Sprite(), new Sprite(), new Sprite() };
+            intel.knownGangLeaderSprites = new List<Sprite> { new Sprite(), new Sprite(), new Sprite() };
+            // the city map: the mouse map (tag MouseMap) of the city's 10 x 10 districts and its info-graphic layers
+            GameObject mouseMap = Make("MouseMap", "MouseMap", typeof(MeshRenderer), typeof(MeshFilter), typeof(MeshCollider), typeof(MouseMapScript), typeof(MouseTrackerScript));
+            MouseMapScript map = mouseMap.GetComponent<MouseMapScript>();
+            map.mapXSize = 10;
+            map.mapZSize = 10;
+            mouseMap.GetComponent<MeshRenderer>().material.name = "CityMap";
+            Make("cityMapInputHandler", null, typeof(CityMapInputHandler));
+            CityMapInfoGraphicScript info = Make("cityMapInfoGraphicScript", null, typeof(MeshRenderer), typeof(MeshFilter), typeof(MeshCollider), typeof(CityMapInfoGraphicScript)).GetComponent<CityMapInfoGraphicScript>();
+            info.mapXSize = 10;
+            info.mapZSize = 10;
+            info.tileOwnershipInfoMeshRenderer = Child(info.gameObject, "tileOwnershipInfoMesh", typeof(MeshRenderer), typeof(MeshFilter)).GetComponent<MeshRenderer>();
+            info.allOtherInfoMeshRenderer = Child(info.gameObject, "allOtherInfoMesh", typeof(MeshRenderer), typeof(MeshFilter)).GetComponent<MeshRenderer>();
+            info.tileOwnershipMeshFilter = info.tileOwnershipInfoMeshRenderer.GetComponent<MeshFilter>();
+            info.allOtherInfoMeshFilter = info.allOtherInfoMeshRenderer.GetComponent<MeshFilter>();
+            info.tileOwnershipInfoMeshRenderer.material.name = "TileOwnership";
+            info.allOtherInfoMeshRenderer.material.name = "OtherInfo";
+        };
+        // the rows and buttons the home screens make, one per character, perk, recipe, component, injury, entry or operation
+        foreach (var prefab in new Dictionary<string, Type> {
+            ["selectFacilityBuilderPrefab"] = typeof(SelectFacilityBuilderPanel), ["contractorPanelPrefab"] = typeof(ContractorPanelScript),
+            ["availablePerkDisplayButtonPrefab"] = typeof(PerkDisplayButtonScript), ["teamMemberIconPrefab"] = typeof(AllyCityMapIconScript),
+            ["floatingTextPrefab"] = typeof(IntelGainedScriptText), ["receipeListButtonPrefab"] = typeof(ReceipeDisplayButtonScript),
+            ["craftingComponentPanelPrefab"] = typeof(CraftingComponentDisplayScript), ["injuryDisplayPrefab"] = typeof(InjuryDisplayButtonScript),
+            ["entryPrefab"] = typeof(DiaryNewspaperListEntry), ["contractorOperationInfoPanelPrefab"] = typeof(AllyOperationInfoPanelUIScript) })
+            Engine.prefabs[prefab.Key] = go => go.AddComponent(prefab.Value);
     }
 }

@@ -46,7 +46,29 @@ public static partial class Scenes
         RegisterCutscenes();
         RegisterHome();
         RegisterBattles();
+        // the developer console (Insert opens it) sits in the base
+        Action home = Engine.scenes["HomeScene"];
+        Engine.scenes["HomeScene"] = () => { home(); Make("ConsoleScript", null, typeof(ConsoleScript)); };
         Engine.prefabs["gameDataObjectPrefab"] = go => { go.tag = "GameDataObject"; GameData(go); };
+        // an item shown in an inventory or a slot, which the player clicks or drags
+        // (an upgrade-level badge for 0-15 weapon upgrades, the most a weapon takes, and for 0-3 armour upgrades)
+        Engine.prefabs["itemPrefab"] = go =>
+        {
+            go.AddComponent<CanvasGroup>();
+            go.AddComponent<DragHandler>();
+            ItemDisplayObjectScript item = go.AddComponent<ItemDisplayObjectScript>();
+            for (int i = 0; i < 16; i++) item.upgradeLevelImages.Add(new Sprite());
+            for (int i = 0; i < 4; i++) item.armourUpgradeLevelImages.Add(new Sprite());
+        };
+        // NotificationManager's notices: a text and icon that fade out
+        foreach (string notice in new[] { "notificationPrefab", "combatNotificationPrefab" })
+            Engine.prefabs[notice] = go => { go.AddComponent<CanvasGroup>(); go.AddComponent<FadeUIScript>(); go.AddComponent<UINotificationScript>(); };
+        // a load/save slot: its name is the text of the input field the player types a new save's name into
+        Engine.prefabs["saveSlotPrefab"] = go =>
+        {
+            go.AddComponent<SaveSlotScript>();
+            Child(Child(go, "inputField", typeof(InputField)), "saveNameDisplayText", typeof(Text));
+        };
         Engine.prefabs["musicManagerPrefab"] = go =>
         {
             go.tag = "MusicManager";
@@ -68,6 +90,10 @@ public static partial class Scenes
             typeof(RacketDataScript), typeof(AlphaMissionHandler), typeof(EnemyTraitDataScript), typeof(WeaponUpgradeDataScript),
             typeof(AllyOperationsDataScript), typeof(EncounterManager), typeof(DiaryAndNewspaperDatabase) })
             go.AddComponent(t);
+        // each character's default weapon (melee) and lethality, by contractor id (0-5, the protagonist's -1 at 6)
+        GameDataScript game = go.GetComponent<GameDataScript>();
+        game.defaultToMeleeList = new List<bool>(new bool[7]);
+        game.defaultToLethal = new List<bool>(new bool[7]);
     }
 
     // The UI of the menu, base and battle scenes: the UIManager and the managers it and they call.
@@ -83,8 +109,43 @@ public static partial class Scenes
             typeof(AllyOperationsManager), typeof(HelpPanelScript), typeof(DiaryNewspaperManager), typeof(ItemStackTransferScript) })
             Make(t.Name, null, t);
         foreach (string name in new[] { "homeInventoryDisplayScript", "personalInventoryDisplayScript", "shopMainAreaDisplayScript", "shopBuySellCartDisplayScript" })
-            Make(name, null, typeof(InventoryDisplayScript));
+        {
+            DropHandler drop = Make(name, "Inventory", typeof(InventoryDisplayScript), typeof(DropHandler)).GetComponent<DropHandler>();
+            drop.thisHandlerDisplayTransform = drop.transform;
+        }
+        // what each inventory shows (set in the editor): the inventory screen's home store (the ground in battle) and the
+        // character's own (inventory type 1), the shop's stock and its cart
+        InventoryDisplayScript[] shown = Array.ConvertAll(new[] { "homeInventoryDisplayScript", "personalInventoryDisplayScript",
+            "shopMainAreaDisplayScript", "shopBuySellCartDisplayScript" }, name => Engine.FindAny(name).GetComponent<InventoryDisplayScript>());
+        shown[0].isHomeInventory = shown[0].isInventoryScreen = true;
+        shown[1].isPersonalInventory = shown[1].isInventoryScreen = true;
+        shown[1].thisInventoryType = 1;
+        shown[2].isShopMainInventory = shown[2].isShop = true;
+        shown[3].isShopBuySellArea = shown[3].isShop = true;
+        // the inventory screen's four equipped-item slots and five utility slots
+        for (int i = 1; i <= 4; i++)
+        {
+            ItemSlot slot = Make("equippedSlot" + i, "Slot", typeof(ItemSlot)).GetComponent<ItemSlot>();
+            slot.isEquippedItemSlot = true;
+            slot.slotNumber = i;
+        }
+        UIManagerScript uiManager = Engine.FindAny("UIManager").GetComponent<UIManagerScript>();
+        uiManager.utilitySlotScriptList = List<ItemSlot>(uiManager.gameObject, "utilitySlot", 5);
+        uiManager.utilitySlotsGameObjectList = uiManager.utilitySlotScriptList.ConvertAll(slot => slot.gameObject);
+        uiManager.utilitySlotScriptList.ForEach(slot => { slot.isUtilitySlot = true; slot.gameObject.tag = "Slot"; });
+        // the notices' icons: skills at 6-14, level-up at 15, facilities among them; one per gang
+        uiManager.skillNotificationImages = new List<Sprite>();
+        for (int i = 0; i < 16; i++) uiManager.skillNotificationImages.Add(new Sprite());
+        Engine.FindAny("NotificationManager").GetComponent<NotificationManager>().gangInfoSprites = new List<Sprite> { new Sprite(), new Sprite(), new Sprite() };
+        Make("MainCanvas", "MainCanvas", typeof(Canvas));
         Faders("fadeCanvasUIScript", "combatImageFadeScript");
+        // the key binding panel: an action and a key label for each of the 38 actions cInputSetup registers
+        GameOptionsScript options = Engine.FindAny("GameOptionsScript").GetComponent<GameOptionsScript>();
+        options.keyBindingActionNameList = List<Text>(options.gameObject, "keyBindingActionName", 38);
+        options.keyBindingKeyList = List<Text>(options.gameObject, "keyBindingKey", 38);
+        // no combat notice is on screen at first: the scene leaves the field empty (a destroyed object reads as empty)
+        NotificationManager notices = Engine.FindAny("NotificationManager").GetComponent<NotificationManager>();
+        UnityEngine.Object.Destroy(notices.activeCombatNotification = new GameObject("activeCombatNotification"));
     }
 
     static void Faders(params string[] names)

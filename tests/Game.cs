@@ -28,10 +28,31 @@ public static class Game
     public static GameDataScript NewCampaign()
     {
         Boot();
+        Click("MainMenuUI", "MainMenuUIScript.ShowDifficultyPanel"); // the first difficulty and length are chosen
         Click("MainMenuUI", "MainMenuUIScript.HandleMainMenuButtonPress", "0");
         Engine.RunFrames(40);
         Assert.Equal("NewCampaignScene", Application.loadedLevelName);
         return GameObject.FindGameObjectWithTag("GameDataObject").GetComponent<GameDataScript>();
+    }
+
+    // A new campaign (melee build) handed over to HomeScene as the cutscene after the prologue battle
+    // does, with what that battle's exit (BattleControlScript.HandleMissionExitLogic, first patrol) leaves.
+    public static GameDataScript Home()
+    {
+        GameDataScript game = NewCampaign();
+        Click("UIManager", "UIManagerScript.SetMeleeBuild");
+        CharacterContainer protagonist = game.allAlliesContainerList[0];
+        protagonist.hitPointsCurrent = protagonist.hitPointsMax;
+        game.numberOfPatrols++;
+        game.hasMetDoc = true;
+        protagonist.charEquipmentList.Add(game.itemDataBase.CopyAndReturnItem(3, 3));
+        game.SetCutsceneDetails(2, 0);
+        game.uiManagerScript.PassTime(60, 0);
+        game.diaryNewsDatabase.UnlockDiaryEntry(0);
+        SceneManager.LoadScene("HomeScene");
+        Engine.RunFrames(10);
+        Assert.Equal("HomeScene", Application.loadedLevelName);
+        return game;
     }
 
     public static void Click(string obj, string target, string arg = null)

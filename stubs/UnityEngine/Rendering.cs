@@ -149,7 +149,7 @@ namespace UnityEngine
 
     public class LineRenderer : Renderer
     {
-        internal Vector3[] positions = new Vector3[0];
+        internal Vector3[] positions = { Vector3.zero, new Vector3(0, 0, 1) }; // a new LineRenderer has two positions
         internal float startWidth = 1f, endWidth = 1f;
         internal Color startColor = Color.white, endColor = Color.white;
 
