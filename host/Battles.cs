@@ -54,7 +54,11 @@ public static partial class Scenes
         Engine.prefabs["combatSelectedItemPrefab"] = go => go.AddComponent<CombatSelectedItemScript>();
         Engine.prefabs["chooseInterrogatorPrefab"] = go => go.AddComponent<ChooseInterrogatorUIScript>();
         Engine.prefabs["instantiatedInterrogationChoicePrefabButton"] = go => go.AddComponent<InterrogationChoiceButtonScript>();
-        Engine.prefabs["lootContainerUIPrefab"] = go => go.AddComponent<LootContainerUIScript>();
+        Engine.prefabs["lootContainerUIPrefab"] = go =>
+        {
+            go.AddComponent<LootContainerUIScript>();
+            Child(go, "coverPanel", typeof(CanvasGroup), typeof(FadeUIScript));
+        };
         Engine.prefabs["lootObjectPrefab"] = go => go.AddComponent<PostMissionLootObjectScript>();
         // DialogueManager's response buttons
         Engine.prefabs["playerChoiceButtonPrefab"] = go => go.AddComponent<PlayerResponseButtonScript>();
@@ -96,12 +100,23 @@ public static partial class Scenes
         // 3 reinforcements), an icon for each status effect, the current character's status effect icons
         StatusEffectInfoManager effects = Engine.FindAny("StatusEffectInfoManager").GetComponent<StatusEffectInfoManager>();
         effects.environmentEffectsInfoScriptList = List<StatusEffectInfoScript>(effects.gameObject, "environmentEffectsInfo", 4);
-        effects.spriteList = new List<Sprite>(new Sprite[(int)Enums.statusEffects.NumberOfStatusEffects]).ConvertAll(s => new Sprite());
+        effects.spriteList = Icons((int)Enums.statusEffects.NumberOfStatusEffects);
         // the combat UI's left-side buttons (13) and the notification icons of the skills (16)
         UIManagerScript ui = Engine.FindAny("UIManager").GetComponent<UIManagerScript>();
         ui.leftSidePanelButtonList = List<Button>(ui.gameObject, "leftSidePanelButton", 13).ConvertAll(b => b.gameObject);
-        ui.skillNotificationImages = new List<Sprite>(new Sprite[16]).ConvertAll(s => new Sprite());
+        ui.skillNotificationImages = Icons(16);
         ui.playerStatusEffectIconList = List<StatusEffectInfoScript>(ui.gameObject, "playerStatusEffectIcon", 16);
+        // a [Serializable] field of a scene object is never null in Unity: the scene holds an empty character here
+        ui.thisCharacterContainer = new CharacterContainer();
+        // the interrogation's background of each outcome (InterrogationManager.interrogationOutcome: dead, no subject, subject, racket)
+        Engine.FindAny("InterrogationManager").GetComponent<InterrogationManager>().backgroundSpriteList = Icons(4);
+        // the debriefing's district icons, as on the city map: per occupier, danger level 0-4, crime level 0-3, wealth level 0-3;
+        // the injuries' stat icons
+        ui.gangSpriteList = Icons(5);
+        ui.dangerLevelSprites = Icons(5);
+        ui.crimeRateSprites = Icons(4);
+        ui.wealthLevelSprites = Icons(4);
+        Make("commonSpriteReferences", null, typeof(CommonSpriteReferences)).GetComponent<CommonSpriteReferences>().charStatSprites = Icons(6);
         Make("selectedItemScript", null, typeof(CombatSelectedItemScript));
         Make("thrownWeaponFreeAimCTHPanelScript", null, typeof(CharacterInfoPanelScript));
         Make("BattleControlObject", "BattleControlObject", typeof(BattleControlScript), typeof(MapDataScript), typeof(PathFindingScript),

@@ -14,8 +14,14 @@ public static partial class Scenes
             UI();
             UIManagerScript ui = GameObject.FindGameObjectWithTag("UIManagerObject").GetComponent<UIManagerScript>();
             ui.homeUITopButtons = List<Button>(ui.gameObject, "homeUITopButton", 13).ConvertAll(b => b.gameObject);
-            // a [Serializable] field of a scene object is never null in Unity: the scene holds an empty character here
+            // a [Serializable] field of a scene object is never null in Unity: the scene holds an empty character and district
             ui.thisCharacterContainer = new CharacterContainer();
+            Engine.FindAny("CityUIScript").GetComponent<CityUIScript>().currentCityTileScript = new CityMapTileScript(Vector2.zero);
+            // the district icons: per occupier (three gangs, none, unknown), danger level 0-4, crime level 0-3, wealth level 0-3
+            ui.gangSpriteList = Icons(5);
+            ui.dangerLevelSprites = Icons(5);
+            ui.crimeRateSprites = Icons(4);
+            ui.wealthLevelSprites = Icons(4);
             // the facility screen: ten benefit lines (the most a facility shows: a firing range level 3 -> 4) and two builder slots
             FacilityManager facilities = Engine.FindAny("FacilityManager").GetComponent<FacilityManager>();
             facilities.facilityBenefitsTextList = List<Text>(facilities.gameObject, "facilityBenefitsText", 10);
@@ -34,8 +40,26 @@ public static partial class Scenes
             Make("bossPanelScript", null, typeof(GangLeaderPanelScript));
             intel.gangLieutenantScriptList = List<GangLeaderPanelScript>(intel.gameObject, "gangLieutenantPanel", 4);
             intel.racketPanelScriptList = List<RacketDisplayScript>(intel.gameObject, "racketPanel", 3);
-            intel.unknownGangLeaderSprites = new List<Sprite> { new Sprite(), new Sprite(), new Sprite() };
-            intel.knownGangLeaderSprites = new List<Sprite> { new Sprite(), new Sprite(), new Sprite() };
+            intel.unknownGangLeaderSprites = Icons(3);
+            intel.knownGangLeaderSprites = Icons(3);
+            // the crafting screen's picture of the item a recipe makes, and a panel per upgrade type (Enums.upgradeTypeStrings' 16)
+            Make("craftedItemImagePanel", null, typeof(Image));
+            CraftAndRepairManager craft = Engine.FindAny("CraftAndRepairManager").GetComponent<CraftAndRepairManager>();
+            craft.weaponUpgradeUIComponentList = List<WeaponUpgradeUIComponent>(craft.gameObject, "weaponUpgradePanel", 16);
+            for (int i = 0; i < 16; i++) craft.weaponUpgradeUIComponentList[i].upgradeID = i;
+            // the injury screen's icon for each of the six stats an injury lowers
+            Make("commonSpriteReferences", null, typeof(CommonSpriteReferences)).GetComponent<CommonSpriteReferences>().charStatSprites = Icons(6);
+            // the newspaper page's three articles: a headline, a body and a "no article" picture each
+            DiaryNewspaperManager diary = Engine.FindAny("DiaryNewspaperManager").GetComponent<DiaryNewspaperManager>();
+            diary.articleHeaderTextList = new List<Text>();
+            diary.articleBodyTextList = new List<Text>();
+            diary.noArticleImagesList = new List<GameObject>();
+            for (int i = 0; i < 3; i++)
+            {
+                diary.articleHeaderTextList.Add(Child(diary.gameObject, "article" + i + "Header", typeof(Text)).GetComponent<Text>());
+                diary.articleBodyTextList.Add(Child(diary.gameObject, "article" + i + "Text", typeof(Text)).GetComponent<Text>());
+                diary.noArticleImagesList.Add(Child(diary.gameObject, "noArticle" + i + "Image", typeof(Image)));
+            }
             // the city map: the mouse map (tag MouseMap) of the city's 10 x 10 districts and its info-graphic layers
             GameObject mouseMap = Make("MouseMap", "MouseMap", typeof(MeshRenderer), typeof(MeshFilter), typeof(MeshCollider), typeof(MouseMapScript), typeof(MouseTrackerScript));
             MouseMapScript map = mouseMap.GetComponent<MouseMapScript>();
@@ -52,6 +76,14 @@ public static partial class Scenes
             info.allOtherInfoMeshFilter = info.allOtherInfoMeshRenderer.GetComponent<MeshFilter>();
             info.tileOwnershipInfoMeshRenderer.material.name = "TileOwnership";
             info.allOtherInfoMeshRenderer.material.name = "OtherInfo";
+            // the overlays' art: fog, then a picture per value each overlay marks a district with
+            info.infoGraphicTextures = Pictures(1);
+            info.tileOwnershipInfoGraphics = Pictures(5);
+            info.dangerLevelInfoGraphics = Pictures(7);
+            info.crimeRateInfoGraphics = Pictures(6);
+            info.tileWealthInfoGraphics = Pictures(4);
+            info.gangAssetsInfoGraphics = Pictures(3);
+            info.racketInfoGraphics = Pictures(2);
         };
         // the rows and buttons the home screens make, one per character, perk, recipe, component, injury, entry or operation
         foreach (var prefab in new Dictionary<string, Type> {
@@ -61,5 +93,21 @@ public static partial class Scenes
             ["craftingComponentPanelPrefab"] = typeof(CraftingComponentDisplayScript), ["injuryDisplayPrefab"] = typeof(InjuryDisplayButtonScript),
             ["entryPrefab"] = typeof(DiaryNewspaperListEntry), ["contractorOperationInfoPanelPrefab"] = typeof(AllyOperationInfoPanelUIScript) })
             Engine.prefabs[prefab.Key] = go => go.AddComponent(prefab.Value);
+        // the weapon upgrade screen's button for an upgrade level that can be bought
+        Engine.prefabs["availableUpgradePrefab"] = go => { go.AddComponent<CanvasGroup>(); go.AddComponent<WeaponUpgradeButtonScript>(); };
+    }
+
+    static List<Texture2D> Pictures(int n)
+    {
+        List<Texture2D> pictures = new List<Texture2D>();
+        for (int i = 0; i < n; i++) pictures.Add(new Texture2D(0, 0));
+        return pictures;
+    }
+
+    static List<Sprite> Icons(int n)
+    {
+        List<Sprite> icons = new List<Sprite>();
+        for (int i = 0; i < n; i++) icons.Add(new Sprite());
+        return icons;
     }
 }

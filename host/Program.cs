@@ -1,5 +1,6 @@
 // The start: loads the first scene as Unity would, runs frames, and plays the player's part from
-// standard input: key NAME, click OBJECT COMPONENT.METHOD [ARG], frames N, show OBJECT, quit.
+// standard input: key NAME, click OBJECT COMPONENT.METHOD [ARG], type OBJECT TEXT, frames N, show OBJECT,
+// quit. OBJECT is a name, or NAME#N for the Nth object of that name (from 1).
 using System;
 using System.Linq;
 using System.Reflection;
@@ -41,6 +42,10 @@ public static class Program
                 Click(words[1], words[2], words.Length > 3 ? words[3] : null);
                 Engine.RunFrames(1);
                 break;
+            case "type":
+                Find(words[1]).GetComponentInChildren<InputField>(true).text = line.Trim().Substring(line.Trim().IndexOf(words[1]) + words[1].Length).Trim();
+                Engine.RunFrames(1);
+                break;
             case "frames":
                 Engine.RunFrames(int.Parse(words[1]));
                 break;
@@ -48,7 +53,7 @@ public static class Program
                 foreach (string shown in Show(words[1])) Console.WriteLine(shown);
                 break;
             default:
-                Console.WriteLine("> commands: key NAME, click OBJECT COMPONENT.METHOD [ARG], frames N, show OBJECT, quit");
+                Console.WriteLine("> commands: key NAME, click OBJECT COMPONENT.METHOD [ARG], type OBJECT TEXT, frames N, show OBJECT, quit");
                 break;
         }
     }
@@ -76,7 +81,9 @@ public static class Program
 
     static GameObject Find(string objectName)
     {
-        GameObject go = Engine.FindAny(objectName);
+        string[] nth = objectName.Split('#');
+        GameObject go = nth.Length == 1 ? Engine.FindAny(objectName)
+            : Engine.FindAll(nth[0]).Skip(int.Parse(nth[1]) - 1).FirstOrDefault();
         if (go == null) throw new Exception("no object " + objectName + " in " + Application.loadedLevelName);
         return go;
     }

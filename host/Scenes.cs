@@ -46,9 +46,15 @@ public static partial class Scenes
         RegisterCutscenes();
         RegisterHome();
         RegisterBattles();
-        // the developer console (Insert opens it) sits in the base
+        // the base's developer console: a hidden input line that Insert shows
         Action home = Engine.scenes["HomeScene"];
-        Engine.scenes["HomeScene"] = () => { home(); Make("ConsoleScript", null, typeof(ConsoleScript)); };
+        Engine.scenes["HomeScene"] = () =>
+        {
+            home();
+            GameObject console = Child(Make("ConsoleScript", null, typeof(ConsoleScript)), "consoleObject");
+            Child(console, "consoleInput", typeof(InputField));
+            console.SetActive(false);
+        };
         Engine.prefabs["gameDataObjectPrefab"] = go => { go.tag = "GameDataObject"; GameData(go); };
         // an item shown in an inventory or a slot, which the player clicks or drags
         // (an upgrade-level badge for 0-15 weapon upgrades, the most a weapon takes, and for 0-3 armour upgrades)
@@ -56,6 +62,7 @@ public static partial class Scenes
         {
             go.AddComponent<CanvasGroup>();
             go.AddComponent<DragHandler>();
+            go.AddComponent<ItemDynamicTooltipScript>();
             ItemDisplayObjectScript item = go.AddComponent<ItemDisplayObjectScript>();
             for (int i = 0; i < 16; i++) item.upgradeLevelImages.Add(new Sprite());
             for (int i = 0; i < 4; i++) item.armourUpgradeLevelImages.Add(new Sprite());

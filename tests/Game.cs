@@ -10,7 +10,7 @@ using Xunit;
 
 public static class Game
 {
-    public static readonly string dataPath = Path.Combine(Path.GetTempPath(), "gang-city-tests");
+    public static readonly string dataPath = Path.Combine(Path.GetTempPath(), "gang-city-tests-" + Environment.ProcessId);
 
     // Boots as the host does (QualitySettingsScene, splash, main menu) with an empty save folder.
     public static void Boot()
@@ -53,6 +53,18 @@ public static class Game
         Engine.RunFrames(10);
         Assert.Equal("HomeScene", Application.loadedLevelName);
         return game;
+    }
+
+    // A new campaign (melee build) handed over to the prologue battle as the prologue cutscene's exit
+    // (CutsceneManager.ExitCutscene) does: GameDataScript.StartFirstMission(0) loads SlumMed3.
+    public static BattleControlScript Prologue()
+    {
+        GameDataScript game = NewCampaign();
+        Click("UIManager", "UIManagerScript.SetMeleeBuild");
+        game.StartFirstMission(0);
+        Engine.RunFrames(60);
+        Assert.Equal("SlumMed3", Application.loadedLevelName);
+        return GameObject.FindGameObjectWithTag("BattleControlObject").GetComponent<BattleControlScript>();
     }
 
     public static void Click(string obj, string target, string arg = null)

@@ -1,3 +1,5 @@
+// The home base's jobs (HomeScene's panels and the city map), from a new campaign handed over to HomeScene.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -5,61 +7,413 @@ using Xunit;
 
 public class HomeTests
 {
-    static GameDataScript LogHome()
+    // HomeScene after the scripted second mission and the first ally encounter (Arcadi, contractor 3), with what those
+    // battles leave (BattleControlScript.HandleMissionExitLogic, GameDataScript.SetupContractorEncounter): from the third
+    // patrol on, the city map and the ally screens open.
+    static GameDataScript City()
     {
-        var w = new System.IO.StreamWriter("/tmp/home-scratch.log") { AutoFlush = true };
-        System.Console.SetOut(w); System.Console.SetError(w);
-        GameDataScript game = Game.NewCampaign();
-        ES2.Save(true, "Options/playerLog");
-        GameOptionsScript.playerLogEnabled = true; Debug.logger.logEnabled = true;
-        Game.Click("UIManager", "UIManagerScript.SetMeleeBuild");
-        CharacterContainer protagonist = game.allAlliesContainerList[0];
-        protagonist.hitPointsCurrent = protagonist.hitPointsMax;
+        GameDataScript game = Game.Home();
         game.numberOfPatrols++;
-        game.hasMetDoc = true;
-        protagonist.charEquipmentList.Add(game.itemDataBase.CopyAndReturnItem(3, 3));
-        game.SetCutsceneDetails(2, 0);
+        game.hasMetCuda = true;
         game.uiManagerScript.PassTime(60, 0);
-        game.diaryNewsDatabase.UnlockDiaryEntry(0);
+        game.diaryNewsDatabase.UnlockDiaryEntry(1);
+        game.AddContractorToAllAlliesList(3);
+        game.currentLevelAllyList.Add(game.allAlliesContainerList[1]);
+        game.allAlliesContainerList[1].isOnCurrentTeam = true;
+        game.numberOfPatrols++;
+        game.uiManagerScript.PassTime(60, 0);
         SceneManager.LoadScene("HomeScene");
         Engine.RunFrames(10);
         return game;
     }
 
-    static void Mark(string m) { System.Console.WriteLine("=== " + m); }
-
-    static void Inv(GameDataScript g, string w) {
-        var v = g.allAlliesContainerList[0];
-        Mark(w + " home " + string.Join(",", g.GetInventory(0).SelectMany(l => l).Select(x => x.name + "x" + x.numberOfItems))
-           + " | personal " + string.Join(",", v.charInventoryList.SelectMany(l => l).Select(x => x.name + "x" + x.numberOfItems))
-           + " | selected " + string.Join(",", v.charSelectedItemsList.Select(x => x.name))
-           + " | equipment " + string.Join(",", v.charEquipmentList.Select(x => x.name)));
-    }
-    static void Shop(GameDataScript g, string w) {
-        Mark(w + " cash " + g.cash + " shop " + string.Join(",", g.GetInventory(2).SelectMany(l => l).Select(x => x.name + "x" + x.numberOfItems + "$" + x.baseCost))
-           + " | cart " + string.Join(",", g.GetInventory(3).SelectMany(l => l).Select(x => x.name + "x" + x.numberOfItems))
-           + " | home " + string.Join(",", g.GetInventory(0).SelectMany(l => l).Select(x => x.name + "x" + x.numberOfItems)));
-    }
-    [Fact]
-    public void Scratch()
+    static string[] Notices()
     {
-        GameDataScript game = LogHome();
-        var t = game.timeManagerScript;
-        Mark("time " + t.currentDayMinutes + " day " + t.numberOfDaysPlayed + " gangs " + string.Join(",", game.gangDataScript.gangList.Select(g => g.currentCash)) + " hp " + game.allAlliesContainerList[0].hitPointsCurrent + "/" + game.allAlliesContainerList[0].hitPointsMax);
-        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "7");
-        foreach (var l in Program.Show("UIManager")) System.Console.WriteLine(l);
-        game.uiManagerScript.restSlider.maxValue = 24; game.uiManagerScript.restSlider.value = 8;
-        Game.Click("UIManager", "UIManagerScript.UpdateRestTrainDuration");
+        return Program.Show("NotificationManager").Where(line => line.StartsWith("notificationText")).ToArray();
+    }
+
+    static T[] Shown<T>(string parent) where T : Component
+    {
+        return Engine.FindAny(parent).GetComponentsInChildren<T>(true);
+    }
+
+    static List<string> Items(List<List<Item>> inventory)
+    {
+        return inventory.SelectMany(list => list).Select(item => item.name + " x" + item.numberOfItems).ToList();
+    }
+
+    static void Rest(GameDataScript game, int hours)
+    {
+        game.uiManagerScript.restSlider.maxValue = 24;
+        game.uiManagerScript.restSlider.value = hours;   // the player drags the rest slider
         Game.Click("UIManager", "UIManagerScript.HandleRestTrainButtonPress");
-        Mark("time " + t.currentDayMinutes + " day " + t.numberOfDaysPlayed + " gangs " + string.Join(",", game.gangDataScript.gangList.Select(g => g.currentCash)));
-        foreach (var l in Program.Show("UIManager")) System.Console.WriteLine(l);
-        foreach (var l in Program.Show("NotificationManager")) System.Console.WriteLine(l);
-        var rt = game.uiManagerScript.restDurationText; Mark("rest text '" + rt.text + "' parent " + rt.transform.parent?.name + " name " + rt.name + " time " + game.uiManagerScript.timeDisplayText?.text);
-        Mark("uim children " + game.uiManagerScript.transform.childCount + " objs named UIManager: " + Object.FindObjectsOfType<UIManagerScript>().Length);
+    }
+
+    [Fact]
+    public void LevelUpPointsAreSpentAndCommitted()
+    {
+        GameDataScript game = Game.Home();
+        CharacterContainer hero = game.allAlliesContainerList[0];
+        for (int i = 0; i < 3; i++) game.LevelUpCharacter(hero);   // levels 2-4, as skill gains in battle bring them
+        Assert.Equal((1, 4, 1), (hero.availableStatPoints, hero.availableSkillPoints, hero.availablePerkPoints));
+        int prowess = hero.charStatsList[1].baseStatValue, crafting = hero.charSkillList[4].gainedSkillValue;
+
+        Game.Click("UIManager", "UIManagerScript.IncreaseStat", "1");
+        Game.Click("UIManager", "UIManagerScript.DecreaseStat", "1");   // taken back before it is committed
+        Game.Click("UIManager", "UIManagerScript.IncreaseStat", "1");
+        Game.Click("UIManager", "UIManagerScript.IncreaseGainedSkill", "4");
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "9");   // leaving the screen commits them
+        Game.Click("UIManager", "UIManagerScript.DecreaseStat", "1");
+        Assert.Equal(prowess + 1, hero.charStatsList[1].baseStatValue);
+        Assert.Equal(crafting + 1, hero.charSkillList[4].gainedSkillValue);
+        Assert.Equal((0, 3), (hero.availableStatPoints, hero.availableSkillPoints));
+
+        int perk = game.uiManagerScript.selectedPerkNumber;   // the perk screen shows the first available perk
+        Game.Click("UIManager", "UIManagerScript.AddPerkToCharacter");
+        Assert.True(hero.charPerkList[perk]);
+        Assert.Equal("PERK POINTS: 0", game.uiManagerScript.perkScreenAvailablePerkPointsText.text);
+    }
+
+    [Fact]
+    public void InventoryMovesBetweenBackpackAndHomeStore()
+    {
+        GameDataScript game = Game.Home();
+        CharacterContainer hero = game.allAlliesContainerList[0];
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "1");
+        string loaded = game.uiManagerScript.weightAmountText.text;
+        List<string> carried = Items(hero.charInventoryList);
+        Assert.Contains("Trauma Kit MK I x3", carried);
+
+        Game.Click("UIManager", "UIManagerScript.TransferAllItemsFromPersonalInventory");
+        Assert.Empty(Items(hero.charInventoryList));
+        Assert.Equal(carried.OrderBy(s => s), Items(game.GetInventory(0)).OrderBy(s => s));
+        Assert.NotEqual(loaded, game.uiManagerScript.weightAmountText.text);
+
+        // a click on a stack in the home store takes one item back into the backpack
+        Shown<ItemDisplayObjectScript>("homeInventoryDisplayScript").First(d => d.thisItem.name == "Trauma Kit MK I").HandleClickOnDisplayObject();
+        Assert.Equal(new[] { "Trauma Kit MK I x1" }, Items(hero.charInventoryList));
+        Assert.Contains("Trauma Kit MK I x2", Items(game.GetInventory(0)));
+
+        Game.Click("UIManager", "UIManagerScript.ToggleDefaultWeapon");
+        Game.Click("UIManager", "UIManagerScript.ToggleDefaultLethality");
+        Assert.Equal("Default: Unarmed", game.uiManagerScript.defaultWeaponText.text);
+        Assert.True(game.defaultToMeleeList[6] && game.defaultToLethal[6]);   // the protagonist's place in the lists
+    }
+
+    [Fact]
+    public void ShopBuysAtTheBuyPriceAndPaysTheSaleValue()
+    {
+        GameDataScript game = Game.Home();
+        ShoppingCartScript cart = game.uiManagerScript.shoppingCartScript;
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "5");
+        ItemDisplayObjectScript onSale = Shown<ItemDisplayObjectScript>("shopMainAreaDisplayScript")[0];
+        Item bought = onSale.thisItem;
+        onSale.HandleClickOnDisplayObject();
+        int price = (int)(bought.baseCost * game.buyValueMultiplier);
+        Assert.Equal("€" + price, cart.orderValueText.text);
+
+        Game.Click("ShoppingCartScript", "ShoppingCartScript.CompleteOrder");
+        Assert.Equal(1000 - price, game.cash);
+        Assert.Equal(new[] { bought.name + " x1" }, Items(game.GetInventory(0)));
+        Assert.Equal(price, game.cashTowardsNextShopLevel);
+
+        Game.Click("UIManager", "UIManagerScript.SwitchShopBetweenBuyAndSell");
+        Game.Click("UIManager", "UIManagerScript.TransferAllItemsFromHomeToShop");
+        int value = (int)(bought.baseCost * game.sellValueMultiplier);
+        Assert.Equal("€" + value, cart.orderValueText.text);
+        Game.Click("ShoppingCartScript", "ShoppingCartScript.CompleteOrder");
+        Assert.Equal(1000 - price + value, game.cash);
+        Assert.Empty(Items(game.GetInventory(0)));
+    }
+
+    [Fact]
+    public void AnOrderBeyondTheCashIsRefused()
+    {
+        GameDataScript game = Game.Home();
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "5");
+        Game.Click("UIManager", "UIManagerScript.TransferAllItemsFromHomeToShop");   // the whole stock into the cart
+        ShoppingCartScript cart = game.uiManagerScript.shoppingCartScript;
+        Assert.True(cart.orderCost > game.cash);
+        Assert.StartsWith("<color=Red>", cart.orderValueText.text);
+
+        Game.Click("ShoppingCartScript", "ShoppingCartScript.CompleteOrder");
+        Assert.Equal(1000, game.cash);
+        Assert.Empty(Items(game.GetInventory(0)));
+        Assert.NotEmpty(game.GetSubInventory((int)Enums.inventoryMainTypeEnum.shoppingCartInventory, 0));
+        Assert.Contains("notificationText: Not enough cash to complete the order.", Notices());
+    }
+
+    [Fact]
+    public void CraftingNeedsItsComponentsAndUsesThemUp()
+    {
+        GameDataScript game = Game.Home();
+        game.AddContractorToAllAlliesList(4);            // Edgar (crafting 31) joins
+        game.facilityDataScript.UpgradeFacility(0);      // the workshop's construction completes
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "2");
+        CraftAndRepairManager crafting = game.uiManagerScript.craftAndRepairManager;
+        ReceipeDisplayButtonScript armour = Shown<ReceipeDisplayButtonScript>("CraftAndRepairManager").First(r => r.thisReceipe.craftedItemName == "Personal Armour MK I");
+        int minutes = game.timeManagerScript.currentDayMinutes;
+        armour.SetActiveReceipe();
+        Assert.False(crafting.craftButton.activeSelf);
+        Game.Click("CraftAndRepairManager", "CraftAndRepairManager.CraftItem");
+        Assert.Empty(Items(game.GetInventory(0)));
+        Assert.Equal(minutes, game.timeManagerScript.currentDayMinutes);
+
+        foreach ((int id, int count) in new[] { (56, 2), (116, 4), (126, 4) })   // components brought home as loot
+            game.AddItemToCorrectInventory(game.itemDataBase.CopyAndReturnItem(id, count), 0);
+        armour.SetActiveReceipe();
+        Assert.True(crafting.craftButton.activeSelf);
+        Game.Click("CraftAndRepairManager", "CraftAndRepairManager.CraftItem");
+        Assert.Contains("Personal Armour MK I x1", Items(game.GetInventory(0)));
+        Assert.All(new[] { 56, 116, 126 }, id => Assert.Equal(0, game.GetNumberOfItemTypeInInventory(0, id)));
+        Assert.Equal("Item Crafted!", crafting.craftSuccessText.text);
+        Assert.NotEqual(minutes, game.timeManagerScript.currentDayMinutes);
+    }
+
+    [Fact]
+    public void RepairRestoresEquippedItems()
+    {
+        GameDataScript game = Game.Home();
+        Item weapon = game.allAlliesContainerList[0].charSelectedItemsList[1];
+        weapon.itemCondition = weapon.itemMaxCondition / 2;   // worn in battle
+        int minutes = game.timeManagerScript.currentDayMinutes;
+        Game.Click("UIManager", "UIManagerScript.RepairAllCharactersEquippedItems");
+        Assert.Equal(weapon.itemMaxCondition, weapon.itemCondition);
+        Assert.NotEqual(minutes, game.timeManagerScript.currentDayMinutes);
+    }
+
+    [Fact]
+    public void WorkshopIsPaidForAndBuiltFasterWithABuilder()
+    {
+        GameDataScript game = Game.Home();
+        game.AddContractorToAllAlliesList(4);
+        CharacterContainer edgar = game.allAlliesContainerList[1];
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "4");
+        Game.Click("FacilityManager", "FacilityManager.SetFacilityToDisplay", "0");
+        Assert.Equal("Cost €600", game.uiManagerScript.facilityManager.selectedFacilityUpgradeCostText.text);
+        Game.Click("FacilityManager", "FacilityManager.HandleUpgradeFacilityButtonPress");
+        Assert.Equal(400, game.cash);
+        Assert.Equal("BUILDING", game.uiManagerScript.facilityManager.upgradeButtonText.text);
+
+        Game.Click("facilityBuilderPanel0", "FacilityBuilderAllyPanel.HandleRequestForFacilityBuilder");
+        Shown<SelectFacilityBuilderPanel>("FacilityManager").Single().SetAllyAsFacilityBuilder();
+        Assert.False(edgar.isAvailableForCombatMissions);
+        Assert.Equal("COMPLETED IN 12 HOURS 0 MINUTES", game.uiManagerScript.facilityManager.facilityBuildTimeText.text);
+
+        Rest(game, 12);
+        Assert.Equal(1, game.facilityDataScript.facilityLevels[0]);
+        Assert.True(edgar.isAvailableForCombatMissions);
+        Assert.Contains("notificationText: The Workshop has been built.", Notices());
+
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "4");
+        Game.Click("FacilityManager", "FacilityManager.HandleUpgradeFacilityButtonPress");   // level 2 costs 1200
+        Assert.Equal(400, game.cash);
+        Assert.Empty(game.facilityDataScript.facilityBuildData);
+    }
+
+    [Fact]
+    public void RestingThroughMidnightRunsTheEndOfDay()
+    {
+        GameDataScript game = Game.Home();
+        Assert.Equal("20:15", game.uiManagerScript.timeDisplayText.text);
+        Assert.All(game.gangDataScript.gangList, gang => Assert.Equal(0, gang.incomeToday));
+        int restockIn = game.minutesUntilShopRegenerates;
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "7");
+        Rest(game, 8);
+        Assert.Equal("04:15", game.uiManagerScript.timeDisplayText.text);
+        Assert.Equal(1, game.timeManagerScript.numberOfDaysPlayed);
+        Assert.All(game.gangDataScript.gangList, gang => Assert.True(gang.incomeToday > 0));   // the day's takings
+        Assert.Equal(restockIn - 8 * 60, game.minutesUntilShopRegenerates);
+    }
+
+    [Fact]
+    public void DocTreatsForCashAndSelfTreatmentUsesSupplies()
+    {
+        GameDataScript game = Game.Home();
+        CharacterContainer hero = game.allAlliesContainerList[0];
+        game.injuryDataScript.AddInjuryToCharacter(hero.charInjuries);   // as a knock-down in battle does
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "8");
+        Shown<InjuryDisplayButtonScript>("InjuryUIManager").Single().HandleInjuryButtonClick();
+        Game.Click("InjuryUIManager", "InjuryUIManager.HandleGetMedicalAssistanceButtonPress");
+        Assert.Equal(1000 - 200, game.cash);
+        Assert.Empty(hero.charInjuries);
+        Assert.Equal("INJURY TREATED", game.uiManagerScript.injuryUIManager.outcomeHeaderText.text);
+        Assert.Equal("NO INJURIES", game.uiManagerScript.injuryUIManager.injuriesHeader.text);
+
+        game.injuryDataScript.AddInjuryToCharacter(hero.charInjuries);
+        game.AddItemToCorrectInventory(game.itemDataBase.CopyAndReturnItem(46, 2), 0);   // medical supplies
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "8");
+        Shown<InjuryDisplayButtonScript>("InjuryUIManager").Single().HandleInjuryButtonClick();
+        Game.Click("InjuryUIManager", "InjuryUIManager.HandDIYHealthcareButtonPress");
+        Assert.Equal(1, game.GetNumberOfItemTypeInInventory(0, 46));
+        Assert.Contains(game.uiManagerScript.injuryUIManager.outcomeHeaderText.text, game.injuryDataScript.outcomeHeaderStrings);
+        Assert.Equal(800, game.cash);
+    }
+
+    [Fact]
+    public void AssaultTeamTakesAndReleasesAnAlly()
+    {
+        GameDataScript game = City();
+        CharacterContainer arcadi = game.allAlliesContainerList[1];
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "10");
+        ContractorPanelScript panel = Shown<ContractorPanelScript>("UIManager").Single();
+        panel.AddOrRemoveCharactersToCurrentTeam();
+        Assert.False(arcadi.isOnCurrentTeam);
+        Assert.DoesNotContain(arcadi, game.currentLevelAllyList);
+        panel.AddOrRemoveCharactersToCurrentTeam();
+        Assert.True(arcadi.isOnCurrentTeam);
+        Assert.Contains(arcadi, game.currentLevelAllyList);
+        panel.HandllePressOnActiveRestButton();
+        Assert.True(arcadi.isResting);
+    }
+
+    [Fact]
+    public void AllyIntelOperationRevealsAGangDistrict()
+    {
+        GameDataScript game = City();
+        CharacterContainer arcadi = game.allAlliesContainerList[1];
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "10");
+        Game.Click("operativeButton0", "OperativeButtonScript.HandleButtonPress");
+        Assert.True(game.uiManagerScript.allyOperationsManager.operationTypeButtonScriptList[0].thisOperationButton.interactable);
+        Game.Click("operationTypeButton0", "OperatiionTypeButtonScript.HandleButtonPress");   // district intel, 12 hours
+        Game.Click("operationTargetButton1", "OperationTargetButtonScript.HandleButtonPress");   // on the Church
+        Game.Click("AllyOperationsManager", "AllyOperationsManager.StartOperation");
+        Assert.Single(game.contractorOperations);
+        Assert.False(arcadi.isAvailableForCombatMissions);
+        Assert.DoesNotContain(arcadi, game.currentLevelAllyList);
+        Assert.DoesNotContain(game.gangDataScript.gangList[1].gangTiles, tile => tile.isOccupyingGangKnown);
+
+        Rest(game, 24);
+        Assert.Empty(game.contractorOperations);
+        Assert.True(arcadi.isAvailableForCombatMissions);
+        CityMapTileScript found = game.gangDataScript.gangList[1].gangTiles.Single(tile => tile.isOccupyingGangKnown);
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "10");
+        Assert.Contains("panelText: Arcadi has discovered a Churcher presence in district " + found.cityTileName, Program.Show("AllyOperationsManager"));
+    }
+
+    [Fact]
+    public void GangIntelShowsLeadersAndTheGangsStanding()
+    {
+        GameDataScript game = Game.Home();
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "11");
+        Game.Click("GangIntelManager", "GangIntelManager.HandleGangSelection", "1");
+        GangLeaderPanelScript boss = Engine.FindAny("bossPanelScript").GetComponent<GangLeaderPanelScript>();
+        GangLeader ceo = game.gangDataScript.gangList[1].gangLeaderList[0];
+        Assert.True(ceo.isNameKnown && !ceo.isPhysicalDescriptionKnown);
+        Assert.Equal(ceo.leaderName, boss.gangLeaderNameText.text);
+        Assert.Equal("CEO", boss.gangLeaderRankText.text.Trim());
+        Assert.Equal("Unknown", boss.physicalText.text);
+
+        Game.Click("GangIntelManager", "GangIntelManager.ShowRacketIntel");
+        GangIntelManager intel = game.uiManagerScript.gangIntelManager;
+        Gang church = game.gangDataScript.gangList[1];
+        Assert.Equal(Enums.gangNameStringsPlural[1], intel.gangHeader.text);
+        Assert.Equal("Character Level: <color=White>" + church.finalGangCharacterLevel + "</color>", intel.charLevelText.text);
+        Assert.Equal("Wealth: <color=White><color=White>Medium</color></color>", intel.disposableIncomeText.text);
+    }
+
+    [Fact]
+    public void DiaryAndNewspaperShowUnlockedEntries()
+    {
+        GameDataScript game = Game.Home();
+        DiaryNewspaperManager diary = game.uiManagerScript.diaryNewspaperManager;
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "13");
+        Assert.Single(Shown<DiaryNewspaperListEntry>("DiaryNewspaperManager"));   // the prologue's entry
+        Game.Click("DiaryNewspaperManager", "DiaryNewspaperManager.LoadDiaryEntry", "0");
+        Assert.Equal(game.diaryNewsDatabase.RetrieveDiaryEntry(0), diary.diaryText.text);
+        Assert.NotEmpty(diary.diaryText.text);
+
+        Rest(game, 24);
+        Rest(game, 24);   // the second day's paper reports the gangs' infighting
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "13");
+        Assert.Equal(2, Shown<DiaryNewspaperListEntry>("DiaryNewspaperManager").Length);
+        Game.Click("DiaryNewspaperManager", "DiaryNewspaperManager.LoadNewspaperEntry", "5");
+        Assert.Equal("Unholy Gang\nTrinity Infighting?", diary.articleHeaderTextList[0].text);
+        Assert.True(diary.articleBodyTextList[0].gameObject.activeSelf);
+        Assert.False(diary.articleBodyTextList[1].gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TutorialPagesThroughAndCanBeTurnedOff()
+    {
+        GameDataScript game = Game.Home();
+        TutorialManager tutorial = game.uiManagerScript.tutorialManager;
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "5");   // the shop's tutorial
+        Assert.True(tutorial.tutorialPanel.activeSelf);
+        Assert.Equal("1/8", tutorial.tutorialProgressText.text);
+        Game.Click("TutorialManager", "TutorialManager.ShowNextTutorialString");
+        Assert.Equal("2/8", tutorial.tutorialProgressText.text);
+        Assert.StartsWith("Here, you can buy and sell items.", tutorial.tutorialText.text);
+
+        tutorial.showTutorialToggle.isOn = true;   // "don't show again"
+        Game.Click("TutorialManager", "TutorialManager.HandleDisableEnableIndividualTutorial");
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "0");
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "5");
+        Assert.False(tutorial.tutorialPanel.activeSelf);
+        Assert.False(tutorial.showTutorialBoolList[(int)TutorialManager.tutorialEnums.Shop]);
+    }
+
+    [Fact]
+    public void CityMapShowsDistrictsAndOverlays()
+    {
+        GameDataScript game = City();
+        Game.Click("UIManager", "UIManagerScript.SwitchToCityUI");
+        CityUIScript city = game.uiManagerScript.cityUIScript;
+        Assert.True(game.uiManagerScript.cityUI.gameObject.activeSelf);
+        Assert.Equal("DISTRICT: A0 [" + Enums.environmentTypeStrings[4] + "]", city.districtNameText.text);
+
+        city.GetDistrictInformation(new Vector2(4, 2));   // the mouse over a district (MouseTrackerScript)
+        Assert.Equal("DISTRICT: E2 [" + Enums.environmentTypeStrings[0] + "]", city.districtNameText.text);
+        Assert.Equal("<color=cyan>Insufficient intel</color> to determine if a gang occupies this district.", city.districtGangNameText.text);
+
+        CityMapInfoGraphicScript overlays = city.cityMapInfoGraphicScript;
+        Game.Click("cityMapInfoGraphicScript", "CityMapInfoGraphicScript.HandleInfoGraphicGeneration", "2");   // danger levels
+        Assert.Equal(2, overlays.lastShownInfoGraphic);
+        Assert.All(overlays.infoGraphicTexturePositions.SelectMany(row => row), mark => Assert.Equal(6, mark));   // nothing known yet
+        Assert.Equal(2560, overlays.otherInfoTexture.width);
+        Game.Click("cityMapInfoGraphicScript", "CityMapInfoGraphicScript.HandleInfoGraphicGeneration", "2");
+        Assert.Equal(-1, overlays.lastShownInfoGraphic);
+        Assert.False(overlays.allOtherInfoMeshRenderer.enabled);
+    }
+
+    [Fact]
+    public void SurveillanceRevealsADistrictsGang()
+    {
+        GameDataScript game = City();
+        Game.Click("UIManager", "UIManagerScript.SwitchToCityUI");
+        CityUIScript city = game.uiManagerScript.cityUIScript;
+        CityMapTileScript district = game.cityMapDataScript.tileDataArray[4, 2];   // a Mafia district
+        city.GetDistrictInformation(district.cityTileGridPosition);
+        Skill surveillance = game.allAlliesContainerList[0].charSkillList[8];
+        int minutes = game.timeManagerScript.currentDayMinutes;
+
+        Game.Click("CityUIScript", "CityUIScript.SetupPlayerSurveillanceOperation");
+        Assert.Equal(4.8f, district.surveillanceLevel, 3);   // 90 minutes x surveillance 24 / 5
+        Assert.False(district.isOccupyingGangKnown);   // the Mafia show at 8
+        Assert.Equal(minutes + 90, game.timeManagerScript.currentDayMinutes);
+        Assert.True(surveillance.skillToNextLevelAmount > 0);
+
+        Game.Click("CityUIScript", "CityUIScript.SetupPlayerSurveillanceOperation");
+        Assert.True(district.isOccupyingGangKnown);
+        Assert.Equal("This district is occupied by the <color=cyan>Mafia</color>", city.districtGangNameText.text);
+        Assert.Equal("Intel Level for this district is: <color=cyan>" + district.GetDistrictSurveillanceLevelString() + "</color>", city.districtSurveillanceLevelText.text);
+    }
+
+    [Fact]
+    public void PatrolMissionAutosavesAndLoadsItsBattle()
+    {
+        GameDataScript game = City();
+        Game.Click("UIManager", "UIManagerScript.SwitchToCityUI");
+        CityMapTileScript district = game.cityMapDataScript.tileDataArray[0, 0];   // Survivalists, shown at 4
+        Game.Click("CityUIScript", "CityUIScript.SetupPlayerSurveillanceOperation");
+        Assert.True(game.uiManagerScript.cityUIScript.patrolButton.activeSelf);
+
+        Game.Click("UIManager", "UIManagerScript.SetupNextMission", "0");
+        Assert.Equal(0, game.currentLevelMissionData.missionType);
+        Assert.Equal(district.cityTileGridPosition, game.currentLevelMissionData.cityTileGridPos);
+        Assert.All(game.currentLevelCriminalContainerList, criminal => Assert.Equal(2, criminal.gangNo));
+        Assert.True(ES2.Exists("SaveData/Autosave/mcName"));
+        Engine.RunFrames(60);
+        Assert.Equal(game.currentLevelMissionData.ibPrefabLocation, Application.loadedLevelName);
     }
 }
-public class Probe { [Fact] public void P() {
-  GameDataScript game = Game.Home();
-  var all = Object.FindObjectsOfType<Transform>().Where(t => t.name == "UIManager").ToList();
-  System.IO.File.WriteAllText("/tmp/probe.txt", string.Join("\n", all.Select(t => t.name + " parent=" + t.parent?.name + " comps=" + string.Join(",", t.GetComponents<Component>().Select(c => c.GetType().Name)))));
-} }

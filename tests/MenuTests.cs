@@ -57,7 +57,7 @@ public class MenuTests
         MainMenuUIScript menu = Engine.FindAny("MainMenuUI").GetComponent<MainMenuUIScript>();
         for (int level = 0; level < 4; level++)
         {
-            menu.SetDifficultyModifiersText(level);
+            Game.Click("MainMenuUI", "MainMenuUIScript.ShowDifficultyInfoOnMouseOver", level.ToString());
             Assert.StartsWith("<color=#31c9fbff>Starting Cash " + new string('+', 4 - level) + "<", menu.difficultyModifiersText.text);
         }
         Assert.Equal(DifficultyManager.playerStartingCash.OrderByDescending(c => c), DifficultyManager.playerStartingCash);
@@ -209,6 +209,7 @@ public class MenuTests
         GameOptionsScript options = InGameMenu(game);
         Game.Click("GameOptionsScript", "GameOptionsScript.GoToSavePanel");
         SaveAs(options, 0, "Old");
+        string keptOld = Kept(game);
         game.uiManagerScript.PassTime(90, 0);
         SaveAs(options, 0, "Vic");
         string kept = Kept(game);
@@ -232,5 +233,38 @@ public class MenuTests
         Assert.NotSame(game, loaded);
         Assert.True(loaded.uiManagerScript.isLoadedGame);
         Assert.Equal(kept, Kept(loaded));
+
+        // the base's own menu loads too
+        options = InGameMenu(loaded);
+        Game.Click("GameOptionsScript", "GameOptionsScript.GoToLoadPanel");
+        options.saveSlotScriptList[1].HandleSaveSlotButtonPress();
+        Game.Click("GameOptionsScript", "GameOptionsScript.LoadGame");
+        Engine.RunFrames(20);
+        GameDataScript old = GameObject.FindGameObjectWithTag("GameDataObject").GetComponent<GameDataScript>();
+        Assert.NotSame(loaded, old);
+        Assert.Equal(keptOld, Kept(old));
+    }
+
+    [Fact]
+    public void TheDeveloperConsoleOpensWithInsertAndRunsTypedCommands()
+    {
+        GameDataScript game = Game.Home();
+        ConsoleScript console = Engine.FindAny("ConsoleScript").GetComponent<ConsoleScript>();
+        Assert.False(console.consoleObject.activeSelf);
+        Engine.PressKey(KeyCode.Insert);
+        Engine.RunFrames(2);
+        Assert.True(console.consoleObject.activeSelf);
+        int cash = game.cash;
+        foreach (string command in new[] { "ca", "st", "ef" })
+        {
+            console.consoleInput.text = command;
+            Game.Click("ConsoleScript", "ConsoleScript.HandleConsoleRequest");
+        }
+        Assert.Equal(cash + 1000, game.cash);
+        Assert.Equal(1, game.allAlliesContainerList[0].availableStatPoints);
+        Assert.Equal("Elena Furey", game.allAlliesContainerList[1].characterName);
+        Engine.PressKey(KeyCode.Insert);
+        Engine.RunFrames(2);
+        Assert.False(console.consoleObject.activeSelf);
     }
 }

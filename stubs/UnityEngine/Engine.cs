@@ -55,8 +55,13 @@ namespace UnityEngine
 
         public static GameObject FindAny(string name)
         {
-            foreach (GameObject g in SceneObjects()) if (g.name == name) return g;
-            return null;
+            return FindAll(name).FirstOrDefault();
+        }
+
+        // every scene object of that name, inactive ones included, in creation order
+        public static List<GameObject> FindAll(string name)
+        {
+            return SceneObjects().Where(g => g.name == name).ToList();
         }
 
         public static void Reset(int seed = 0)
@@ -102,6 +107,7 @@ namespace UnityEngine
             inFrame = true;
             try
             {
+                RunDestroys(); // what the host's clicks destroyed between frames is gone, as at the end of Unity's frame
                 if (pendingScene != null) LoadPendingScene();
                 Input.NextFrame();
                 RunStarts();
@@ -608,6 +614,7 @@ namespace UnityEngine
             public List<GameObject> objects;
             public Dictionary<string, GameObject> byName = new Dictionary<string, GameObject>();
             public Dictionary<Type, Component> byType = new Dictionary<Type, Component>();
+            public Dictionary<GameObject, Type> madeFor = new Dictionary<GameObject, Type>();
         }
 
         static void FillFields(List<Component> list, GameObject prefabRoot)
@@ -635,10 +642,11 @@ namespace UnityEngine
         static object FillValue(Component c, string fieldName, Type ft, FillScope scope)
         {
             bool wantsGo = ft == typeof(GameObject) || ft == typeof(Object);
+            scope.byName.TryGetValue(fieldName, out GameObject named);
+            // a placeholder made for one copy of a script is that copy's own: another copy (a list item, a repeated panel) gets its own
+            if (named != null && (named.destroyed || scope.madeFor.TryGetValue(named, out Type maker) && maker == c.GetType())) named = null;
             if (wantsGo || ft == typeof(Transform))
             {
-                scope.byName.TryGetValue(fieldName, out GameObject named);
-                if (named != null && named.destroyed) named = null;
                 if (named == null && prefabs.ContainsKey(fieldName)) named = GetPrefab(fieldName);
                 if (named == null) named = Placeholder(c, fieldName, null, scope);
                 return wantsGo ? (object)named : named.tf;
@@ -648,7 +656,7 @@ namespace UnityEngine
                 Component own = c.go.GetComponent(ft);
                 if (own != null) return own;
                 // what a designer drags in: the scene object named after the field, carrying that type
-                if (scope.byName.TryGetValue(fieldName, out GameObject named) && !named.destroyed && (own = named.GetComponent(ft)) != null) return own;
+                if (named != null && (own = named.GetComponent(ft)) != null) return own;
                 // UI elements are many to a scene: another field's Text or Button is not this one's
                 bool many = ft.Namespace == "UnityEngine.UI" || typeof(UI.Graphic).IsAssignableFrom(ft) || typeof(UI.Selectable).IsAssignableFrom(ft);
                 if (many) return Placeholder(c, fieldName, ConcreteType(ft), scope).GetComponent(ft);
@@ -678,6 +686,7 @@ namespace UnityEngine
                 if (component == null) CreateComponent(g, typeof(RectTransform)); // most wired objects are UI panels
                 g.tf.SetParent(owner.go.tf, false);
                 if (!scope.byName.ContainsKey(name)) scope.byName[name] = g;
+                scope.madeFor[g] = owner.GetType();
                 if (component != null)
                 {
                     int before = g.components.Count;
