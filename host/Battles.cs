@@ -117,14 +117,17 @@ public static partial class Scenes
         ui.crimeRateSprites = Icons(4);
         ui.wealthLevelSprites = Icons(4);
         Make("commonSpriteReferences", null, typeof(CommonSpriteReferences)).GetComponent<CommonSpriteReferences>().charStatSprites = Icons(6);
+        // the mission-failed panel's buttons, hidden until the outcome shows the ones that apply
+        foreach (string button in new[] { "restartButton", "continueButton", "retryButton" })
+            Child(Engine.FindAny("VictoryDefeatConditionManager"), button, typeof(Button)).SetActive(false);
         Make("selectedItemScript", null, typeof(CombatSelectedItemScript));
         Make("thrownWeaponFreeAimCTHPanelScript", null, typeof(CharacterInfoPanelScript));
-        Make("BattleControlObject", "BattleControlObject", typeof(BattleControlScript), typeof(MapDataScript), typeof(PathFindingScript),
-            typeof(ReachableTilesScript), typeof(MeleeAnimationData), typeof(BattleControlAudio), typeof(OverwatchManager),
-            typeof(DrawPathScript), typeof(BattleDialogueScript), typeof(InteractableEnvironmentObjectManager), typeof(AudioSource));
+        GameObject control = Make("BattleControlObject", "BattleControlObject", typeof(BattleControlScript), typeof(MapDataScript),
+            typeof(PathFindingScript), typeof(ReachableTilesScript), typeof(MeleeAnimationData), typeof(BattleControlAudio),
+            typeof(OverwatchManager), typeof(DrawPathScript), typeof(BattleDialogueScript), typeof(InteractableEnvironmentObjectManager));
         // the battle's sound clips: the firearms' by their sound numbers (Item.weaponAttackSoundInt 0-7, reload and dry fire 0),
         // running footsteps (BattleControlAudio.runFootstepPositions 0 and 6), one of each hit and evade the rest pick at random
-        BattleControlAudio audio = Engine.FindAny("BattleControlObject").GetComponent<BattleControlAudio>();
+        BattleControlAudio audio = control.GetComponent<BattleControlAudio>();
         audio.firearmFiringClips = Clips(8);
         audio.firearmReloadClips = Clips(1);
         audio.firearmDryFireClips = Clips(1);

@@ -17,6 +17,10 @@ public static partial class Scenes
             // a [Serializable] field of a scene object is never null in Unity: the scene holds an empty character and district
             ui.thisCharacterContainer = new CharacterContainer();
             Engine.FindAny("CityUIScript").GetComponent<CityUIScript>().currentCityTileScript = new CityMapTileScript(Vector2.zero);
+            // the rest screen's slider: whole hours, 1 to a day (UpdateRestDuration's end time wraps one midnight)
+            ui.restSlider = Child(ui.gameObject, "restSlider", typeof(Slider)).GetComponent<Slider>();
+            ui.restSlider.maxValue = 24;
+            ui.restSlider.minValue = 1;
             // the district icons: per occupier (three gangs, none, unknown), danger level 0-4, crime level 0-3, wealth level 0-3
             ui.gangSpriteList = Icons(5);
             ui.dangerLevelSprites = Icons(5);
@@ -66,6 +70,7 @@ public static partial class Scenes
             map.mapXSize = 10;
             map.mapZSize = 10;
             mouseMap.GetComponent<MeshRenderer>().material.name = "CityMap";
+            mouseMap.GetComponent<MouseTrackerScript>().selectionCubeParentTransfrom = Make("tileSelectionIndicatorHome", null, typeof(CTHDisplayObjectScript)).transform;
             Make("cityMapInputHandler", null, typeof(CityMapInputHandler));
             CityMapInfoGraphicScript info = Make("cityMapInfoGraphicScript", null, typeof(MeshRenderer), typeof(MeshFilter), typeof(MeshCollider), typeof(CityMapInfoGraphicScript)).GetComponent<CityMapInfoGraphicScript>();
             info.mapXSize = 10;

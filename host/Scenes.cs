@@ -129,13 +129,14 @@ public static partial class Scenes
         shown[1].thisInventoryType = 1;
         shown[2].isShopMainInventory = shown[2].isShop = true;
         shown[3].isShopBuySellArea = shown[3].isShop = true;
-        // the inventory screen's four equipped-item slots and five utility slots
+        // the inventory screen's four equipped-item slots, armour slot and five utility slots
         for (int i = 1; i <= 4; i++)
         {
             ItemSlot slot = Make("equippedSlot" + i, "Slot", typeof(ItemSlot)).GetComponent<ItemSlot>();
             slot.isEquippedItemSlot = true;
             slot.slotNumber = i;
         }
+        Make("armourSlot", "Slot", typeof(ItemSlot)).GetComponent<ItemSlot>().isArmourSlot = true;
         UIManagerScript uiManager = Engine.FindAny("UIManager").GetComponent<UIManagerScript>();
         uiManager.utilitySlotScriptList = List<ItemSlot>(uiManager.gameObject, "utilitySlot", 5);
         uiManager.utilitySlotsGameObjectList = uiManager.utilitySlotScriptList.ConvertAll(slot => slot.gameObject);
@@ -144,7 +145,7 @@ public static partial class Scenes
         uiManager.skillNotificationImages = new List<Sprite>();
         for (int i = 0; i < 16; i++) uiManager.skillNotificationImages.Add(new Sprite());
         Engine.FindAny("NotificationManager").GetComponent<NotificationManager>().gangInfoSprites = new List<Sprite> { new Sprite(), new Sprite(), new Sprite() };
-        Make("MainCanvas", "MainCanvas", typeof(Canvas));
+        Make("MainCanvas", "MainCanvas");   // where a dragged item is carried
         Faders("fadeCanvasUIScript", "combatImageFadeScript");
         // the key binding panel: an action and a key label for each of the 38 actions cInputSetup registers
         GameOptionsScript options = Engine.FindAny("GameOptionsScript").GetComponent<GameOptionsScript>();

@@ -37,7 +37,7 @@ public class BattleTests
         RunUntil(() => PlayerCanAct(battle) || !battle.isInCombat);
     }
 
-    // Reads a dialogue to its end, taking the given response at each choice (F1 is the first).
+    // Reads a dialogue to its end, taking the given response at each choice.
     static void Talk(BattleControlScript battle, int choice = 0)
     {
         DialogueManager dialogue = battle.dialogueManager;
@@ -58,15 +58,21 @@ public class BattleTests
         RunUntil(() => PlayerCanAct(battle));
     }
 
-    // The player's turns: each character goes for the nearest enemy (moving in, then attacking) and ends
-    // the turn when an order no longer spends AP, until the enemy is down.
-    static void Fight(BattleControlScript battle, int turns = 30)
+    // The player's turns: each character goes for the nearest enemy (moving in, then attacking, with bare
+    // hands if asked: item 0) and ends the turn when an order no longer spends AP, until the enemy is down
+    // or the given condition holds.
+    static void Fight(BattleControlScript battle, bool bareHands = false, System.Func<bool> until = null, int turns = 40)
     {
-        for (int turn = 0; turn < turns && battle.isInCombat; turn++)
+        for (int turn = 0; turn < turns && battle.isInCombat && (until == null || !until()); turn++)
         {
             RunUntil(() => PlayerCanAct(battle) || !battle.isInCombat);
             if (!battle.isInCombat) break;
             CharacterMainScript fighter = battle.currentCharacterScript;
+            if (bareHands && fighter.selectedEquippedItemPos != 0)
+            {
+                battle.uiManagerScript.SwitchToItemAtPos(0);
+                RunUntil(() => !fighter.isChangingWeapons, 100);
+            }
             CharacterMainScript target = battle.criminalTeamList.Where(c => c.isCombatCapable)
                 .OrderBy(c => Mathf.Abs(c.currentTilePosition.x - fighter.currentTilePosition.x) + Mathf.Abs(c.currentTilePosition.y - fighter.currentTilePosition.y)).First();
             int ap = fighter.charContainer.actionPointsCurrent;
@@ -107,5 +113,283 @@ public class BattleTests
         Assert.True(battle.uiManagerScript.victoryDefeatConditionManager.levelWon);
         Engine.RunFrames(30);
         Assert.Contains("victoryOutcomeText: Victory!", Program.Show("VictoryDefeatConditionManager"));
+    }
+
+    // Mid-fight, the hero steps onto a fallen enemy's tile, opens the inventory (the ground beside the
+    // backpack) and takes what was dropped: it moves to the backpack, the cash is found, and it costs 1 AP.
+    [Fact]
+    public void ADownedEnemysDropIsPickedUpFromTheGroundForAnAP()
+    {
+        BattleControlScript battle = Game.Prologue();
+        GameDataScript game = battle.gameDataScript;
+        Random.InitState(1); // dice under which the first enemy down leaves something on the ground
+        BeginCombat(battle);
+        Fight(battle, true, () => battle.criminalTeamList.Any(c => !c.isCombatCapable));
+        CharacterMainScript hero = battle.playerTeamList[0];
+        TileScript drop = battle.criminalTeamList.First(c => !c.isCombatCapable).currentTile;
+        RunUntil(() => drop.tileLootContainerScript != null, 40);
+        LootContainerScript container = drop.tileLootContainerScript;
+        Assert.NotNull(container);
+        Assert.False(drop.isOccupied);
+        int dropped = container.lootList.Count, cash = container.cash;
+        Assert.True(dropped > 0);
+        for (int i = 0; i < 5 && hero.currentTile != drop; i++)
+        {
+            if (hero.charContainer.actionPointsCurrent < 2) EndTurn(battle);
+            Order(battle, drop.tileGridPosition);
+        }
+        Assert.Equal(drop, hero.currentTile);
+
+        int ap = hero.charContainer.actionPointsCurrent, carried = hero.charContainer.charInventoryList.Sum(l => l.Count), money = game.cash;
+        battle.uiManagerScript.SwitchToMainUICombatSceneAndSetActivePanel(1);
+        Engine.RunFrames(2);
+        Assert.Equal("GROUND", battle.uiManagerScript.homeInventoryHeaderText.text);
+        Assert.Equal(dropped, battle.uiManagerScript.homeInventoryDisplayScript.activeItemList.Count);
+        Assert.Equal(money + cash, game.cash);
+        InventoryDisplayScript ground = battle.uiManagerScript.homeInventoryDisplayScript, backpack = battle.uiManagerScript.personalInventoryDisplayScript;
+        ground.GetComponentsInChildren<ItemDisplayObjectScript>().First().HandleClickOnDisplayObject();
+        Engine.RunFrames(2);
+        Assert.Equal(carried + 1, hero.charContainer.charInventoryList.Sum(l => l.Count));
+        Assert.Equal(dropped - 1, ground.activeItemList.Count);
+        Assert.Equal(ap - 1, hero.charContainer.actionPointsCurrent);
+
+        // each move between the ground and the backpack costs 1 AP; with none left the item stays put
+        int id = hero.charContainer.charInventoryList.SelectMany(l => l).Last().itemID;
+        System.Func<ItemDisplayObjectScript> shown = () => ground.GetComponentsInChildren<ItemDisplayObjectScript>().Concat(backpack.GetComponentsInChildren<ItemDisplayObjectScript>()).First(d => d.thisItem.itemID == id);
+        for (int i = 0; i < 20 && hero.charContainer.actionPointsCurrent > 0; i++)
+        {
+            shown().HandleClickOnDisplayObject();
+            Engine.RunFrames(2);
+        }
+        int onGround = ground.activeItemList.Count;
+        shown().HandleClickOnDisplayObject();
+        Engine.RunFrames(2);
+        Assert.Equal(0, hero.charContainer.actionPointsCurrent);
+        Assert.Equal(onGround, ground.activeItemList.Count);
+    }
+
+    // The prologue's dialogues: the opening one shows its lines and its first choice, whose answer leads
+    // into the fight; after the victory Doc's dialogue plays and its end leads out of the area, with the
+    // mission's dialogue encounters marked as played.
+    [Fact]
+    public void ThePrologueOpensAndClosesWithItsDialogues()
+    {
+        BattleControlScript battle = Game.Prologue();
+        GameDataScript game = battle.gameDataScript;
+        DialogueManager dialogue = battle.dialogueManager;
+        Assert.True(battle.isInDialogue);
+        Assert.Contains("The hoods turn to face you", battle.uiManagerScript.dialogueText.text);
+        for (int i = 0; i < 10 && !dialogue.currentDialogueNode.isPlayerChoiceNode; i++) dialogue.AdvanceDialogue();
+        Assert.Equal(dialogue.currentDialogueNode.dialogueLinks.Count, dialogue.playerChoiceButtonList.Count);
+        int answer = dialogue.currentDialogueNode.dialogueLinks[0].destinationNodeID;
+        Engine.PressKey(KeyCode.Alpha1); // "Activate Perk 1": the first response
+        Engine.RunFrames(2);
+        Assert.Equal(answer, dialogue.currentNodePosition);
+        Talk(battle);
+        Assert.False(battle.isInDialogue);
+        Assert.True(battle.uiManagerScript.tacticalRepositionManager.tacticalRepositionCanvas.activeSelf);
+
+        Game.Click("TacticalRepositionManager", "TacticalRepositionManager.HandleTacticalRepositionChoice", "false");
+        RunUntil(() => PlayerCanAct(battle));
+        Fight(battle);
+        RunUntil(() => battle.isInDialogue, 200);
+        Engine.RunFrames(30);
+        Assert.Contains("Name's Doc", string.Join(" ", dialogue.currentLevelDialogue.dialogueNodes.Select(n => n.thisDialogue)));
+        Assert.NotEmpty(battle.uiManagerScript.dialogueText.text);
+        Talk(battle);
+        Assert.False(battle.isInDialogue);
+        Assert.All(battle.currentLevelMissionData.missionDialogueIDs, id => Assert.True(game.dialogueEncounterBools[id]));
+        RunUntil(() => battle.uiManagerScript.postMissionLootingCanvas.gameObject.activeSelf, 200);
+        Assert.True(battle.uiManagerScript.postMissionLootingCanvas.gameObject.activeSelf);
+    }
+
+    // After the prologue's victory and Doc's goodbye, the loot screen offers locked containers: a bypass
+    // opens one (cash and items to the home inventory), and leaving goes on to the cutscene (the first
+    // mission has no debriefing).
+    [Fact]
+    public void AfterThePrologueContainersAreBypassedForTheirLoot()
+    {
+        BattleControlScript battle = Game.Prologue();
+        GameDataScript game = battle.gameDataScript;
+        BeginCombat(battle);
+        Fight(battle);
+        Talk(battle);
+        PostMissionLootManager loot = battle.uiManagerScript.postMissionLootManager;
+        RunUntil(() => loot.lootContainerScriptList.Count > 0, 200);
+        Assert.NotEmpty(loot.lootContainerScriptList);
+        int cash = game.cash, gained = battle.cashGainedFromMission, items = game.homeInventoryAll.Sum(l => l.Count);
+        foreach (LootContainerUIScript container in loot.lootContainerScriptList)
+        {
+            container.AttemptBypass();
+            Engine.RunFrames(20);
+        }
+        LootContainerUIScript opened = loot.lootContainerScriptList.First(c => c.topCoverBypassOutcomeText.text == "Items Retrieved!");
+        Assert.Contains(opened.thisContainerLoot[0].itemID, battle.missionLootIds);
+        Assert.True(game.homeInventoryAll.Sum(l => l.Count) > items);
+        Assert.Equal(cash + battle.cashGainedFromMission - gained, game.cash);
+        Assert.Equal("€" + battle.cashGainedFromMission, loot.cashLabel.text);
+
+        Game.Click("PostMissionLootManager", "PostMissionLootManager.ExitPostMissionLooting");
+        RunUntil(() => Application.loadedLevelName != "SlumMed3", 200);
+        Assert.Equal("CutScene", Application.loadedLevelName);
+        Assert.Equal(2, game.cutsceneType);
+    }
+
+    // A patrol launched from the city map on a district of the first gang, once the scripted first
+    // missions are done.
+    static BattleControlScript Patrol(GameDataScript game)
+    {
+        game.numberOfPatrols = 3;
+        Game.Click("UIManager", "UIManagerScript.SwitchToCityUI");
+        CityMapTileScript district = game.gangDataScript.gangList[0].gangTiles[0];
+        game.uiManagerScript.cityUIScript.selectedCityTileX = (int)district.cityTileGridPosition.x;
+        game.uiManagerScript.cityUIScript.selectedCityTileY = (int)district.cityTileGridPosition.y;
+        Game.Click("UIManager", "UIManagerScript.SetupNextMission", "0");
+        RunUntil(() => GameObject.FindGameObjectWithTag("BattleControlObject") != null, 200);
+        Assert.Equal(game.currentLevelMissionData.ibPrefabLocation, Application.loadedLevelName);
+        Engine.RunFrames(2);
+        return GameObject.FindGameObjectWithTag("BattleControlObject").GetComponent<BattleControlScript>();
+    }
+
+    // The patrol won with bare hands: the enemy knocked out; or, in lethal mode (the combat mode toggle), killed.
+    static BattleControlScript WonPatrol(bool lethal = false)
+    {
+        BattleControlScript battle = Patrol(Game.Home());
+        RunUntil(() => battle.uiManagerScript.tacticalRepositionManager.tacticalRepositionText.text.StartsWith("Based on your highest party Bypass Skill"), 200);
+        Game.Click("TacticalRepositionManager", "TacticalRepositionManager.HandleTacticalRepositionChoice", "false");
+        RunUntil(() => PlayerCanAct(battle));
+        if (lethal) Game.Click("UIManager", "UIManagerScript.ToggleCombatMode");
+        Fight(battle, true);
+        Assert.True(battle.uiManagerScript.victoryDefeatConditionManager.levelWon);
+        RunUntil(() => battle.uiManagerScript.interrogationManager.actionPanelText.text != "", 200);
+        return battle;
+    }
+
+    // With the patrol's enemies knocked out, the most senior captive is interrogated: the hero roughs
+    // them up and asks about the Church; broken, they give up where the Church is, and the hero's presence
+    // grows. Leaving goes on to the loot screen.
+    [Fact]
+    public void AKnockedOutCaptiveIsInterrogatedForIntelOnAGang()
+    {
+        BattleControlScript battle = WonPatrol();
+        GameDataScript game = battle.gameDataScript;
+        InterrogationManager interrogation = battle.uiManagerScript.interrogationManager;
+        Assert.StartsWith("You've located an enemy", interrogation.actionPanelText.text);
+        int churchKnown = game.gangDataScript.gangList[1].gangTiles.Count(t => t.isOccupyingGangKnown);
+        float presence = game.allAlliesContainerList[0].charSkillList[7].skillToNextLevelAmount;
+
+        Game.Click("InterrogationManager", "InterrogationManager.BeginInterrogationOrIntelGathering");
+        Assert.Equal(game.allAlliesContainerList[0], interrogation.attackerContainer);
+        Assert.Contains(interrogation.defenderContainer, battle.criminalTeamList.Select(c => c.charContainer));
+        Game.Click("InterrogationManager", "InterrogationManager.LockInInterrogatorMoveToChooseGangPhase");
+        Game.Click("InterrogationManager", "InterrogationManager.ChooseGangToGetIntelOn", "1");
+        Game.Click("InterrogationManager", "InterrogationManager.RoughDefenderUp");
+        Assert.True(interrogation.attackerRatingFromRoughedUp > 0);
+        Game.Click("InterrogationManager", "InterrogationManager.DoNotAdministerSodiumPentothal");
+        Game.Click("InterrogationManager", "InterrogationManager.CompleteInterrogation");
+        Assert.StartsWith("Pressure, pain and nerves conspire to break the subject.", interrogation.actionPanelText.text);
+        Assert.Contains("Church", interrogation.actionPanelText.text);
+        Assert.Equal(churchKnown + 1, game.gangDataScript.gangList[1].gangTiles.Count(t => t.isOccupyingGangKnown));
+        Assert.True(game.allAlliesContainerList[0].charSkillList[7].skillToNextLevelAmount > presence);
+
+        Game.Click("InterrogationManager", "InterrogationManager.ExitInterrogation");
+        Assert.False(interrogation.interrogationCanvas.activeSelf);
+        Assert.True(battle.uiManagerScript.postMissionLootingCanvas.gameObject.activeSelf);
+    }
+
+    // After the patrol (no interrogation, no loot taken) the debriefing sums the fight up, the district's
+    // crime falls with its knocked-out gang members, and its exit goes home.
+    [Fact]
+    public void APatrolIsDebriefedAndTheTeamReturnsHome()
+    {
+        BattleControlScript battle = WonPatrol();
+        GameDataScript game = battle.gameDataScript;
+        CityMapTileScript district = game.ReturnCityTile((int)battle.currentLevelMissionData.cityTileGridPos.x, (int)battle.currentLevelMissionData.cityTileGridPos.y);
+        float crime = district.crimeRateActual;
+        int patrols = game.numberOfPatrols, members = district.tileGangMemberDataList.Count;
+        Game.Click("InterrogationManager", "InterrogationManager.ExitInterrogation");
+        Game.Click("PostMissionLootManager", "PostMissionLootManager.ExitPostMissionLooting");
+        string[] debriefing = Program.Show("DebriefingManager");
+        Assert.Contains("tacOutcomeText: Victory!", debriefing);
+        Assert.Contains("tacEnemyKnockoutsText: 3 x Incapacitated", debriefing);
+        Assert.Contains("tacEnemyKillsText: 0 x Killed", debriefing);
+        Assert.Contains("tacAlliesKOText: 0 x Incapacitated", debriefing);
+        Assert.Equal(patrols + 1, game.numberOfPatrols);
+        Assert.True(district.tileGangMemberDataList.Count < members);
+        Assert.True(district.crimeRateActual < crime);
+
+        Game.Click("DebriefingManager", "DebriefingManager.ExitDebriefingHelperMethod");
+        RunUntil(() => Application.loadedLevelName == "HomeScene", 100);
+        Assert.Equal("HomeScene", Application.loadedLevelName);
+        Assert.Same(game, GameObject.FindGameObjectWithTag("GameDataObject").GetComponent<GameDataScript>());
+        Assert.False(game.uiManagerScript.isLoadedGame);
+    }
+
+    // The prologue lost (the hero, already hurt, is beaten while waiting): the failure panel says why and
+    // offers a retry, which starts the campaign over from character creation with fresh game data.
+    [Fact]
+    public void ThePrologueLostIsRetriedFromANewCampaign()
+    {
+        BattleControlScript battle = Game.Prologue();
+        GameDataScript game = battle.gameDataScript;
+        BeginCombat(battle);
+        CharacterMainScript hero = battle.playerTeamList[0];
+        hero.charContainer.hitPointsCurrent = 3;
+        for (int i = 0; i < 20 && battle.isInCombat; i++) EndTurn(battle);
+        Assert.False(hero.isCombatCapable);
+        VictoryDefeatConditionManager outcome = battle.uiManagerScript.victoryDefeatConditionManager;
+        Assert.True(outcome.missionFailed);
+        Engine.RunFrames(5);
+        Assert.Contains("missionFailedReasonText: All allies have been incapacitated!", Program.Show("VictoryDefeatConditionManager"));
+        Assert.True(outcome.retryButton.activeSelf);
+        Assert.False(outcome.continueButton.activeSelf);
+
+        Game.Click("UIManager", "UIManagerScript.RetryMission");
+        Engine.RunFrames(10);
+        Assert.Equal("NewCampaignScene", Application.loadedLevelName);
+        GameDataScript fresh = GameObject.FindGameObjectWithTag("GameDataObject").GetComponent<GameDataScript>();
+        Assert.NotSame(game, fresh);
+        Assert.Equal(0, fresh.numberOfPatrols);
+    }
+
+    // Killing instead of knocking out (the lethal mode): the dead are counted as kills and leave no one
+    // to interrogate, only bodies to search.
+    [Fact]
+    public void KilledEnemiesLeaveNoOneToInterrogate()
+    {
+        BattleControlScript battle = WonPatrol(true);
+        InterrogationManager interrogation = battle.uiManagerScript.interrogationManager;
+        Assert.All(battle.criminalTeamList, c => Assert.True(c.charContainer.hasBeenKilled));
+        Assert.StartsWith("A requisite for an interrogation is a living subject", interrogation.actionPanelText.text);
+        Assert.False(interrogation.hasFoundLiveInterrogationSubject);
+
+        Game.Click("InterrogationManager", "InterrogationManager.BeginInterrogationOrIntelGathering"); // searching the bodies
+        Assert.Null(interrogation.attackerContainer);
+        Game.Click("InterrogationManager", "InterrogationManager.ExitInterrogation");
+        Game.Click("PostMissionLootManager", "PostMissionLootManager.ExitPostMissionLooting");
+        Assert.Contains("tacEnemyKillsText: 3 x Killed", Program.Show("DebriefingManager"));
+        Assert.Contains("tacEnemyKnockoutsText: 0 x Incapacitated", Program.Show("DebriefingManager"));
+    }
+
+    // An experienced hero's patrol can meet a dialogue encounter instead of a fight: the talk is read
+    // through, marked as played, and its end goes straight home.
+    [Fact]
+    public void ANonCombatEncounterIsTalkedThroughAndEndsAtHome()
+    {
+        GameDataScript game = Game.Home();
+        game.allAlliesContainerList[0].characterLevel = 10;
+        BattleControlScript battle = Patrol(game);
+        Assert.Equal(6, battle.currentLevelMissionData.missionType);
+        Assert.Empty(battle.criminalTeamList);
+        Assert.False(battle.dialogueManager.isCombatSceneDialogue);
+        for (int i = 0; i < 50 && Application.loadedLevelName != "HomeScene"; i++)
+        {
+            RunUntil(() => battle.isInDialogue || Application.loadedLevelName == "HomeScene", 100);
+            if (battle.dialogueManager.currentDialogueNode.isPlayerChoiceNode) battle.dialogueManager.HandleKeyPressChoice(0);
+            else battle.dialogueManager.AdvanceDialogue();
+            Engine.RunFrames(5);
+        }
+        Assert.Equal("HomeScene", Application.loadedLevelName);
+        Assert.All(battle.currentLevelMissionData.missionDialogueIDs, id => Assert.True(game.dialogueEncounterBools[id]));
     }
 }

@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -44,9 +45,18 @@ public class HomeTests
 
     static void Rest(GameDataScript game, int hours)
     {
-        game.uiManagerScript.restSlider.maxValue = 24;
         game.uiManagerScript.restSlider.value = hours;   // the player drags the rest slider
         Game.Click("UIManager", "UIManagerScript.HandleRestTrainButtonPress");
+    }
+
+    // A drag as the event system delivers it: begin on the item, drop on the target, end on the item.
+    static void Drag(GameObject item, IDropHandler target)
+    {
+        PointerEventData pointer = new PointerEventData(null);
+        item.GetComponent<DragHandler>().OnBeginDrag(pointer);
+        target.OnDrop(pointer);
+        item.GetComponent<DragHandler>().OnEndDrag(pointer);
+        Engine.RunFrames(1);
     }
 
     [Fact]
@@ -98,6 +108,24 @@ public class HomeTests
         Game.Click("UIManager", "UIManagerScript.ToggleDefaultLethality");
         Assert.Equal("Default: Unarmed", game.uiManagerScript.defaultWeaponText.text);
         Assert.True(game.defaultToMeleeList[6] && game.defaultToLethal[6]);   // the protagonist's place in the lists
+    }
+
+    [Fact]
+    public void DraggingAWeaponUnequipsAndEquipsIt()
+    {
+        GameDataScript game = Game.Home();
+        CharacterContainer hero = game.allAlliesContainerList[0];
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "1");
+        Item pistol = hero.charSelectedItemsList[1];
+        Drag(Shown<ItemDisplayObjectScript>("equippedSlot1").Single().gameObject, Engine.FindAny("homeInventoryDisplayScript").GetComponent<DropHandler>());
+        Assert.DoesNotContain(pistol, hero.charSelectedItemsList);
+        Assert.Contains(pistol, game.GetInventory(0).SelectMany(list => list));
+        Assert.Equal("Unarmed", Shown<ItemDisplayObjectScript>("equippedSlot1").Single().thisItem.name);   // the slot falls back to fists
+
+        ItemDisplayObjectScript stored = Shown<ItemDisplayObjectScript>("homeInventoryDisplayScript").Single(d => d.thisItem == pistol);
+        Drag(stored.gameObject, Engine.FindAny("equippedSlot1").GetComponent<ItemSlot>());
+        Assert.Contains(pistol, hero.charSelectedItemsList);
+        Assert.DoesNotContain(pistol, game.GetInventory(0).SelectMany(list => list));
     }
 
     [Fact]
@@ -168,6 +196,25 @@ public class HomeTests
         Assert.All(new[] { 56, 116, 126 }, id => Assert.Equal(0, game.GetNumberOfItemTypeInInventory(0, id)));
         Assert.Equal("Item Crafted!", crafting.craftSuccessText.text);
         Assert.NotEqual(minutes, game.timeManagerScript.currentDayMinutes);
+    }
+
+    [Fact]
+    public void WeaponUpgradeUsesWeaponParts()
+    {
+        GameDataScript game = Game.Home();
+        game.AddContractorToAllAlliesList(4);
+        game.facilityDataScript.UpgradeFacility(0);
+        game.AddItemToCorrectInventory(game.itemDataBase.CopyAndReturnItem(6, 5), 0);   // weapon parts
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "1");
+        ItemDisplayObjectScript pistol = Engine.FindAny("equippedSlot1").GetComponentInChildren<ItemDisplayObjectScript>();
+        pistol.PassItemForUpgrade();
+        WeaponUpgradeUIComponent damage = game.uiManagerScript.craftAndRepairManager.weaponUpgradeUIComponentList[0];
+        WeaponUpgradeButtonScript nextLevel = damage.GetComponentsInChildren<WeaponUpgradeButtonScript>(true)[0];
+        nextLevel.ShowUpgradeResultTooltip();   // the mouse over the button
+        Assert.Equal("10.4 > 11.3", damage.weaponUpgradeTooltip.text);
+        nextLevel.AttemptToPurchaseUpgrade();
+        Assert.Equal(1, pistol.thisItem.weaponUpgrades[0]);
+        Assert.Equal(4, game.GetNumberOfItemTypeInInventory(0, 6));
     }
 
     [Fact]
@@ -374,6 +421,8 @@ public class HomeTests
         Game.Click("cityMapInfoGraphicScript", "CityMapInfoGraphicScript.HandleInfoGraphicGeneration", "2");
         Assert.Equal(-1, overlays.lastShownInfoGraphic);
         Assert.False(overlays.allOtherInfoMeshRenderer.enabled);
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "0");   // back to the base
+        Assert.False(game.uiManagerScript.cityUI.gameObject.activeSelf);
     }
 
     [Fact]
