@@ -1,6 +1,6 @@
 // The start: loads the first scene as Unity would, runs frames, and plays the player's part from
-// standard input: key NAME, click OBJECT COMPONENT.METHOD [ARG], type OBJECT TEXT, frames N, show OBJECT,
-// quit. OBJECT is a name, or NAME#N for the Nth object of that name (from 1).
+// standard input: key NAME, click OBJECT COMPONENT.METHOD [ARG], type OBJECT TEXT, tile X Y, frames N,
+// show OBJECT, quit. OBJECT is a name, or NAME#N for the Nth object of that name (from 1).
 using System;
 using System.Linq;
 using System.Reflection;
@@ -46,6 +46,15 @@ public static class Program
                 Find(words[1]).GetComponentInChildren<InputField>(true).text = line.Trim().Substring(line.Trim().IndexOf(words[1]) + words[1].Length).Trim();
                 Engine.RunFrames(1);
                 break;
+            case "tile":
+                // the mouse over a battle map tile, then a right click on it, as MouseTrackerScript reports them
+                BattleControlScript battle = GameObject.FindGameObjectWithTag("BattleControlObject").GetComponent<BattleControlScript>();
+                Vector2 tile = new Vector2(int.Parse(words[1]), int.Parse(words[2]));
+                battle.ReportPlayerInput(tile, false, true, true, false, false);
+                Engine.RunFrames(2);
+                battle.ReportPlayerInput(tile, true, false, true, false, false);
+                Engine.RunFrames(2);
+                break;
             case "frames":
                 Engine.RunFrames(int.Parse(words[1]));
                 break;
@@ -53,7 +62,7 @@ public static class Program
                 foreach (string shown in Show(words[1])) Console.WriteLine(shown);
                 break;
             default:
-                Console.WriteLine("> commands: key NAME, click OBJECT COMPONENT.METHOD [ARG], type OBJECT TEXT, frames N, show OBJECT, quit");
+                Console.WriteLine("> commands: key NAME, click OBJECT COMPONENT.METHOD [ARG], type OBJECT TEXT, tile X Y, frames N, show OBJECT, quit");
                 break;
         }
     }
