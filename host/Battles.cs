@@ -43,7 +43,8 @@ public static partial class Scenes
         Engine.prefabs["strafeLocationMarker"] = go => go.AddComponent<StrafeMarkerScript>();
         Engine.prefabs["standardFloatingTextPrefab"] = go => go.AddComponent<FloatingTextScript>();
         Engine.prefabs["oilPaintFloatingTextPrefab"] = go => go.AddComponent<FloatingTextScript>();
-        Engine.prefabs["firePrefab3x3"] = go => go.AddComponent<TileFireEffectsScript>();
+        // the fire of a 3x3 area: a flame for each of its tiles (MapDataScript.SetTilesOnFire numbers them row by row)
+        Engine.prefabs["firePrefab3x3"] = go => go.AddComponent<TileFireEffectsScript>().flameParticleList = List<PlaygroundParticlesC>(go, "flameParticles", 9);
         Engine.prefabs["smokePrefab3x3"] = go => go.AddComponent<TileSmokePrefabScript>();
         Engine.prefabs["lootContainerPrefab"] = go => go.AddComponent<LootContainerScript>();
         Engine.prefabs["fixedLootContainerPrefab"] = go => go.AddComponent<LootContainerScript>();
@@ -152,9 +153,13 @@ public static partial class Scenes
         Make("timeOfDayWeatherObject", "TimeOfDayWeatherObject", typeof(TimeOfDayWeatherScript));
         Make("IBG", "IBG", typeof(ConfigurationProps));
         // the mission areas of every scene configuration (-1 special, 0-4): players start in the south-west, criminals in the
-        // north-east (speakers on their own tiles), reinforcements spawn in the north-west and the players' exit is the south edge
+        // north-east (speakers on their own tiles), reinforcements spawn in the north-west, the players' exit is the south edge
+        // and the criminals' (where the fleeing and the raiders escape) the east edge below their start; a dialogue that
+        // moves the team (DialogueManager.MovePlayerTeamToAlternateStartPoint) puts it in front of the speakers
         for (int config = -1; config <= 4; config++)
         {
+            Area(config, 2, 1, mapSize - 2, 8, 2, mapSize - 10);
+            Area(config, 3, 0, mapSize - 8, 11, 4, 2);
             Area(config, 0, 0, 2, mapSize - 6, 4, 4);
             Area(config, 0, 1, mapSize - 6, 2, 4, 4);
             Area(config, 0, 5, mapSize - 10, 2, 2, 2);

@@ -14,9 +14,6 @@ public static partial class Scenes
             UI();
             UIManagerScript ui = GameObject.FindGameObjectWithTag("UIManagerObject").GetComponent<UIManagerScript>();
             ui.homeUITopButtons = List<Button>(ui.gameObject, "homeUITopButton", 13).ConvertAll(b => b.gameObject);
-            // a [Serializable] field of a scene object is never null in Unity: the scene holds an empty character and district
-            ui.thisCharacterContainer = new CharacterContainer();
-            Engine.FindAny("CityUIScript").GetComponent<CityUIScript>().currentCityTileScript = new CityMapTileScript(Vector2.zero);
             // the rest screen's slider: whole hours, 1 to a day (UpdateRestDuration's end time wraps one midnight)
             ui.restSlider = Child(ui.gameObject, "restSlider", typeof(Slider)).GetComponent<Slider>();
             ui.restSlider.maxValue = 24;

@@ -7,17 +7,17 @@ using Xunit;
 
 public class BattleTests
 {
-    static bool PlayerCanAct(BattleControlScript battle)
+    internal static bool PlayerCanAct(BattleControlScript battle)
     {
         return battle.isPlayerTurn && battle.userGameInputAccepted;
     }
 
-    static void RunUntil(System.Func<bool> done, int frames = 2000)
+    internal static void RunUntil(System.Func<bool> done, int frames = 2000)
     {
         for (int i = 0; i < frames && !done(); i++) Engine.RunFrames(1);
     }
 
-    static void Order(BattleControlScript battle, Vector2 tile)
+    internal static void Order(BattleControlScript battle, Vector2 tile)
     {
         battle.ReportPlayerInput(tile, false, true, true, false);
         Engine.RunFrames(2);
@@ -29,7 +29,7 @@ public class BattleTests
     }
 
     // The end turn button: the enemy's turns run until the player's next character can act.
-    static void EndTurn(BattleControlScript battle)
+    internal static void EndTurn(BattleControlScript battle)
     {
         RunUntil(() => battle.canEndTurn, 200);
         battle.uiManagerScript.HandleEndTurnButtonPress();
@@ -38,7 +38,7 @@ public class BattleTests
     }
 
     // Reads a dialogue to its end, taking the given response at each choice.
-    static void Talk(BattleControlScript battle, int choice = 0)
+    internal static void Talk(BattleControlScript battle, int choice = 0)
     {
         DialogueManager dialogue = battle.dialogueManager;
         RunUntil(() => battle.isInDialogue, 200);
@@ -51,7 +51,7 @@ public class BattleTests
     }
 
     // After the opening dialogue: no tactical repositioning, the first turn begins.
-    static void BeginCombat(BattleControlScript battle)
+    internal static void BeginCombat(BattleControlScript battle)
     {
         Talk(battle);
         Game.Click("TacticalRepositionManager", "TacticalRepositionManager.HandleTacticalRepositionChoice", "false");
@@ -61,7 +61,7 @@ public class BattleTests
     // The player's turns: each character goes for the nearest enemy (moving in, then attacking, with bare
     // hands if asked: item 0) and ends the turn when an order no longer spends AP, until the enemy is down
     // or the given condition holds.
-    static void Fight(BattleControlScript battle, bool bareHands = false, System.Func<bool> until = null, int turns = 40)
+    internal static void Fight(BattleControlScript battle, bool bareHands = false, System.Func<bool> until = null, int turns = 40)
     {
         for (int turn = 0; turn < turns && battle.isInCombat && (until == null || !until()); turn++)
         {
@@ -311,7 +311,8 @@ public class BattleTests
         Game.Click("PostMissionLootManager", "PostMissionLootManager.ExitPostMissionLooting");
         string[] debriefing = Program.Show("DebriefingManager");
         Assert.Contains("tacOutcomeText: Victory!", debriefing);
-        Assert.Contains("tacEnemyKnockoutsText: 3 x Incapacitated", debriefing);
+        Assert.Contains("tacEnemyKnockoutsText: 2 x Incapacitated", debriefing);
+        Assert.Contains("tacEnemiesFledText: 1 x Fled", debriefing);   // the third, wounded, ran off by the criminals' exit
         Assert.Contains("tacEnemyKillsText: 0 x Killed", debriefing);
         Assert.Contains("tacAlliesKOText: 0 x Incapacitated", debriefing);
         Assert.Equal(patrols + 1, game.numberOfPatrols);
@@ -364,7 +365,7 @@ public class BattleTests
         Assert.False(interrogation.hasFoundLiveInterrogationSubject);
 
         Game.Click("InterrogationManager", "InterrogationManager.BeginInterrogationOrIntelGathering"); // searching the bodies
-        Assert.Null(interrogation.attackerContainer);
+        Assert.False(interrogation.hasFoundLiveInterrogationSubject);
         Game.Click("InterrogationManager", "InterrogationManager.ExitInterrogation");
         Game.Click("PostMissionLootManager", "PostMissionLootManager.ExitPostMissionLooting");
         Assert.Contains("tacEnemyKillsText: 3 x Killed", Program.Show("DebriefingManager"));

@@ -35,36 +35,66 @@ public static class Game
         return GameObject.FindGameObjectWithTag("GameDataObject").GetComponent<GameDataScript>();
     }
 
-    // A new campaign (melee build) handed over to HomeScene as the cutscene after the prologue battle
-    // does, with what that battle's exit (BattleControlScript.HandleMissionExitLogic, first patrol) leaves.
+    // A new campaign (melee build) played to HomeScene: the prologue battle won and left (its exit,
+    // BattleControlScript.HandleMissionExitLogic, first patrol: the pistol, Doc met, the diary's first entry, an hour passed).
     public static GameDataScript Home()
     {
-        GameDataScript game = NewCampaign();
-        Click("UIManager", "UIManagerScript.SetMeleeBuild");
-        CharacterContainer protagonist = game.allAlliesContainerList[0];
-        protagonist.hitPointsCurrent = protagonist.hitPointsMax;
-        game.numberOfPatrols++;
-        game.hasMetDoc = true;
-        protagonist.charEquipmentList.Add(game.itemDataBase.CopyAndReturnItem(3, 3));
-        game.SetCutsceneDetails(2, 0);
-        game.uiManagerScript.PassTime(60, 0);
-        game.diaryNewsDatabase.UnlockDiaryEntry(0);
-        SceneManager.LoadScene("HomeScene");
-        Engine.RunFrames(10);
-        Assert.Equal("HomeScene", Application.loadedLevelName);
+        return WinAndGoHome(Prologue());
+    }
+
+    // From HomeScene, the city map's button (UIManagerScript.SwitchToCityUI) starts the scripted second mission (Alleys2),
+    // then the first ally encounter (GameDataScript.SetupFirstAllyEncounter: Arcadi, contractor 3, in OldIndustrial1): both
+    // won and left as the prologue is. Home again with Arcadi on the team and the third patrol ahead, from which on the
+    // city map and the ally screens open.
+    public static GameDataScript City()
+    {
+        GameDataScript game = Home();
+        for (int mission = 0; mission < 2; mission++)
+        {
+            Click("UIManager", "UIManagerScript.SwitchToCityUI");
+            BattleTests.RunUntil(() => GameObject.FindGameObjectWithTag("BattleControlObject") != null, 200);
+            WinAndGoHome(GameObject.FindGameObjectWithTag("BattleControlObject").GetComponent<BattleControlScript>());
+        }
+        Assert.Equal(3, game.numberOfPatrols);
         return game;
     }
 
-    // A new campaign (melee build) handed over to the prologue battle as the prologue cutscene's exit
-    // (CutsceneManager.ExitCutscene) does: GameDataScript.StartFirstMission(0) loads SlumMed3.
+    // A new campaign (melee build) begun: the prologue cutscene, skipped with Escape, hands over to the prologue battle
+    // (CutsceneManager.ExitCutscene: GameDataScript.StartFirstMission(0) loads SlumMed3).
     public static BattleControlScript Prologue()
     {
-        GameDataScript game = NewCampaign();
+        NewCampaign();
         Click("UIManager", "UIManagerScript.SetMeleeBuild");
-        game.StartFirstMission(0);
+        Click("UIManager", "UIManagerScript.BeginGame");
+        SkipCutscene("SlumMed3");
         Engine.RunFrames(60);
-        Assert.Equal("SlumMed3", Application.loadedLevelName);
         return GameObject.FindGameObjectWithTag("BattleControlObject").GetComponent<BattleControlScript>();
+    }
+
+    // A scripted mission played as the battle tests play it: the opening dialogue, no repositioning, the fight won turn
+    // by turn; then the closing dialogue read, the loot screen left and the cutscene that the mission's exit plays
+    // skipped to HomeScene.
+    public static GameDataScript WinAndGoHome(BattleControlScript battle)
+    {
+        BattleTests.BeginCombat(battle);
+        BattleTests.Fight(battle);
+        Assert.True(battle.uiManagerScript.victoryDefeatConditionManager.levelWon);
+        BattleTests.Talk(battle);
+        BattleTests.RunUntil(() => battle.uiManagerScript.postMissionLootingCanvas.gameObject.activeSelf, 200);
+        Click("PostMissionLootManager", "PostMissionLootManager.ExitPostMissionLooting");
+        SkipCutscene("HomeScene");
+        Engine.RunFrames(10);
+        return GameObject.FindGameObjectWithTag("GameDataObject").GetComponent<GameDataScript>();
+    }
+
+    // Escape in a cutscene once its slides show (the opening quotes can't be skipped), then frames until the scene it
+    // hands over to.
+    public static void SkipCutscene(string next)
+    {
+        BattleTests.RunUntil(() => Engine.FindAny("CutsceneManager")?.GetComponent<CutsceneManager>().currentCutSceneData != null, 400);
+        Engine.PressKey(KeyCode.Escape);
+        BattleTests.RunUntil(() => Application.loadedLevelName == next, 200);
+        Assert.Equal(next, Application.loadedLevelName);
     }
 
     public static void Click(string obj, string target, string arg = null)

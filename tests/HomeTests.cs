@@ -1,33 +1,12 @@
-// The home base's jobs (HomeScene's panels and the city map), from a new campaign handed over to HomeScene.
+// The home base's jobs (HomeScene's panels and the city map), from a new campaign played to HomeScene (Game.Home, Game.City).
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class HomeTests
 {
-    // HomeScene after the scripted second mission and the first ally encounter (Arcadi, contractor 3), with what those
-    // battles leave (BattleControlScript.HandleMissionExitLogic, GameDataScript.SetupContractorEncounter): from the third
-    // patrol on, the city map and the ally screens open.
-    static GameDataScript City()
-    {
-        GameDataScript game = Game.Home();
-        game.numberOfPatrols++;
-        game.hasMetCuda = true;
-        game.uiManagerScript.PassTime(60, 0);
-        game.diaryNewsDatabase.UnlockDiaryEntry(1);
-        game.AddContractorToAllAlliesList(3);
-        game.currentLevelAllyList.Add(game.allAlliesContainerList[1]);
-        game.allAlliesContainerList[1].isOnCurrentTeam = true;
-        game.numberOfPatrols++;
-        game.uiManagerScript.PassTime(60, 0);
-        SceneManager.LoadScene("HomeScene");
-        Engine.RunFrames(10);
-        return game;
-    }
-
     static string[] Notices()
     {
         return Program.Show("NotificationManager").Where(line => line.StartsWith("notificationText")).ToArray();
@@ -300,7 +279,7 @@ public class HomeTests
     [Fact]
     public void AssaultTeamTakesAndReleasesAnAlly()
     {
-        GameDataScript game = City();
+        GameDataScript game = Game.City();
         CharacterContainer arcadi = game.allAlliesContainerList[1];
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "10");
         ContractorPanelScript panel = Shown<ContractorPanelScript>("UIManager").Single();
@@ -317,7 +296,7 @@ public class HomeTests
     [Fact]
     public void AllyIntelOperationRevealsAGangDistrict()
     {
-        GameDataScript game = City();
+        GameDataScript game = Game.City();
         CharacterContainer arcadi = game.allAlliesContainerList[1];
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "10");
         Game.Click("operativeButton0", "OperativeButtonScript.HandleButtonPress");
@@ -403,7 +382,7 @@ public class HomeTests
     [Fact]
     public void CityMapShowsDistrictsAndOverlays()
     {
-        GameDataScript game = City();
+        GameDataScript game = Game.City();
         Game.Click("UIManager", "UIManagerScript.SwitchToCityUI");
         CityUIScript city = game.uiManagerScript.cityUIScript;
         Assert.True(game.uiManagerScript.cityUI.gameObject.activeSelf);
@@ -428,7 +407,7 @@ public class HomeTests
     [Fact]
     public void SurveillanceRevealsADistrictsGang()
     {
-        GameDataScript game = City();
+        GameDataScript game = Game.City();
         Game.Click("UIManager", "UIManagerScript.SwitchToCityUI");
         CityUIScript city = game.uiManagerScript.cityUIScript;
         CityMapTileScript district = game.cityMapDataScript.tileDataArray[4, 2];   // a Mafia district
@@ -451,7 +430,7 @@ public class HomeTests
     [Fact]
     public void PatrolMissionAutosavesAndLoadsItsBattle()
     {
-        GameDataScript game = City();
+        GameDataScript game = Game.City();
         Game.Click("UIManager", "UIManagerScript.SwitchToCityUI");
         CityMapTileScript district = game.cityMapDataScript.tileDataArray[0, 0];   // Survivalists, shown at 4
         Game.Click("CityUIScript", "CityUIScript.SetupPlayerSurveillanceOperation");

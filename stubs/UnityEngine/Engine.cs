@@ -632,11 +632,33 @@ namespace UnityEngine
                     if (f.GetValue(c) != null) continue;
                     if (ft.IsArray) { if (ft.GetArrayRank() == 1) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0)); continue; }
                     if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) { f.SetValue(c, Activator.CreateInstance(ft)); continue; }
+                    if (IsSerializableClass(ft)) { f.SetValue(c, NewSerializable(ft, new HashSet<Type>())); continue; }
                     if (!typeof(Object).IsAssignableFrom(ft)) continue;
                     object value = FillValue(c, f.Name, ft, scope);
                     if (value != null) f.SetValue(c, value);
                 }
             }
+        }
+
+        // Unity's serializer never leaves a [Serializable] class field null: it holds an empty instance
+        // (its own such fields and lists made empty too; a type that holds itself is left null there)
+        static bool IsSerializableClass(Type t)
+        {
+            return t.IsClass && t.IsSerializable && !t.IsAbstract && !typeof(Object).IsAssignableFrom(t) && t.Assembly != typeof(object).Assembly;
+        }
+
+        static object NewSerializable(Type t, HashSet<Type> path)
+        {
+            object o = t.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(t) : RuntimeHelpers.GetUninitializedObject(t);
+            if (!path.Add(t)) return o;
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                if (!IsSerialized(f) || f.GetValue(o) != null) continue;
+                if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(o, Activator.CreateInstance(f.FieldType));
+                else if (IsSerializableClass(f.FieldType) && !path.Contains(f.FieldType)) f.SetValue(o, NewSerializable(f.FieldType, path));
+            }
+            path.Remove(t);
+            return o;
         }
 
         static object FillValue(Component c, string fieldName, Type ft, FillScope scope)
