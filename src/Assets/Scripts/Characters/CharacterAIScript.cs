@@ -3473,6 +3473,7 @@ public class CharacterAIScript : MonoBehaviour
           Debug.Log("CharAIScript.RemoveFleeingCharacterFromPlay. " + Enums.gangNameStrings[thisGang] + " cash before escape: " + battleControlScript.gameDataScript.gangDataScript.gangList[thisGang].currentCash);
 
           battleControlScript.gameDataScript.gangDataScript.gangList[thisGang].currentCash += 500;
+          characterMainScript.battleControlScript.uiManagerScript.victoryDefeatConditionManager.criminalsEscaped++;
 
           if (GameOptionsScript.playerLogEnabled) { Debug.Log("CharAIScript.RemoveFleeingCharacterFromPlay. " + Enums.gangNameStrings[thisGang] + " cash after escape: " + battleControlScript.gameDataScript.gangDataScript.gangList[thisGang].currentCash); }
         }
