@@ -86,6 +86,10 @@ public static partial class Scenes
             info.tileWealthInfoGraphics = Pictures(4);
             info.gangAssetsInfoGraphics = Pictures(3);
             info.racketInfoGraphics = Pictures(2);
+            // the base's developer console: a hidden input line that Insert shows
+            GameObject console = Child(Make("ConsoleScript", null, typeof(ConsoleScript)), "consoleObject");
+            Child(console, "consoleInput", typeof(InputField));
+            console.SetActive(false);
         };
         // the rows and buttons the home screens make, one per character, perk, recipe, component, injury, entry or operation
         foreach (var prefab in new Dictionary<string, Type> {

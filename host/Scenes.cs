@@ -46,15 +46,6 @@ public static partial class Scenes
         RegisterCutscenes();
         RegisterHome();
         RegisterBattles();
-        // the base's developer console: a hidden input line that Insert shows
-        Action home = Engine.scenes["HomeScene"];
-        Engine.scenes["HomeScene"] = () =>
-        {
-            home();
-            GameObject console = Child(Make("ConsoleScript", null, typeof(ConsoleScript)), "consoleObject");
-            Child(console, "consoleInput", typeof(InputField));
-            console.SetActive(false);
-        };
         Engine.prefabs["gameDataObjectPrefab"] = go => { go.tag = "GameDataObject"; GameData(go); };
         // an item shown in an inventory or a slot, which the player clicks or drags
         // (an upgrade-level badge for 0-15 weapon upgrades, the most a weapon takes, and for 0-3 armour upgrades)
