@@ -32,13 +32,8 @@ public static partial class Scenes
         Engine.prefabs["combatDialoguePrefab"] = go => go.AddComponent<CombatDialogueScript>();
         Engine.prefabs["OtherPrefabs/BattleSFX"] = go => go.AddComponent<BattleSceneSFXScript>();
         Engine.prefabs["grenadePrefab"] = go => go.AddComponent<ThrownWeaponScript>();
-        // the plane that shows the reachable tiles (its material's texture is redrawn)
-        Engine.prefabs["reachableTileDisplayPlanePrefab"] = go =>
-        {
-            go.AddComponent<MeshFilter>();
-            MeshRenderer plane = go.AddComponent<MeshRenderer>();
-            plane.sharedMaterials = new[] { plane.material };
-        };
+        // the plane that shows the reachable tiles: its material (made when first read), whose texture is redrawn
+        Engine.prefabs["reachableTileDisplayPlanePrefab"] = go => _ = go.AddComponent<MeshRenderer>().material;
         Engine.prefabs["bulletPrefab"] = go => go.AddComponent<BulletScript>();
         Engine.prefabs["strafeLocationMarker"] = go => go.AddComponent<StrafeMarkerScript>();
         Engine.prefabs["standardFloatingTextPrefab"] = go => go.AddComponent<FloatingTextScript>();
@@ -102,22 +97,14 @@ public static partial class Scenes
         StatusEffectInfoManager effects = Engine.FindAny("StatusEffectInfoManager").GetComponent<StatusEffectInfoManager>();
         effects.environmentEffectsInfoScriptList = List<StatusEffectInfoScript>(effects.gameObject, "environmentEffectsInfo", 4);
         effects.spriteList = Icons((int)Enums.statusEffects.NumberOfStatusEffects);
-        // the combat UI's left-side buttons (13) and the notification icons of the skills (16)
+        // the combat UI's left-side buttons (13)
         UIManagerScript ui = Engine.FindAny("UIManager").GetComponent<UIManagerScript>();
         ui.leftSidePanelButtonList = List<Button>(ui.gameObject, "leftSidePanelButton", 13).ConvertAll(b => b.gameObject);
-        ui.skillNotificationImages = Icons(16);
         ui.playerStatusEffectIconList = List<StatusEffectInfoScript>(ui.gameObject, "playerStatusEffectIcon", 16);
-        // a [Serializable] field of a scene object is never null in Unity: the scene holds an empty character here
-        ui.thisCharacterContainer = new CharacterContainer();
         // the interrogation's background of each outcome (InterrogationManager.interrogationOutcome: dead, no subject, subject, racket)
         Engine.FindAny("InterrogationManager").GetComponent<InterrogationManager>().backgroundSpriteList = Icons(4);
-        // the debriefing's district icons, as on the city map: per occupier, danger level 0-4, crime level 0-3, wealth level 0-3;
-        // the injuries' stat icons
-        ui.gangSpriteList = Icons(5);
-        ui.dangerLevelSprites = Icons(5);
-        ui.crimeRateSprites = Icons(4);
-        ui.wealthLevelSprites = Icons(4);
-        Make("commonSpriteReferences", null, typeof(CommonSpriteReferences)).GetComponent<CommonSpriteReferences>().charStatSprites = Icons(6);
+        // the debriefing's district icons, as on the city map, and the injuries' stat icons
+        DistrictIcons(ui);
         // the mission-failed panel's buttons, hidden until the outcome shows the ones that apply
         foreach (string button in new[] { "restartButton", "continueButton", "retryButton" })
             Child(Engine.FindAny("VictoryDefeatConditionManager"), button, typeof(Button)).SetActive(false);
@@ -168,13 +155,6 @@ public static partial class Scenes
             Area(config, 2, 0, 0, mapSize - 2, mapSize, 2);
             for (int speaker = 0; speaker < 6; speaker++) Area(config, 0, 1, mapSize - 8 + speaker, 8, 1, 1).speakerPosition = speaker;
         }
-    }
-
-    static List<AudioClip> Clips(int n)
-    {
-        List<AudioClip> clips = new List<AudioClip>();
-        for (int i = 0; i < n; i++) clips.Add(new AudioClip());
-        return clips;
     }
 
     // A MissionAreaScript covering w x h tiles from tile (x, y): BattleControlScript.GetTilesCoveredByMissionArea reads the

@@ -14,9 +14,9 @@ public static partial class Scenes
             Make("Main Camera", "MainCamera", typeof(Camera), typeof(CameraFilterPack_Atmosphere_Rain_Pro));
             CutsceneManager cutscene = Make("CutsceneManager", null, typeof(CutsceneManager)).GetComponent<CutsceneManager>();
             // the slide art the scene holds (PutOnSkiMask uses the fourth opening slide)
-            cutscene.openingCutsceneSpriteList = Textures("openingCutscene", 4);
-            cutscene.badEndingCutsceneSpriteList = Textures("badEndingCutscene", 3);
-            cutscene.goodEndingCutsceneSpriteList = Textures("goodEndingCutscene", 3);
+            cutscene.openingCutsceneSpriteList = new List<Texture>(Pictures(4));
+            cutscene.badEndingCutsceneSpriteList = new List<Texture>(Pictures(3));
+            cutscene.goodEndingCutsceneSpriteList = new List<Texture>(Pictures(3));
             // one name panel per contractor (GenerateCutscene type 1: 0-5) and non-combat ally (type 2: 0-1)
             cutscene.contractorTextList = List<RectTransform>(cutscene.gameObject, "contractorText", 6).ConvertAll(t => t.gameObject);
             cutscene.nonCombatAllyTextList = List<RectTransform>(cutscene.gameObject, "nonCombatAllyText", 2).ConvertAll(t => t.gameObject);
@@ -28,12 +28,5 @@ public static partial class Scenes
             Make("Main Camera", "MainCamera", typeof(Camera));
             Make("ReturnToMainButton", null, typeof(ReturnToMainButton));
         };
-    }
-
-    static List<Texture> Textures(string name, int n)
-    {
-        List<Texture> list = new List<Texture>();
-        for (int i = 0; i < n; i++) list.Add(new Texture2D(1, 1) { name = name + i });
-        return list;
     }
 }

@@ -18,11 +18,7 @@ public static partial class Scenes
             ui.restSlider = Child(ui.gameObject, "restSlider", typeof(Slider)).GetComponent<Slider>();
             ui.restSlider.maxValue = 24;
             ui.restSlider.minValue = 1;
-            // the district icons: per occupier (three gangs, none, unknown), danger level 0-4, crime level 0-3, wealth level 0-3
-            ui.gangSpriteList = Icons(5);
-            ui.dangerLevelSprites = Icons(5);
-            ui.crimeRateSprites = Icons(4);
-            ui.wealthLevelSprites = Icons(4);
+            DistrictIcons(ui);
             // the facility screen: ten benefit lines (the most a facility shows: a firing range level 3 -> 4) and two builder slots
             FacilityManager facilities = Engine.FindAny("FacilityManager").GetComponent<FacilityManager>();
             facilities.facilityBenefitsTextList = List<Text>(facilities.gameObject, "facilityBenefitsText", 10);
@@ -48,25 +44,17 @@ public static partial class Scenes
             CraftAndRepairManager craft = Engine.FindAny("CraftAndRepairManager").GetComponent<CraftAndRepairManager>();
             craft.weaponUpgradeUIComponentList = List<WeaponUpgradeUIComponent>(craft.gameObject, "weaponUpgradePanel", 16);
             for (int i = 0; i < 16; i++) craft.weaponUpgradeUIComponentList[i].upgradeID = i;
-            // the injury screen's icon for each of the six stats an injury lowers
-            Make("commonSpriteReferences", null, typeof(CommonSpriteReferences)).GetComponent<CommonSpriteReferences>().charStatSprites = Icons(6);
             // the newspaper page's three articles: a headline, a body and a "no article" picture each
             DiaryNewspaperManager diary = Engine.FindAny("DiaryNewspaperManager").GetComponent<DiaryNewspaperManager>();
-            diary.articleHeaderTextList = new List<Text>();
-            diary.articleBodyTextList = new List<Text>();
-            diary.noArticleImagesList = new List<GameObject>();
-            for (int i = 0; i < 3; i++)
-            {
-                diary.articleHeaderTextList.Add(Child(diary.gameObject, "article" + i + "Header", typeof(Text)).GetComponent<Text>());
-                diary.articleBodyTextList.Add(Child(diary.gameObject, "article" + i + "Text", typeof(Text)).GetComponent<Text>());
-                diary.noArticleImagesList.Add(Child(diary.gameObject, "noArticle" + i + "Image", typeof(Image)));
-            }
+            diary.articleHeaderTextList = List<Text>(diary.gameObject, "articleHeader", 3);
+            diary.articleBodyTextList = List<Text>(diary.gameObject, "articleText", 3);
+            diary.noArticleImagesList = List<Image>(diary.gameObject, "noArticleImage", 3).ConvertAll(i => i.gameObject);
             // the city map: the mouse map (tag MouseMap) of the city's 10 x 10 districts and its info-graphic layers
             GameObject mouseMap = Make("MouseMap", "MouseMap", typeof(MeshRenderer), typeof(MeshFilter), typeof(MeshCollider), typeof(MouseMapScript), typeof(MouseTrackerScript));
             MouseMapScript map = mouseMap.GetComponent<MouseMapScript>();
             map.mapXSize = 10;
             map.mapZSize = 10;
-            mouseMap.GetComponent<MeshRenderer>().material.name = "CityMap";
+            _ = mouseMap.GetComponent<MeshRenderer>().material;   // a material (made when first read) whose texture is redrawn, as the overlays' below
             mouseMap.GetComponent<MouseTrackerScript>().selectionCubeParentTransfrom = Make("tileSelectionIndicatorHome", null, typeof(CTHDisplayObjectScript)).transform;
             Make("cityMapInputHandler", null, typeof(CityMapInputHandler));
             CityMapInfoGraphicScript info = Make("cityMapInfoGraphicScript", null, typeof(MeshRenderer), typeof(MeshFilter), typeof(MeshCollider), typeof(CityMapInfoGraphicScript)).GetComponent<CityMapInfoGraphicScript>();
@@ -76,8 +64,8 @@ public static partial class Scenes
             info.allOtherInfoMeshRenderer = Child(info.gameObject, "allOtherInfoMesh", typeof(MeshRenderer), typeof(MeshFilter)).GetComponent<MeshRenderer>();
             info.tileOwnershipMeshFilter = info.tileOwnershipInfoMeshRenderer.GetComponent<MeshFilter>();
             info.allOtherInfoMeshFilter = info.allOtherInfoMeshRenderer.GetComponent<MeshFilter>();
-            info.tileOwnershipInfoMeshRenderer.material.name = "TileOwnership";
-            info.allOtherInfoMeshRenderer.material.name = "OtherInfo";
+            _ = info.tileOwnershipInfoMeshRenderer.material;
+            _ = info.allOtherInfoMeshRenderer.material;
             // the overlays' art: fog, then a picture per value each overlay marks a district with
             info.infoGraphicTextures = Pictures(1);
             info.tileOwnershipInfoGraphics = Pictures(5);
@@ -101,19 +89,5 @@ public static partial class Scenes
             Engine.prefabs[prefab.Key] = go => go.AddComponent(prefab.Value);
         // the weapon upgrade screen's button for an upgrade level that can be bought
         Engine.prefabs["availableUpgradePrefab"] = go => { go.AddComponent<CanvasGroup>(); go.AddComponent<WeaponUpgradeButtonScript>(); };
-    }
-
-    static List<Texture2D> Pictures(int n)
-    {
-        List<Texture2D> pictures = new List<Texture2D>();
-        for (int i = 0; i < n; i++) pictures.Add(new Texture2D(0, 0));
-        return pictures;
-    }
-
-    static List<Sprite> Icons(int n)
-    {
-        List<Sprite> icons = new List<Sprite>();
-        for (int i = 0; i < n; i++) icons.Add(new Sprite());
-        return icons;
     }
 }

@@ -47,13 +47,7 @@ public static class Program
                 Engine.RunFrames(1);
                 break;
             case "tile":
-                // the mouse over a battle map tile, then a right click on it, as MouseTrackerScript reports them
-                BattleControlScript battle = GameObject.FindGameObjectWithTag("BattleControlObject").GetComponent<BattleControlScript>();
-                Vector2 tile = new Vector2(int.Parse(words[1]), int.Parse(words[2]));
-                battle.ReportPlayerInput(tile, false, true, true, false, false);
-                Engine.RunFrames(2);
-                battle.ReportPlayerInput(tile, true, false, true, false, false);
-                Engine.RunFrames(2);
+                Tile(int.Parse(words[1]), int.Parse(words[2]));
                 break;
             case "frames":
                 Engine.RunFrames(int.Parse(words[1]));
@@ -78,6 +72,21 @@ public static class Program
             .First(m => m.Name == parts[1] && m.GetParameters().Length == (arg == null ? 0 : 1));
         object[] args = arg == null ? new object[0] : new[] { Convert.ChangeType(arg, method.GetParameters()[0].ParameterType) };
         return method.Invoke(component, args);
+    }
+
+    // A battle map tile ordered as MouseTrackerScript reports it: the mouse over the tile, then a right click to select
+    // (a firearm fires at an enemy on it at once) and another to confirm (a move or an attack).
+    public static void Tile(int x, int y)
+    {
+        BattleControlScript battle = GameObject.FindGameObjectWithTag("BattleControlObject").GetComponent<BattleControlScript>();
+        Vector2 tile = new Vector2(x, y);
+        battle.ReportPlayerInput(tile, false, true, true, false, false);
+        Engine.RunFrames(2);
+        for (int click = 0; click < 2; click++)
+        {
+            battle.ReportPlayerInput(tile, true, false, true, false, false);
+            Engine.RunFrames(2);
+        }
     }
 
     // The Text values under an object, as a player would read them.

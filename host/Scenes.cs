@@ -33,7 +33,7 @@ public static partial class Scenes
             menu.difficultyTextList = List<Text>(menu.gameObject, "difficultyText", 4);
             menu.campaignLengthList = List<Button>(menu.gameObject, "campaignLengthButton", 3);
             menu.campaignLengthTextList = List<Text>(menu.gameObject, "campaignLengthText", 3);
-            menu.mainMenuBGImageList = new List<Sprite> { new Sprite(), new Sprite(), new Sprite() };
+            menu.mainMenuBGImageList = Icons(3);
             Make("Credits", null, typeof(CreditsScript));
             Faders("fadeUIScript", "creditsBGFadeScript", "difficultyPanelFadeUI");
         };
@@ -106,15 +106,15 @@ public static partial class Scenes
             typeof(FacilityManager), typeof(InjuryUIManager), typeof(BarkManager), typeof(StatusEffectInfoManager),
             typeof(AllyOperationsManager), typeof(HelpPanelScript), typeof(DiaryNewspaperManager), typeof(ItemStackTransferScript) })
             Make(t.Name, null, t);
-        foreach (string name in new[] { "homeInventoryDisplayScript", "personalInventoryDisplayScript", "shopMainAreaDisplayScript", "shopBuySellCartDisplayScript" })
-        {
-            DropHandler drop = Make(name, "Inventory", typeof(InventoryDisplayScript), typeof(DropHandler)).GetComponent<DropHandler>();
-            drop.thisHandlerDisplayTransform = drop.transform;
-        }
         // what each inventory shows (set in the editor): the inventory screen's home store (the ground in battle) and the
         // character's own (inventory type 1), the shop's stock and its cart
         InventoryDisplayScript[] shown = Array.ConvertAll(new[] { "homeInventoryDisplayScript", "personalInventoryDisplayScript",
-            "shopMainAreaDisplayScript", "shopBuySellCartDisplayScript" }, name => Engine.FindAny(name).GetComponent<InventoryDisplayScript>());
+            "shopMainAreaDisplayScript", "shopBuySellCartDisplayScript" }, name =>
+        {
+            DropHandler drop = Make(name, "Inventory", typeof(InventoryDisplayScript), typeof(DropHandler)).GetComponent<DropHandler>();
+            drop.thisHandlerDisplayTransform = drop.transform;
+            return drop.GetComponent<InventoryDisplayScript>();
+        });
         shown[0].isHomeInventory = shown[0].isInventoryScreen = true;
         shown[1].isPersonalInventory = shown[1].isInventoryScreen = true;
         shown[1].thisInventoryType = 1;
@@ -133,9 +133,8 @@ public static partial class Scenes
         uiManager.utilitySlotsGameObjectList = uiManager.utilitySlotScriptList.ConvertAll(slot => slot.gameObject);
         uiManager.utilitySlotScriptList.ForEach(slot => { slot.isUtilitySlot = true; slot.gameObject.tag = "Slot"; });
         // the notices' icons: skills at 6-14, level-up at 15, facilities among them; one per gang
-        uiManager.skillNotificationImages = new List<Sprite>();
-        for (int i = 0; i < 16; i++) uiManager.skillNotificationImages.Add(new Sprite());
-        Engine.FindAny("NotificationManager").GetComponent<NotificationManager>().gangInfoSprites = new List<Sprite> { new Sprite(), new Sprite(), new Sprite() };
+        uiManager.skillNotificationImages = Icons(16);
+        Engine.FindAny("NotificationManager").GetComponent<NotificationManager>().gangInfoSprites = Icons(3);
         Make("MainCanvas", "MainCanvas");   // where a dragged item is carried
         Faders("fadeCanvasUIScript", "combatImageFadeScript");
         // the key binding panel: an action and a key label for each of the 38 actions cInputSetup registers
@@ -145,6 +144,39 @@ public static partial class Scenes
         // no combat notice is on screen at first: the scene leaves the field empty (a destroyed object reads as empty)
         NotificationManager notices = Engine.FindAny("NotificationManager").GetComponent<NotificationManager>();
         UnityEngine.Object.Destroy(notices.activeCombatNotification = new GameObject("activeCombatNotification"));
+    }
+
+    // The district icons of the city map and the debriefing: per occupier (three gangs, none, unknown), danger level 0-4,
+    // crime level 0-3, wealth level 0-3; and the injuries' icon for each of the six stats an injury lowers.
+    static void DistrictIcons(UIManagerScript ui)
+    {
+        ui.gangSpriteList = Icons(5);
+        ui.dangerLevelSprites = Icons(5);
+        ui.crimeRateSprites = Icons(4);
+        ui.wealthLevelSprites = Icons(4);
+        Make("commonSpriteReferences", null, typeof(CommonSpriteReferences)).GetComponent<CommonSpriteReferences>().charStatSprites = Icons(6);
+    }
+
+    // Blank art for a list the scene fills in the editor: n sprites, textures or sound clips.
+    static List<Sprite> Icons(int n)
+    {
+        List<Sprite> icons = new List<Sprite>();
+        for (int i = 0; i < n; i++) icons.Add(new Sprite());
+        return icons;
+    }
+
+    static List<Texture2D> Pictures(int n)
+    {
+        List<Texture2D> pictures = new List<Texture2D>();
+        for (int i = 0; i < n; i++) pictures.Add(new Texture2D(0, 0));
+        return pictures;
+    }
+
+    static List<AudioClip> Clips(int n)
+    {
+        List<AudioClip> clips = new List<AudioClip>();
+        for (int i = 0; i < n; i++) clips.Add(new AudioClip());
+        return clips;
     }
 
     static void Faders(params string[] names)

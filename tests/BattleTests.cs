@@ -1,86 +1,14 @@
-// The battle jobs (jobs.md §3 E), from the prologue battle that the prologue cutscene hands over to. The
-// player's orders go through the game's own input methods: a tile is ordered as MouseTrackerScript reports
-// the mouse over it and two right clicks (select, confirm) to BattleControlScript.ReportPlayerInput.
+// The battle jobs (jobs.md §3 E), from the prologue battle that the prologue cutscene hands over to, and a patrol
+// launched from the city map. The player's orders go through the game's own input methods (Game's steps: a tile is
+// ordered as MouseTrackerScript reports the mouse over it and two right clicks, select and confirm, to
+// BattleControlScript.ReportPlayerInput).
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class BattleTests
 {
-    internal static bool PlayerCanAct(BattleControlScript battle)
-    {
-        return battle.isPlayerTurn && battle.userGameInputAccepted;
-    }
-
-    internal static void RunUntil(System.Func<bool> done, int frames = 2000)
-    {
-        for (int i = 0; i < frames && !done(); i++) Engine.RunFrames(1);
-    }
-
-    internal static void Order(BattleControlScript battle, Vector2 tile)
-    {
-        battle.ReportPlayerInput(tile, false, true, true, false);
-        Engine.RunFrames(2);
-        battle.ReportPlayerInput(tile, true, false, true, false);
-        Engine.RunFrames(2);
-        battle.ReportPlayerInput(tile, true, false, true, false);
-        Engine.RunFrames(2);
-        RunUntil(() => PlayerCanAct(battle) || !battle.isInCombat);
-    }
-
-    // The end turn button: the enemy's turns run until the player's next character can act.
-    internal static void EndTurn(BattleControlScript battle)
-    {
-        RunUntil(() => battle.canEndTurn, 200);
-        battle.uiManagerScript.HandleEndTurnButtonPress();
-        RunUntil(() => !battle.isPlayerTurn || !battle.isInCombat, 100);
-        RunUntil(() => PlayerCanAct(battle) || !battle.isInCombat);
-    }
-
-    // Reads a dialogue to its end, taking the given response at each choice.
-    internal static void Talk(BattleControlScript battle, int choice = 0)
-    {
-        DialogueManager dialogue = battle.dialogueManager;
-        RunUntil(() => battle.isInDialogue, 200);
-        for (int i = 0; i < 50 && battle.isInDialogue; i++)
-        {
-            if (dialogue.currentDialogueNode.isPlayerChoiceNode) dialogue.HandleKeyPressChoice(choice);
-            else dialogue.AdvanceDialogue();
-            Engine.RunFrames(5);
-        }
-    }
-
-    // After the opening dialogue: no tactical repositioning, the first turn begins.
-    internal static void BeginCombat(BattleControlScript battle)
-    {
-        Talk(battle);
-        Game.Click("TacticalRepositionManager", "TacticalRepositionManager.HandleTacticalRepositionChoice", "false");
-        RunUntil(() => PlayerCanAct(battle));
-    }
-
-    // The player's turns: each character goes for the nearest enemy (moving in, then attacking, with bare
-    // hands if asked: item 0) and ends the turn when an order no longer spends AP, until the enemy is down
-    // or the given condition holds.
-    internal static void Fight(BattleControlScript battle, bool bareHands = false, System.Func<bool> until = null, int turns = 40)
-    {
-        for (int turn = 0; turn < turns && battle.isInCombat && (until == null || !until()); turn++)
-        {
-            RunUntil(() => PlayerCanAct(battle) || !battle.isInCombat);
-            if (!battle.isInCombat) break;
-            CharacterMainScript fighter = battle.currentCharacterScript;
-            if (bareHands && fighter.selectedEquippedItemPos != 0)
-            {
-                battle.uiManagerScript.SwitchToItemAtPos(0);
-                RunUntil(() => !fighter.isChangingWeapons, 100);
-            }
-            CharacterMainScript target = battle.criminalTeamList.Where(c => c.isCombatCapable)
-                .OrderBy(c => Mathf.Abs(c.currentTilePosition.x - fighter.currentTilePosition.x) + Mathf.Abs(c.currentTilePosition.y - fighter.currentTilePosition.y)).First();
-            int ap = fighter.charContainer.actionPointsCurrent;
-            Order(battle, target.currentTilePosition);
-            if (battle.isInCombat && PlayerCanAct(battle) && fighter.charContainer.actionPointsCurrent == ap) EndTurn(battle);
-        }
-    }
-
     [Fact]
     public void ThePrologueFightIsWonTurnByTurnAgainstTheEnemysMoves()
     {
@@ -168,11 +96,12 @@ public class BattleTests
         Assert.Equal(onGround, ground.activeItemList.Count);
     }
 
-    // The prologue's dialogues: the opening one shows its lines and its first choice, whose answer leads
-    // into the fight; after the victory Doc's dialogue plays and its end leads out of the area, with the
-    // mission's dialogue encounters marked as played.
+    // The prologue's dialogues and loot: the opening dialogue shows its lines and its first choice, whose answer leads
+    // into the fight; after the victory Doc's dialogue plays, and its end marks the mission's dialogue encounters as
+    // played and leads out of the area to the loot screen's locked containers: a bypass opens one (cash and items to
+    // the home inventory), and leaving goes on to the cutscene (the first mission has no debriefing).
     [Fact]
-    public void ThePrologueOpensAndClosesWithItsDialogues()
+    public void ThePrologueOpensAndClosesWithItsDialoguesAndLoot()
     {
         BattleControlScript battle = Game.Prologue();
         GameDataScript game = battle.gameDataScript;
@@ -192,30 +121,12 @@ public class BattleTests
         Game.Click("TacticalRepositionManager", "TacticalRepositionManager.HandleTacticalRepositionChoice", "false");
         RunUntil(() => PlayerCanAct(battle));
         Fight(battle);
-        RunUntil(() => battle.isInDialogue, 200);
-        Engine.RunFrames(30);
-        Assert.Contains("Name's Doc", string.Join(" ", dialogue.currentLevelDialogue.dialogueNodes.Select(n => n.thisDialogue)));
-        Assert.NotEmpty(battle.uiManagerScript.dialogueText.text);
-        Talk(battle);
+        Assert.Contains(Talk(battle), line => line.Contains("Name's Doc"));
         Assert.False(battle.isInDialogue);
         Assert.All(battle.currentLevelMissionData.missionDialogueIDs, id => Assert.True(game.dialogueEncounterBools[id]));
-        RunUntil(() => battle.uiManagerScript.postMissionLootingCanvas.gameObject.activeSelf, 200);
-        Assert.True(battle.uiManagerScript.postMissionLootingCanvas.gameObject.activeSelf);
-    }
-
-    // After the prologue's victory and Doc's goodbye, the loot screen offers locked containers: a bypass
-    // opens one (cash and items to the home inventory), and leaving goes on to the cutscene (the first
-    // mission has no debriefing).
-    [Fact]
-    public void AfterThePrologueContainersAreBypassedForTheirLoot()
-    {
-        BattleControlScript battle = Game.Prologue();
-        GameDataScript game = battle.gameDataScript;
-        BeginCombat(battle);
-        Fight(battle);
-        Talk(battle);
         PostMissionLootManager loot = battle.uiManagerScript.postMissionLootManager;
-        RunUntil(() => loot.lootContainerScriptList.Count > 0, 200);
+        RunUntil(() => battle.uiManagerScript.postMissionLootingCanvas.gameObject.activeSelf && loot.lootContainerScriptList.Count > 0, 200);
+        Assert.True(battle.uiManagerScript.postMissionLootingCanvas.gameObject.activeSelf);
         Assert.NotEmpty(loot.lootContainerScriptList);
         int cash = game.cash, gained = battle.cashGainedFromMission, items = game.homeInventoryAll.Sum(l => l.Count);
         foreach (LootContainerUIScript container in loot.lootContainerScriptList)
@@ -235,39 +146,37 @@ public class BattleTests
         Assert.Equal(2, game.cutsceneType);
     }
 
-    // A patrol launched from the city map on a district of the first gang, once the scripted first
-    // missions are done.
+    // A patrol launched from the city map once the scripted first missions are done: a district of the first gang (no
+    // contractor or leader there), the gang found there by the team's surveillance, the district's patrol button.
     static BattleControlScript Patrol(GameDataScript game)
     {
-        game.numberOfPatrols = 3;
-        Game.Click("UIManager", "UIManagerScript.SwitchToCityUI");
-        CityMapTileScript district = game.gangDataScript.gangList[0].gangTiles[0];
-        game.uiManagerScript.cityUIScript.selectedCityTileX = (int)district.cityTileGridPosition.x;
-        game.uiManagerScript.cityUIScript.selectedCityTileY = (int)district.cityTileGridPosition.y;
-        Game.Click("UIManager", "UIManagerScript.SetupNextMission", "0");
-        RunUntil(() => GameObject.FindGameObjectWithTag("BattleControlObject") != null, 200);
-        Assert.Equal(game.currentLevelMissionData.ibPrefabLocation, Application.loadedLevelName);
-        Engine.RunFrames(2);
-        return GameObject.FindGameObjectWithTag("BattleControlObject").GetComponent<BattleControlScript>();
+        CityMapTileScript district = game.gangDataScript.gangList[0].gangTiles.First(t => t.tileGangMemberDataList.Count > 0 && t.contractorID == -1 && !t.hasGangLeader);
+        Select(game, district);
+        for (int i = 0; i < 5 && !district.isOccupyingGangKnown; i++) Game.Click("CityUIScript", "CityUIScript.SetupPlayerSurveillanceOperation");
+        return Launch(game, district, game.uiManagerScript.cityUIScript.patrolButton, 0);
     }
 
-    // The patrol won with bare hands: the enemy knocked out; or, in lethal mode (the combat mode toggle), killed.
+    // The patrol won with bare hands: the enemy knocked out; or, in lethal mode (each ally's combat mode toggle at their
+    // first turn), killed.
     static BattleControlScript WonPatrol(bool lethal = false)
     {
-        BattleControlScript battle = Patrol(Game.Home());
+        BattleControlScript battle = Patrol(Game.City());
         RunUntil(() => battle.uiManagerScript.tacticalRepositionManager.tacticalRepositionText.text.StartsWith("Based on your highest party Bypass Skill"), 200);
         Game.Click("TacticalRepositionManager", "TacticalRepositionManager.HandleTacticalRepositionChoice", "false");
         RunUntil(() => PlayerCanAct(battle));
-        if (lethal) Game.Click("UIManager", "UIManagerScript.ToggleCombatMode");
-        Fight(battle, true);
+        for (int i = 0; i < 40 && battle.isInCombat; i++)
+        {
+            if (lethal && !battle.currentCharacterScript.combatModeIsLethal) Game.Click("UIManager", "UIManagerScript.ToggleCombatMode");
+            Fight(battle, true, orders: 1);
+        }
         Assert.True(battle.uiManagerScript.victoryDefeatConditionManager.levelWon);
         RunUntil(() => battle.uiManagerScript.interrogationManager.actionPanelText.text != "", 200);
         return battle;
     }
 
-    // With the patrol's enemies knocked out, the most senior captive is interrogated: the hero roughs
-    // them up and asks about the Church; broken, they give up where the Church is, and the hero's presence
-    // grows. Leaving goes on to the loot screen.
+    // With the patrol's enemies knocked out, the most senior captive is interrogated: the hero roughs them up and asks
+    // about the Church; broken, they are connected enough to offer what they know of the Church's leaders and rackets,
+    // and the one the player picks is revealed; the hero's presence grows. Leaving goes on to the loot screen.
     [Fact]
     public void AKnockedOutCaptiveIsInterrogatedForIntelOnAGang()
     {
@@ -275,7 +184,6 @@ public class BattleTests
         GameDataScript game = battle.gameDataScript;
         InterrogationManager interrogation = battle.uiManagerScript.interrogationManager;
         Assert.StartsWith("You've located an enemy", interrogation.actionPanelText.text);
-        int churchKnown = game.gangDataScript.gangList[1].gangTiles.Count(t => t.isOccupyingGangKnown);
         float presence = game.allAlliesContainerList[0].charSkillList[7].skillToNextLevelAmount;
 
         Game.Click("InterrogationManager", "InterrogationManager.BeginInterrogationOrIntelGathering");
@@ -286,11 +194,16 @@ public class BattleTests
         Game.Click("InterrogationManager", "InterrogationManager.RoughDefenderUp");
         Assert.True(interrogation.attackerRatingFromRoughedUp > 0);
         Game.Click("InterrogationManager", "InterrogationManager.DoNotAdministerSodiumPentothal");
+        Random.InitState(1);   // dice under which the subject breaks (an even chance)
         Game.Click("InterrogationManager", "InterrogationManager.CompleteInterrogation");
-        Assert.StartsWith("Pressure, pain and nerves conspire to break the subject.", interrogation.actionPanelText.text);
-        Assert.Contains("Church", interrogation.actionPanelText.text);
-        Assert.Equal(churchKnown + 1, game.gangDataScript.gangList[1].gangTiles.Count(t => t.isOccupyingGangKnown));
+        Assert.StartsWith("Your new friend is well enough connected to know a thing or two about the workings of the Church", interrogation.actionPanelText.text);
         Assert.True(game.allAlliesContainerList[0].charSkillList[7].skillToNextLevelAmount > presence);
+        InterrogationChoiceButtonScript choice = Engine.FindAny("instantiatedInterrogationChoicePrefabButton(Clone)").GetComponent<InterrogationChoiceButtonScript>();
+        GangLeader lieutenant = game.gangDataScript.gangList[1].gangLeaderList[choice.intelListPosition];
+        Assert.Equal(lieutenant.leaderName + " - 33% detected", choice.buttonText.text);   // the name already known
+        choice.HandleButtonPress();
+        Assert.Equal(interrogation.defenderContainer.characterName + " reveals a physical description of " + lieutenant.leaderName + ", a Churcher lieutenant. One step closer to getting a dangerous criminal off the streets", interrogation.actionPanelText.text);
+        Assert.True(lieutenant.isPhysicalDescriptionKnown);
 
         Game.Click("InterrogationManager", "InterrogationManager.ExitInterrogation");
         Assert.False(interrogation.interrogationCanvas.activeSelf);
@@ -311,8 +224,8 @@ public class BattleTests
         Game.Click("PostMissionLootManager", "PostMissionLootManager.ExitPostMissionLooting");
         string[] debriefing = Program.Show("DebriefingManager");
         Assert.Contains("tacOutcomeText: Victory!", debriefing);
-        Assert.Contains("tacEnemyKnockoutsText: 2 x Incapacitated", debriefing);
-        Assert.Contains("tacEnemiesFledText: 1 x Fled", debriefing);   // the third, wounded, ran off by the criminals' exit
+        Assert.Contains("tacEnemyKnockoutsText: 4 x Incapacitated", debriefing);
+        Assert.Contains("tacEnemiesFledText: 0 x Fled", debriefing);
         Assert.Contains("tacEnemyKillsText: 0 x Killed", debriefing);
         Assert.Contains("tacAlliesKOText: 0 x Incapacitated", debriefing);
         Assert.Equal(patrols + 1, game.numberOfPatrols);
@@ -368,7 +281,7 @@ public class BattleTests
         Assert.False(interrogation.hasFoundLiveInterrogationSubject);
         Game.Click("InterrogationManager", "InterrogationManager.ExitInterrogation");
         Game.Click("PostMissionLootManager", "PostMissionLootManager.ExitPostMissionLooting");
-        Assert.Contains("tacEnemyKillsText: 3 x Killed", Program.Show("DebriefingManager"));
+        Assert.Contains("tacEnemyKillsText: 4 x Killed", Program.Show("DebriefingManager"));
         Assert.Contains("tacEnemyKnockoutsText: 0 x Incapacitated", Program.Show("DebriefingManager"));
     }
 
@@ -377,19 +290,13 @@ public class BattleTests
     [Fact]
     public void ANonCombatEncounterIsTalkedThroughAndEndsAtHome()
     {
-        GameDataScript game = Game.Home();
+        GameDataScript game = Game.City();
         game.allAlliesContainerList[0].characterLevel = 10;
         BattleControlScript battle = Patrol(game);
         Assert.Equal(6, battle.currentLevelMissionData.missionType);
         Assert.Empty(battle.criminalTeamList);
         Assert.False(battle.dialogueManager.isCombatSceneDialogue);
-        for (int i = 0; i < 50 && Application.loadedLevelName != "HomeScene"; i++)
-        {
-            RunUntil(() => battle.isInDialogue || Application.loadedLevelName == "HomeScene", 100);
-            if (battle.dialogueManager.currentDialogueNode.isPlayerChoiceNode) battle.dialogueManager.HandleKeyPressChoice(0);
-            else battle.dialogueManager.AdvanceDialogue();
-            Engine.RunFrames(5);
-        }
+        Talk(battle, 0, () => Application.loadedLevelName == "HomeScene");
         Assert.Equal("HomeScene", Application.loadedLevelName);
         Assert.All(battle.currentLevelMissionData.missionDialogueIDs, id => Assert.True(game.dialogueEncounterBools[id]));
     }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -19,6 +18,13 @@ public class CutsceneTests
             Engine.RunFrames(1);
         }
         return shown;
+    }
+
+    // The options menu's subtitles button, then its save: the cutscenes show subtitles.
+    static void Subtitles()
+    {
+        Game.Click("GameOptionsScript", "GameOptionsScript.ToggleSubtitlesState");
+        Game.Click("GameOptionsScript", "GameOptionsScript.SaveOptionsData");
     }
 
     [Fact]
@@ -50,8 +56,11 @@ public class CutsceneTests
     [Fact]
     public void ThePrologueShowsItsSlidesAndEscapeStartsTheFirstMission()
     {
-        GameDataScript game = Game.NewCampaign();
-        ES2.Save(true, "Options/ShowSubtitles");
+        Game.NewCampaign(() =>
+        {
+            Game.Click("MainMenuUI", "MainMenuUIScript.HandleMainMenuButtonPress", "2");   // the options
+            Subtitles();
+        });
         Game.Click("UIManager", "UIManagerScript.SetMeleeBuild");
         Game.Click("UIManager", "UIManagerScript.BeginGame");
         Engine.RunFrames(40);
@@ -59,31 +68,32 @@ public class CutsceneTests
 
         Engine.RunFrames(190); // the quotes
         Assert.Contains(Program.Show("CutsceneManager"), s => s.StartsWith("dialogueDisplay: It began as a no rabbit holes in sight"));
-        Assert.Equal("openingCutscene0", cutscene.illustrationDisplayPlaneRenderer.material.mainTexture.name);
+        Assert.Same(cutscene.openingCutsceneSpriteList[0], cutscene.illustrationDisplayPlaneRenderer.material.mainTexture);
         Engine.RunFrames(200); // the first slide's 10 seconds
         Assert.Contains(Program.Show("CutsceneManager"), s => s.StartsWith("dialogueDisplay: An unfamiliar cut through the quiet side of town"));
 
-        Engine.PressKey(KeyCode.Escape);
-        Engine.RunFrames(60);
-
-        Assert.Equal("SlumMed3", Application.loadedLevelName);
-        Assert.Equal("SlumMed3", game.currentLevelMissionData.ibPrefabLocation);
-        Assert.Equal(2, game.currentLevelCriminalContainerList.Count);
+        Game.SkipCutscene("SlumMed3");
     }
 
+    // Arcadi's encounter (the second mission after the prologue, Game.City's route) won and left: the battle's exit plays
+    // the cutscene of meeting him (contractor 3), every slide in turn, then goes home.
     [Fact]
     public void AnAllyCutscenePlaysEverySlideInTurnThenGoesHome()
     {
-        GameDataScript game = Game.NewCampaign();
-        ES2.Save(true, "Options/ShowSubtitles");
-        Game.Click("UIManager", "UIManagerScript.SetMeleeBuild");
-        // what the battle's exit does after meeting Elena Furey
-        game.SetCutsceneDetails(1, 0);
-        SceneManager.LoadScene("CutScene");
+        Game.Home();
+        Engine.PressKey(KeyCode.Escape);   // the options
         Engine.RunFrames(2);
+        Subtitles();
+        Game.Click("GameOptionsScript", "GameOptionsScript.SwitchOffMenuCanvas");
+        Game.WinAndGoHome(Game.NextMission());
+        Game.Win(Game.NextMission());
+        Game.RunUntil(() => Application.loadedLevelName == "CutScene", 200);
+        Engine.RunFrames(2);
+        GameDataScript game = GameObject.FindGameObjectWithTag("GameDataObject").GetComponent<GameDataScript>();
         CutsceneManager cutscene = Engine.FindAny("CutsceneManager").GetComponent<CutsceneManager>();
+        Assert.Equal((1, 3), (game.cutsceneType, game.cutsceneToPlay));
         Assert.True(game.flashNotificationToReAssignCombatTeam);
-        Assert.True(cutscene.contractorTextList[0].activeSelf);
+        Assert.True(cutscene.contractorTextList[3].activeSelf);
 
         List<string> shown = WatchUntilSceneChanges(10000);
 
@@ -91,13 +101,23 @@ public class CutsceneTests
         Assert.Equal("HomeScene", Application.loadedLevelName);
     }
 
+    // The three bosses taken down (each as a won boss mission does: Gang.RemoveGangLeader, then
+    // CityMapDataScript.HandleLeaderRemoval on their district), the next mission's exit (here the prologue's) plays
+    // the ending, which goes to ThankYou, and from there back to the start.
     [Fact]
     public void TheEndingGoesToThankYouAndFromThereBackToTheStart()
     {
-        GameDataScript game = Game.NewCampaign();
-        game.SetCutsceneDetails(0, 1);
-        SceneManager.LoadScene("CutScene");
-        Engine.RunFrames(1);
+        BattleControlScript battle = Game.Prologue();
+        GameDataScript game = battle.gameDataScript;
+        foreach (Gang gang in game.gangDataScript.gangList)
+        {
+            GangLeader boss = gang.gangLeaderList.Single(l => l.isBoss);
+            gang.RemoveGangLeader(boss.leaderID);
+            game.cityMapDataScript.HandleLeaderRemoval(boss.homeLocationTile);
+        }
+        Game.Win(battle);
+        Game.RunUntil(() => Application.loadedLevelName == "CutScene", 200);
+        Assert.Equal((0, 1), (game.cutsceneType, game.cutsceneToPlay));   // the ending of a hero without the reputation
         WatchUntilSceneChanges(10000);
         Assert.Equal("ThankYou", Application.loadedLevelName);
 

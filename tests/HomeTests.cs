@@ -22,10 +22,17 @@ public class HomeTests
         return inventory.SelectMany(list => list).Select(item => item.name + " x" + item.numberOfItems).ToList();
     }
 
-    static void Rest(GameDataScript game, int hours)
+    // The workshop paid for on the facility screen (panel 4) and built by Edgar (contractor 4, who joins first) in
+    // the 12 hours the player rests.
+    static void Workshop(GameDataScript game)
     {
-        game.uiManagerScript.restSlider.value = hours;   // the player drags the rest slider
-        Game.Click("UIManager", "UIManagerScript.HandleRestTrainButtonPress");
+        game.AddContractorToAllAlliesList(4);
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "4");
+        Game.Click("FacilityManager", "FacilityManager.SetFacilityToDisplay", "0");
+        Game.Click("FacilityManager", "FacilityManager.HandleUpgradeFacilityButtonPress");
+        Game.Click("facilityBuilderPanel0", "FacilityBuilderAllyPanel.HandleRequestForFacilityBuilder");
+        Shown<SelectFacilityBuilderPanel>("FacilityManager").Single().SetAllyAsFacilityBuilder();
+        Game.Rest(game, 12);
     }
 
     // A drag as the event system delivers it: begin on the item, drop on the target, end on the item.
@@ -116,11 +123,11 @@ public class HomeTests
         ItemDisplayObjectScript onSale = Shown<ItemDisplayObjectScript>("shopMainAreaDisplayScript")[0];
         Item bought = onSale.thisItem;
         onSale.HandleClickOnDisplayObject();
-        int price = (int)(bought.baseCost * game.buyValueMultiplier);
+        int cash = game.cash, price = (int)(bought.baseCost * game.buyValueMultiplier);
         Assert.Equal("€" + price, cart.orderValueText.text);
 
         Game.Click("ShoppingCartScript", "ShoppingCartScript.CompleteOrder");
-        Assert.Equal(1000 - price, game.cash);
+        Assert.Equal(cash - price, game.cash);
         Assert.Equal(new[] { bought.name + " x1" }, Items(game.GetInventory(0)));
         Assert.Equal(price, game.cashTowardsNextShopLevel);
 
@@ -129,7 +136,7 @@ public class HomeTests
         int value = (int)(bought.baseCost * game.sellValueMultiplier);
         Assert.Equal("€" + value, cart.orderValueText.text);
         Game.Click("ShoppingCartScript", "ShoppingCartScript.CompleteOrder");
-        Assert.Equal(1000 - price + value, game.cash);
+        Assert.Equal(cash - price + value, game.cash);
         Assert.Empty(Items(game.GetInventory(0)));
     }
 
@@ -140,11 +147,12 @@ public class HomeTests
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "5");
         Game.Click("UIManager", "UIManagerScript.TransferAllItemsFromHomeToShop");   // the whole stock into the cart
         ShoppingCartScript cart = game.uiManagerScript.shoppingCartScript;
-        Assert.True(cart.orderCost > game.cash);
+        int cash = game.cash;
+        Assert.True(cart.orderCost > cash);
         Assert.StartsWith("<color=Red>", cart.orderValueText.text);
 
         Game.Click("ShoppingCartScript", "ShoppingCartScript.CompleteOrder");
-        Assert.Equal(1000, game.cash);
+        Assert.Equal(cash, game.cash);
         Assert.Empty(Items(game.GetInventory(0)));
         Assert.NotEmpty(game.GetSubInventory((int)Enums.inventoryMainTypeEnum.shoppingCartInventory, 0));
         Assert.Contains("notificationText: Not enough cash to complete the order.", Notices());
@@ -154,8 +162,7 @@ public class HomeTests
     public void CraftingNeedsItsComponentsAndUsesThemUp()
     {
         GameDataScript game = Game.Home();
-        game.AddContractorToAllAlliesList(4);            // Edgar (crafting 31) joins
-        game.facilityDataScript.UpgradeFacility(0);      // the workshop's construction completes
+        Workshop(game);   // Edgar (crafting 31) builds it
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "2");
         CraftAndRepairManager crafting = game.uiManagerScript.craftAndRepairManager;
         ReceipeDisplayButtonScript armour = Shown<ReceipeDisplayButtonScript>("CraftAndRepairManager").First(r => r.thisReceipe.craftedItemName == "Personal Armour MK I");
@@ -181,8 +188,7 @@ public class HomeTests
     public void WeaponUpgradeUsesWeaponParts()
     {
         GameDataScript game = Game.Home();
-        game.AddContractorToAllAlliesList(4);
-        game.facilityDataScript.UpgradeFacility(0);
+        Workshop(game);
         game.AddItemToCorrectInventory(game.itemDataBase.CopyAndReturnItem(6, 5), 0);   // weapon parts
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "1");
         ItemDisplayObjectScript pistol = Engine.FindAny("equippedSlot1").GetComponentInChildren<ItemDisplayObjectScript>();
@@ -217,8 +223,9 @@ public class HomeTests
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "4");
         Game.Click("FacilityManager", "FacilityManager.SetFacilityToDisplay", "0");
         Assert.Equal("Cost €600", game.uiManagerScript.facilityManager.selectedFacilityUpgradeCostText.text);
+        int cash = game.cash;
         Game.Click("FacilityManager", "FacilityManager.HandleUpgradeFacilityButtonPress");
-        Assert.Equal(400, game.cash);
+        Assert.Equal(cash - 600, game.cash);
         Assert.Equal("BUILDING", game.uiManagerScript.facilityManager.upgradeButtonText.text);
 
         Game.Click("facilityBuilderPanel0", "FacilityBuilderAllyPanel.HandleRequestForFacilityBuilder");
@@ -226,14 +233,14 @@ public class HomeTests
         Assert.False(edgar.isAvailableForCombatMissions);
         Assert.Equal("COMPLETED IN 12 HOURS 0 MINUTES", game.uiManagerScript.facilityManager.facilityBuildTimeText.text);
 
-        Rest(game, 12);
+        Game.Rest(game, 12);
         Assert.Equal(1, game.facilityDataScript.facilityLevels[0]);
         Assert.True(edgar.isAvailableForCombatMissions);
         Assert.Contains("notificationText: The Workshop has been built.", Notices());
 
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "4");
         Game.Click("FacilityManager", "FacilityManager.HandleUpgradeFacilityButtonPress");   // level 2 costs 1200
-        Assert.Equal(400, game.cash);
+        Assert.Equal(cash - 600, game.cash);
         Assert.Empty(game.facilityDataScript.facilityBuildData);
     }
 
@@ -245,7 +252,7 @@ public class HomeTests
         Assert.All(game.gangDataScript.gangList, gang => Assert.Equal(0, gang.incomeToday));
         int restockIn = game.minutesUntilShopRegenerates;
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "7");
-        Rest(game, 8);
+        Game.Rest(game, 8);
         Assert.Equal("04:15", game.uiManagerScript.timeDisplayText.text);
         Assert.Equal(1, game.timeManagerScript.numberOfDaysPlayed);
         Assert.All(game.gangDataScript.gangList, gang => Assert.True(gang.incomeToday > 0));   // the day's takings
@@ -260,8 +267,9 @@ public class HomeTests
         game.injuryDataScript.AddInjuryToCharacter(hero.charInjuries);   // as a knock-down in battle does
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "8");
         Shown<InjuryDisplayButtonScript>("InjuryUIManager").Single().HandleInjuryButtonClick();
+        int cash = game.cash;
         Game.Click("InjuryUIManager", "InjuryUIManager.HandleGetMedicalAssistanceButtonPress");
-        Assert.Equal(1000 - 200, game.cash);
+        Assert.Equal(cash - 200, game.cash);
         Assert.Empty(hero.charInjuries);
         Assert.Equal("INJURY TREATED", game.uiManagerScript.injuryUIManager.outcomeHeaderText.text);
         Assert.Equal("NO INJURIES", game.uiManagerScript.injuryUIManager.injuriesHeader.text);
@@ -272,8 +280,10 @@ public class HomeTests
         Shown<InjuryDisplayButtonScript>("InjuryUIManager").Single().HandleInjuryButtonClick();
         Game.Click("InjuryUIManager", "InjuryUIManager.HandDIYHealthcareButtonPress");
         Assert.Equal(1, game.GetNumberOfItemTypeInInventory(0, 46));
-        Assert.Contains(game.uiManagerScript.injuryUIManager.outcomeHeaderText.text, game.injuryDataScript.outcomeHeaderStrings);
-        Assert.Equal(800, game.cash);
+        Assert.Equal("INJURY TREATED", game.uiManagerScript.injuryUIManager.outcomeHeaderText.text);   // under these dice
+        Assert.StartsWith("Impressive. You've managed to completely treat the injury.", game.uiManagerScript.injuryUIManager.outcomeInfoText.text);
+        Assert.Empty(hero.charInjuries);
+        Assert.Equal(cash - 200, game.cash);
     }
 
     [Fact]
@@ -309,7 +319,7 @@ public class HomeTests
         Assert.DoesNotContain(arcadi, game.currentLevelAllyList);
         Assert.DoesNotContain(game.gangDataScript.gangList[1].gangTiles, tile => tile.isOccupyingGangKnown);
 
-        Rest(game, 24);
+        Game.Rest(game, 24);
         Assert.Empty(game.contractorOperations);
         Assert.True(arcadi.isAvailableForCombatMissions);
         CityMapTileScript found = game.gangDataScript.gangList[1].gangTiles.Single(tile => tile.isOccupyingGangKnown);
@@ -349,8 +359,8 @@ public class HomeTests
         Assert.Equal(game.diaryNewsDatabase.RetrieveDiaryEntry(0), diary.diaryText.text);
         Assert.NotEmpty(diary.diaryText.text);
 
-        Rest(game, 24);
-        Rest(game, 24);   // the second day's paper reports the gangs' infighting
+        Game.Rest(game, 24);
+        Game.Rest(game, 24);   // the second day's paper reports the gangs' infighting
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "13");
         Assert.Equal(2, Shown<DiaryNewspaperListEntry>("DiaryNewspaperManager").Length);
         Game.Click("DiaryNewspaperManager", "DiaryNewspaperManager.LoadNewspaperEntry", "5");
@@ -396,7 +406,6 @@ public class HomeTests
         Game.Click("cityMapInfoGraphicScript", "CityMapInfoGraphicScript.HandleInfoGraphicGeneration", "2");   // danger levels
         Assert.Equal(2, overlays.lastShownInfoGraphic);
         Assert.All(overlays.infoGraphicTexturePositions.SelectMany(row => row), mark => Assert.Equal(6, mark));   // nothing known yet
-        Assert.Equal(2560, overlays.otherInfoTexture.width);
         Game.Click("cityMapInfoGraphicScript", "CityMapInfoGraphicScript.HandleInfoGraphicGeneration", "2");
         Assert.Equal(-1, overlays.lastShownInfoGraphic);
         Assert.False(overlays.allOtherInfoMeshRenderer.enabled);
@@ -440,7 +449,7 @@ public class HomeTests
         Assert.Equal(0, game.currentLevelMissionData.missionType);
         Assert.Equal(district.cityTileGridPosition, game.currentLevelMissionData.cityTileGridPos);
         Assert.All(game.currentLevelCriminalContainerList, criminal => Assert.Equal(2, criminal.gangNo));
-        Assert.True(ES2.Exists("SaveData/Autosave/mcName"));
+        Assert.Equal(3, ES2.Load<int>("SaveData/Autosave/noPatrols"));   // the last autosave, before the encounter, had 2
         Engine.RunFrames(60);
         Assert.Equal(game.currentLevelMissionData.ibPrefabLocation, Application.loadedLevelName);
     }

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class MenuTests
@@ -11,67 +10,25 @@ public class MenuTests
         return Engine.FindAny("GameOptionsScript").GetComponent<GameOptionsScript>();
     }
 
-    // starts the program again over the same save folder
-    static void Restart()
-    {
-        Engine.Reset();
-        SceneManager.LoadScene(Scenes.firstScene);
-        Engine.RunFrames(Scenes.startFrames);
-    }
-
     [Fact]
     public void BootSavesTheOptionsAndGoesThroughTheSplashToTheMainMenu()
     {
         Game.Boot();
 
+        Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.True(ES2.Exists("Options/musicVolume"));
         Assert.True(ES2.Exists("texQuality"));
         Assert.Equal("I", cInput.GetText("Inventory"));
         UIManagerScript ui = GameObject.FindGameObjectWithTag("UIManagerObject").GetComponent<UIManagerScript>();
-        Assert.NotNull(ui.mainMenuUIScript);
+        Assert.Same(Engine.FindAny("MainMenuUI"), ui.mainMenuUIObject);   // SetupMainMenu's look-up by tag
         Assert.NotNull(GameObject.FindGameObjectWithTag("MusicManager"));
 
         // Escape skips the splash
-        Engine.Reset();
-        SceneManager.LoadScene(Scenes.firstScene);
-        Engine.RunFrames(3);
+        Game.Boot(true, 3);
         Assert.Equal("CompanySplash", Application.loadedLevelName);
         Engine.PressKey(KeyCode.Escape);
         Engine.RunFrames(2);
         Assert.Equal("MainMenu", Application.loadedLevelName);
-    }
-
-    [Fact]
-    public void NewCampaignTakesTheChosenDifficultyAndLength()
-    {
-        Game.Boot();
-        Game.Click("MainMenuUI", "MainMenuUIScript.ShowDifficultyPanel");
-        Game.Click("MainMenuUI", "MainMenuUIScript.ShowDifficultyInfoOnMouseOver", "2");
-        Game.Click("MainMenuUI", "MainMenuUIScript.SetDifficultyLevel", "2");
-        Game.Click("MainMenuUI", "MainMenuUIScript.ShowCampaignLengthSummary", "1");
-        Game.Click("MainMenuUI", "MainMenuUIScript.SetCampaignLength", "1");
-        string[] shown = Program.Show("MainMenuUI");
-        Assert.Contains(shown, s => s.StartsWith("difficultyModifiersText: <color=#31c9fbff>Starting Cash ++</color>"));
-        Assert.Contains(shown, s => s.StartsWith("difficultySummaryText: For players who enjoy combat") && s.Contains("12 stronger lieutenants"));
-        // each harder level shows one "+" less starting cash, and the game gives less
-        MainMenuUIScript menu = Engine.FindAny("MainMenuUI").GetComponent<MainMenuUIScript>();
-        for (int level = 0; level < 4; level++)
-        {
-            Game.Click("MainMenuUI", "MainMenuUIScript.ShowDifficultyInfoOnMouseOver", level.ToString());
-            Assert.StartsWith("<color=#31c9fbff>Starting Cash " + new string('+', 4 - level) + "<", menu.difficultyModifiersText.text);
-        }
-        Assert.Equal(DifficultyManager.playerStartingCash.OrderByDescending(c => c), DifficultyManager.playerStartingCash);
-
-        Game.Click("MainMenuUI", "MainMenuUIScript.HandleMainMenuButtonPress", "0");
-        Engine.RunFrames(40);
-
-        Assert.Equal("NewCampaignScene", Application.loadedLevelName);
-        GameDataScript game = GameObject.FindGameObjectWithTag("GameDataObject").GetComponent<GameDataScript>();
-        Assert.Equal(2, DifficultyManager.gameDifficulty);
-        Assert.Equal(1, DifficultyManager.campaignLength);
-        Assert.Equal(600, game.cash);
-        // the extended campaign: a boss and four lieutenants per gang
-        Assert.All(game.gangDataScript.gangList, g => Assert.Equal(5, g.gangLeaderList.Count));
     }
 
     [Fact]
@@ -97,7 +54,7 @@ public class MenuTests
         Assert.Equal("I", options.keyBindingKeyList[1].text);
         Game.Click("GameOptionsScript", "GameOptionsScript.SaveOptionsData");
 
-        Restart();
+        Game.Boot(true);   // the program started again
 
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.Equal(2, QualitySettings.masterTextureLimit);

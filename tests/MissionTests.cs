@@ -1,7 +1,7 @@
 // The missions launched from the city map beyond the patrol (racket 1, leader 2, raid 7; jobs.md §3 D 23, §2 steps 6-7),
 // the contractor encounter's intervention, grenades, fleeing, reinforcements and a duel in battle (24, 26), and the
 // restart from home after a defeat (30), from a campaign played to the city map (Game.City) or into the prologue battle
-// (Game.Prologue). The player's orders go through BattleTests' helpers.
+// (Game.Prologue). The player's orders go through Game's steps.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -10,82 +10,33 @@ public class MissionTests
 {
     // The city map after the scripted missions (Arcadi on the team), with Elena Furey and Emilia De Soto (contractors 0
     // and 1) joined as their encounters' exits add them (GameDataScript.AddContractorToAllAlliesList) and taken onto
-    // the assault team: a team of four, as the raid asks for at least three.
+    // the assault team on the team screen (panel 10): a team of four, as the raid asks for at least three.
     static GameDataScript Team()
     {
         GameDataScript game = Game.City();
-        foreach (int contractor in new[] { 0, 1 })
-        {
-            game.AddContractorToAllAlliesList(contractor);
-            CharacterContainer ally = game.allAlliesContainerList.Last();
-            game.currentLevelAllyList.Add(ally);
-            ally.isOnCurrentTeam = true;
-        }
+        game.AddContractorToAllAlliesList(0);
+        game.AddContractorToAllAlliesList(1);
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "10");
+        foreach (ContractorPanelScript panel in game.uiManagerScript.contractorPanelScriptList.Where(p => !p.thisCharContainer.isOnCurrentTeam))
+            panel.AddOrRemoveCharactersToCurrentTeam();
+        Assert.Equal(4, game.currentLevelAllyList.Count);
         return game;
     }
 
-    static void Rest(GameDataScript game, int hours)
+    // What an interrogation or an ally's intel operation reveals on a gang leader, piece by piece (name, description,
+    // district) until the district is known (InterrogationManager.RevealOnePieceOfIntelOnPassedGangLeader).
+    static void Locate(GameDataScript game, GangLeader leader)
     {
-        game.uiManagerScript.restSlider.value = hours;
-        Game.Click("UIManager", "UIManagerScript.HandleRestTrainButtonPress");
+        for (int i = 0; i < 3 && !leader.isGeneralLocationKnown; i++)
+            game.uiManagerScript.interrogationManager.RevealOnePieceOfIntelOnPassedGangLeader(leader, leader.isBoss);
     }
 
-    // The city map opened and a district picked on it (MouseTrackerScript reports the tile under the mouse).
-    static CityUIScript Select(GameDataScript game, CityMapTileScript district)
+    // The firearms assault: the fight as Game.Fight plays it from where the team stands, the enemies brought to 1 HP at
+    // each round, until it is won.
+    static void Assault(BattleControlScript battle)
     {
-        Game.Click("UIManager", "UIManagerScript.SwitchToCityUI");
-        game.uiManagerScript.cityUIScript.GetDistrictInformation(district.cityTileGridPosition);
-        return game.uiManagerScript.cityUIScript;
-    }
-
-    // The district picked, its mission button shown, the mission launched into its battle.
-    static BattleControlScript Launch(GameDataScript game, CityMapTileScript district, GameObject button, int type)
-    {
-        Select(game, district);
-        Assert.True(button.activeSelf);
-        Game.Click("UIManager", "UIManagerScript.SetupNextMission", type.ToString());
-        Assert.Equal(type, game.currentLevelMissionData.missionType);
-        BattleTests.RunUntil(() => GameObject.FindGameObjectWithTag("BattleControlObject") != null, 200);
-        Assert.Equal(game.currentLevelMissionData.ibPrefabLocation, Application.loadedLevelName);
-        Engine.RunFrames(2);
-        return GameObject.FindGameObjectWithTag("BattleControlObject").GetComponent<BattleControlScript>();
-    }
-
-    // The player's turns with firearms from where the team stands: each character fires at the nearest enemy, reloads an
-    // empty gun, and ends its turn when an order no longer spends AP (or no enemy is on the map, until more arrive). At
-    // each round the developer's debug button (UIManagerScript.TestReduceEnemyHealthToOne) brings the enemies,
-    // reinforcements too, to 1 HP: any hit downs them.
-    static void Assault(BattleControlScript battle, int orders = 200)
-    {
-        BattleTests.Talk(battle);
-        Game.Click("TacticalRepositionManager", "TacticalRepositionManager.HandleTacticalRepositionChoice", "false");
-        BattleTests.RunUntil(() => BattleTests.PlayerCanAct(battle));
-        int round = -1;
-        for (int i = 0; i < orders && battle.isInCombat; i++)
-        {
-            BattleTests.RunUntil(() => BattleTests.PlayerCanAct(battle) || !battle.isInCombat);
-            if (!battle.isInCombat) break;
-            if (battle.turnNumber != round)
-            {
-                round = battle.turnNumber;
-                Game.Click("UIManager", "UIManagerScript.TestReduceEnemyHealthToOne");
-            }
-            CharacterMainScript fighter = battle.currentCharacterScript;
-            CharacterMainScript target = battle.criminalTeamList.Where(c => c.isCombatCapable)
-                .OrderBy(c => battle.GetTileDistance(c.currentTilePosition, fighter.currentTilePosition)).FirstOrDefault();
-            int ap = fighter.charContainer.actionPointsCurrent;
-            if (fighter.selectedItem.itemType == 1 && fighter.selectedItem.currentClip == 0)
-            {
-                Game.Click("UIManager", "UIManagerScript.AttemptReload");
-                BattleTests.RunUntil(() => !fighter.isReloading, 200);
-            }
-            else if (target != null) BattleTests.Order(battle, target.currentTilePosition);
-            if (battle.isInCombat && BattleTests.PlayerCanAct(battle) && fighter.charContainer.actionPointsCurrent == ap)
-            {
-                battle.uiManagerScript.HandleEndTurnButtonPress();   // this character's turn: the next one's may follow at once
-                BattleTests.RunUntil(() => battle.currentCharacterScript != fighter || !BattleTests.PlayerCanAct(battle), 20);
-            }
-        }
+        Game.BeginCombat(battle);
+        Game.Fight(battle, orders: 200, weaken: true);
         Assert.True(battle.uiManagerScript.victoryDefeatConditionManager.levelWon);
     }
 
@@ -94,27 +45,28 @@ public class MissionTests
     static string[] Leave(BattleControlScript battle)
     {
         InterrogationManager interrogation = battle.uiManagerScript.interrogationManager;
-        BattleTests.RunUntil(() => interrogation.interrogationCanvas.activeSelf || battle.uiManagerScript.postMissionLootingCanvas.gameObject.activeSelf, 200);
+        Game.RunUntil(() => interrogation.interrogationCanvas.activeSelf || battle.uiManagerScript.postMissionLootingCanvas.gameObject.activeSelf, 200);
         if (interrogation.interrogationCanvas.activeSelf) Game.Click("InterrogationManager", "InterrogationManager.ExitInterrogation");
         Game.Click("PostMissionLootManager", "PostMissionLootManager.ExitPostMissionLooting");
         Assert.True(battle.uiManagerScript.debriefingManager.tacticalDebriefingPanel.activeSelf);
         return Program.Show("DebriefingManager");
     }
 
-    // A racket the gangs build while the team rests, once found (as an interrogation reveals it), is raided from the
+    // A racket the gangs build while the team rests, once found (what an interrogation reveals of it), is raided from the
     // city map's racket button: its defenders down, the debriefing shows it destroyed and it is gone from the map and
     // from its gang (CityMapDataScript.HandleRacketRemoval).
     [Fact]
     public void ARacketRaidedAndWonIsRemovedFromItsGangAndTheMap()
     {
         GameDataScript game = Team();
-        Rest(game, 24);
+        Game.Rest(game, 24);
         Racket racket = game.gangDataScript.gangList.SelectMany(g => g.gangRackets).First(r => !r.isMainBase);
         Gang owner = game.gangDataScript.gangList[racket.racketOwner];
         CityMapTileScript district = game.ReturnCityTile((int)racket.racketGridPos.x, (int)racket.racketGridPos.y);
-        racket.racketCanBeFound = true;
+        game.uiManagerScript.interrogationManager.RevealInfoOnSpecificRacketAndReturnIntelString(racket);
 
-        BattleControlScript battle = Launch(game, district, game.uiManagerScript.cityUIScript.targetRacketButton, 1);
+        BattleControlScript battle = Game.Launch(game, district, game.uiManagerScript.cityUIScript.targetRacketButton, 1);
+        Assert.Equal(1, battle.currentLevelMissionData.missionType);
         Assert.Equal(racket.racketType, battle.currentLevelMissionData.racketType);
         Assert.All(battle.criminalTeamList, c => Assert.Equal(racket.racketOwner, c.charContainer.gangNo));
         Assault(battle);
@@ -139,9 +91,10 @@ public class MissionTests
         Gang survivalists = game.gangDataScript.gangList[2];
         GangLeader lieutenant = survivalists.gangLeaderList.Single(l => l.leaderName == "Ken Reiner");
         CityMapTileScript district = game.ReturnCityTile((int)lieutenant.homeLocationTile.x, (int)lieutenant.homeLocationTile.y);
-        lieutenant.canBeFound = true;
+        Locate(game, lieutenant);
 
-        BattleControlScript battle = Launch(game, district, game.uiManagerScript.cityUIScript.targetGangLeaderButton, 2);
+        BattleControlScript battle = Game.Launch(game, district, game.uiManagerScript.cityUIScript.targetGangLeaderButton, 2);
+        Assert.Equal(2, battle.currentLevelMissionData.missionType);
         Assert.Equal(lieutenant.leaderID, battle.currentLevelMissionData.leaderID);
         Assert.Contains(battle.criminalTeamList, c => c.charContainer.characterName == "Ken Reiner");
         int deployed = battle.criminalTeamList.Count;
@@ -166,13 +119,14 @@ public class MissionTests
     public void ARaidStoppedEndsTheRaidAndPaysForTheGoods()
     {
         GameDataScript game = Team();
-        for (int day = 0; day < 10 && !game.isRaidActive; day++) Rest(game, 24);
+        for (int day = 0; day < 10 && !game.isRaidActive; day++) Game.Rest(game, 24);
         Assert.True(game.isRaidActive);
         CityMapTileScript district = game.ReturnCityTile((int)game.raidVector.x, (int)game.raidVector.y);
         Assert.True(district.isRaidActiveInThisTile);
         int raiders = game.raidGang, danger = game.raidDangerLevel;
 
-        BattleControlScript battle = Launch(game, district, game.uiManagerScript.cityUIScript.raidButton, 7);
+        BattleControlScript battle = Game.Launch(game, district, game.uiManagerScript.cityUIScript.raidButton, 7);
+        Assert.Equal(7, battle.currentLevelMissionData.missionType);
         Assert.All(battle.criminalTeamList, c => Assert.Equal(raiders, c.charContainer.gangNo));
         Assert.True(battle.totalEscapingEnemies > 0);
         Assert.Contains(battle.criminalTeamList, c => c.characterAIScript.isEscaping);
@@ -203,22 +157,22 @@ public class MissionTests
         hero.charSelectedItemsList.Add(game.itemDataBase.CopyAndReturnItem(12, 2));   // IED MK I
         hero.charSelectedItemsList.Add(game.itemDataBase.CopyAndReturnItem(22, 1));   // Smoke Grenade MK I
         hero.charSelectedItemsList.Add(game.itemDataBase.CopyAndReturnItem(2, 1));    // Incendiary Grenade MK I
-        BattleTests.BeginCombat(battle);
+        Game.BeginCombat(battle);
         CharacterMainScript thrower = battle.playerTeamList.Single();
         MapDataScript map = battle.mapDataScript;
         System.Func<CharacterMainScript> nearest = () => battle.criminalTeamList.Where(c => c.isCombatCapable)
             .OrderBy(c => battle.GetTileDistance(c.currentTilePosition, thrower.currentTilePosition)).First();
         for (int turn = 0; turn < 6 && battle.GetTileDistance(nearest().currentTilePosition, thrower.currentTilePosition) > hero.maxThrowRange; turn++)
-            BattleTests.EndTurn(battle);
+            Game.EndTurn(battle);
 
         System.Action<string, Vector2> Throw = (grenade, tile) =>
         {
             Game.Click("UIManager", "UIManagerScript.SwitchToItemAtPos", hero.charSelectedItemsList.FindIndex(i => i.name == grenade).ToString());
-            BattleTests.RunUntil(() => !thrower.isChangingWeapons && BattleTests.PlayerCanAct(battle), 100);
+            Game.RunUntil(() => !thrower.isChangingWeapons && Game.PlayerCanAct(battle), 100);
             if (!hero.isInGrenadeThrowMode) Game.Click("UIManager", "UIManagerScript.HandleGrenadeMoveThrowToggleButtonPress");
-            BattleTests.Order(battle, tile);
+            Game.Order(battle, tile);
             Assert.NotNull(Engine.FindAny("grenadePrefab(Clone)").GetComponent<ThrownWeaponScript>());
-            BattleTests.RunUntil(() => Engine.FindAny("grenadePrefab(Clone)") == null, 100);
+            Game.RunUntil(() => Engine.FindAny("grenadePrefab(Clone)") == null, 100);
         };
 
         CharacterMainScript target = nearest();
@@ -234,13 +188,13 @@ public class MissionTests
         Assert.Empty(map.tilesOnSmokeList);
         Assert.Empty(map.tilesOnFireList);
 
-        BattleTests.EndTurn(battle);
+        Game.EndTurn(battle);
         Throw("Smoke Grenade MK I", thrower.currentTilePosition + new Vector2(3, -3));
         Assert.Equal(9, map.tilesOnSmokeList.Count);
         Assert.All(map.tilesOnSmokeList, t => Assert.True(map.tileDataArray[(int)t.x, (int)t.y].isOnSmoke));
         Assert.DoesNotContain(hero.charSelectedItemsList, i => i.name == "Smoke Grenade MK I");   // the last one thrown
 
-        BattleTests.EndTurn(battle);
+        Game.EndTurn(battle);
         Throw("Incendiary Grenade MK I", thrower.currentTilePosition + new Vector2(0, -4));
         Assert.Equal(9, map.tilesOnFireList.Count);
         Assert.All(map.tilesOnFireList, t => Assert.True(map.tileDataArray[(int)t.x, (int)t.y].isOnFire));
@@ -258,22 +212,19 @@ public class MissionTests
         GameDataScript game = Game.City();
         CityMapTileScript district = game.cityMapDataScript.tileDataArray.Cast<CityMapTileScript>().First(t => t.contractorID != -1);
         int contractor = district.contractorID, allies = game.allAlliesContainerList.Count, patrols = game.numberOfPatrols;
-        CityUIScript city = Select(game, district);
+        CityUIScript city = Game.Select(game, district);
         Game.Click("CityUIScript", "CityUIScript.SetupPlayerSurveillanceOperation");
         Assert.True(game.uiManagerScript.contractorEncounterUI.gameObject.activeSelf);
         Assert.Equal(0, district.surveillanceLevel);   // no surveillance while the popup waits
 
         Game.Click("UIManager", "UIManagerScript.InterveneInContractorEncounter");
         Assert.False(game.uiManagerScript.contractorEncounterUI.gameObject.activeSelf);
-        Assert.True(ES2.Exists("SaveData/Autosave/mcName"));
-        BattleTests.RunUntil(() => GameObject.FindGameObjectWithTag("BattleControlObject") != null, 200);
-        Engine.RunFrames(2);
-        BattleControlScript battle = GameObject.FindGameObjectWithTag("BattleControlObject").GetComponent<BattleControlScript>();
+        BattleControlScript battle = Game.Battle();
         Assert.Equal(4, battle.currentLevelMissionData.missionType);
         Assert.Equal(new[] { 0, contractor }, battle.playerTeamList.Select(c => c.charContainer.contractorID == -1 ? 0 : c.charContainer.contractorID));
-        BattleTests.BeginCombat(battle);
+        Game.BeginCombat(battle);
         game.allAlliesContainerList[0].hitPointsCurrent = 3;
-        for (int i = 0; i < 20 && battle.isInCombat; i++) BattleTests.EndTurn(battle);
+        for (int i = 0; i < 20 && battle.isInCombat; i++) Game.EndTurn(battle);
         Engine.RunFrames(5);
         VictoryDefeatConditionManager outcome = battle.uiManagerScript.victoryDefeatConditionManager;
         Assert.True(outcome.missionFailed);
@@ -282,7 +233,7 @@ public class MissionTests
         Assert.False(outcome.continueButton.activeSelf);
 
         Game.Click("UIManager", "UIManagerScript.RestartFromHome");
-        BattleTests.RunUntil(() => Application.loadedLevelName == "HomeScene", 200);
+        Game.RunUntil(() => Application.loadedLevelName == "HomeScene", 200);
         Engine.RunFrames(10);
         Assert.Equal("Autosave/", ES2.Load<string>(Enums.currentLoadFolderFileName));
         GameDataScript loaded = GameObject.FindGameObjectWithTag("GameDataObject").GetComponent<GameDataScript>();
@@ -303,18 +254,19 @@ public class MissionTests
         GameDataScript game = Game.City();
         CityMapTileScript district = game.cityMapDataScript.tileDataArray.Cast<CityMapTileScript>()
             .First(t => t.occupyingGang < 3 && t.tileGangMemberDataList.Count > 0 && t.contractorID == -1 && !t.hasGangLeader);
-        Select(game, district);
+        Game.Select(game, district);
         Game.Click("CityUIScript", "CityUIScript.SetupPlayerSurveillanceOperation");   // the district's gang, for the patrol
-        BattleControlScript battle = Launch(game, district, game.uiManagerScript.cityUIScript.patrolButton, 0);
-        BattleTests.BeginCombat(battle);
+        BattleControlScript battle = Game.Launch(game, district, game.uiManagerScript.cityUIScript.patrolButton, 0);
+        Assert.Equal(0, battle.currentLevelMissionData.missionType);
+        Game.BeginCombat(battle);
         VictoryDefeatConditionManager outcome = battle.uiManagerScript.victoryDefeatConditionManager;
         GameObject fleeButton = battle.uiManagerScript.leftSidePanelButtonList[10];
         for (int i = 0; i < 2; i++)
         {
-            BattleTests.RunUntil(() => BattleTests.PlayerCanAct(battle));
+            Game.RunUntil(() => Game.PlayerCanAct(battle));
             CharacterMainScript ally = battle.currentCharacterScript;
             Assert.False(fleeButton.activeSelf);
-            BattleTests.Order(battle, new Vector2(ally.currentTilePosition.x, Scenes.mapSize - 2));
+            Game.Order(battle, new Vector2(ally.currentTilePosition.x, Scenes.mapSize - 2));
             Assert.True(ally.currentTile.isPlayerFleeTile);
             Assert.True(fleeButton.activeSelf);
             Game.Click("UIManager", "UIManagerScript.FleePlayerCharacter");
@@ -322,7 +274,7 @@ public class MissionTests
             Assert.False(ally.currentTile.isOccupied);
             Assert.Equal(i + 1, outcome.playersFledIDs.Count);
         }
-        BattleTests.RunUntil(() => outcome.missionFailed, 100);
+        Game.RunUntil(() => outcome.missionFailed, 100);
         Engine.RunFrames(5);
         Assert.Equal("Withdrawl!", outcome.mainOutcomeString);
         Assert.Contains("missionFailedReasonText: All allies have fled!", Program.Show("VictoryDefeatConditionManager"));
@@ -330,7 +282,7 @@ public class MissionTests
 
         int patrols = game.numberOfPatrols;
         Game.Click("UIManager", "UIManagerScript.StartHandleLeaveAreaCoroutine");   // the continue button
-        BattleTests.RunUntil(() => game.numberOfPatrols != patrols, 300);
+        Game.RunUntil(() => game.numberOfPatrols != patrols, 300);
         string[] debriefing = Program.Show("DebriefingManager");
         Assert.Contains("tacOutcomeText: Withdrawl!", debriefing);
         Assert.Contains("tacAlliesFledText: 2 x Withdrawn", debriefing);
@@ -346,13 +298,13 @@ public class MissionTests
     {
         GameDataScript game = Team();
         GangLeader tate = game.gangDataScript.gangList[2].gangLeaderList.Single(l => l.leaderName == "Arnan Tate");
-        tate.canBeFound = true;
+        Locate(game, tate);
         CityMapTileScript district = game.ReturnCityTile((int)tate.homeLocationTile.x, (int)tate.homeLocationTile.y);
-        BattleControlScript battle = Launch(game, district, game.uiManagerScript.cityUIScript.targetGangLeaderButton, 2);
+        BattleControlScript battle = Game.Launch(game, district, game.uiManagerScript.cityUIScript.targetGangLeaderButton, 2);
         DialogueManager dialogue = battle.dialogueManager;
         foreach (string answer in new[] { "Pretend you're attending", "Wait", "[Presence] Challenge Tate to a duel", game.allAlliesContainerList[0].characterName })
         {
-            BattleTests.RunUntil(() => battle.isInDialogue && dialogue.currentDialogueNode.isPlayerChoiceNode, 200);
+            Game.RunUntil(() => battle.isInDialogue && dialogue.currentDialogueNode.isPlayerChoiceNode, 200);
             for (int i = 0; i < 10 && !dialogue.currentDialogueNode.isPlayerChoiceNode; i++) dialogue.AdvanceDialogue();
             dialogue.HandleKeyPressChoice(dialogue.playerChoiceButtonList.FindIndex(b => b.GetComponent<PlayerResponseButtonScript>().linkText.text.EndsWith(answer)));
             Engine.RunFrames(5);
@@ -361,11 +313,11 @@ public class MissionTests
         CharacterMainScript hero = battle.playerTeamList[0], rival = battle.criminalTeamList.Single(c => c.charContainer.characterName == "Arnan Tate");
         Assert.Equal(new[] { hero, rival }, battle.characterScriptList.Where(c => c.isCombatCapable));
 
-        BattleTests.Talk(battle);
+        Game.Talk(battle);
         Game.Click("TacticalRepositionManager", "TacticalRepositionManager.HandleTacticalRepositionChoice", "false");
-        BattleTests.RunUntil(() => BattleTests.PlayerCanAct(battle));
+        Game.RunUntil(() => Game.PlayerCanAct(battle));
         Game.Click("UIManager", "UIManagerScript.TestReduceEnemyHealthToOne");
-        BattleTests.Fight(battle, true, () => !battle.isDuel, 20);
+        Game.Fight(battle, true, () => !battle.isDuel, 20);
         Assert.False(battle.isDuel);
         Assert.False(rival.isCombatCapable);
         Assert.All(battle.playerTeamList, c => Assert.True(c.isCombatCapable));

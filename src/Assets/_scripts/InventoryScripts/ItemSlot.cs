@@ -8,7 +8,7 @@ public class ItemSlot : MonoBehaviour, IDropHandler
     public int thisInventoryType = (int)ItemStorageType.NONE;
 
     public enum ItemStorageType { NONE = -1 }                  //An equipped slot is in none of the inventories (Enums.inventoryMainTypeEnum)
-    public enum SideMenu { BACKPACK = 1, ALLY_INVENTORY = 1, STORAGE_INVENTORY = 1 }   //Backpack, ally inventory and storage are all shown in the inventory panel (ChangeActivePanel(1))
+    public enum SideMenu { BACKPACK = -1, ALLY_INVENTORY = -2, STORAGE_INVENTORY = 1 }   //The inventory panel (ChangeActivePanel(1)) shows the backpack and the storage together; no panel shows one alone
     public enum Armour { NO_ARMOUR = 4 }                       //Item id of "No Armour" (ItemDataBase.InitialiseArmour)
     public enum EquipmentType { HEADGEAR = 4 }                 //No equipment sub type (Enums.equipmentSubTypeEnum 0-3) is headgear
     //Item id 8 is the "Empty" utility item; the others are not in ItemDataBase, so they get ids that no item has

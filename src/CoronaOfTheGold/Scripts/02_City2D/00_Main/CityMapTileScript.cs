@@ -113,6 +113,14 @@ public class CityMapTileScript
         {
             cityTileNameToReturn += "H";
         }
+        else if (adjustedGridPosNo == 8)
+        {
+            cityTileNameToReturn += "I";
+        }
+        else if (adjustedGridPosNo == 9)
+        {
+            cityTileNameToReturn += "J";
+        }
 
         cityTileNameToReturn += (int)cityTileGridPositionIn.y;
 
