@@ -35,7 +35,7 @@ public static partial class Scenes
             menu.campaignLengthTextList = List<Text>(menu.gameObject, "campaignLengthText", 3);
             menu.mainMenuBGImageList = Icons(3);
             Make("Credits", null, typeof(CreditsScript));
-            Faders("fadeUIScript", "creditsBGFadeScript", "difficultyPanelFadeUI");
+            Faders("fadeUIScript", "creditsBGFadeScript", "difficultyPanelFadeUI", "creditsFadeScript");
         };
         Engine.scenes["NewCampaignScene"] = () =>
         {
