@@ -74,6 +74,10 @@ public static partial class Scenes
             info.tileWealthInfoGraphics = Pictures(4);
             info.gangAssetsInfoGraphics = Pictures(3);
             info.racketInfoGraphics = Pictures(2);
+            // the help screen: a blank page per help button, one per topic the tutorials cover (TutorialManager.tutorialEnums'
+            // 19; the code doesn't say how many pages the scene has)
+            HelpPanelScript help = Engine.FindAny("HelpPanelScript").GetComponent<HelpPanelScript>();
+            help.helpPanelList = List<Image>(help.gameObject, "helpPage", 19).ConvertAll(i => i.gameObject);
             // the base's developer console: a hidden input line that Insert shows
             GameObject console = Child(Make("ConsoleScript", null, typeof(ConsoleScript)), "consoleObject");
             Child(console, "consoleInput", typeof(InputField));

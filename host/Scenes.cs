@@ -136,6 +136,9 @@ public static partial class Scenes
         uiManager.skillNotificationImages = Icons(16);
         Engine.FindAny("NotificationManager").GetComponent<NotificationManager>().gangInfoSprites = Icons(3);
         Make("MainCanvas", "MainCanvas");   // where a dragged item is carried
+        // the tooltips' three breaker lines between their sections
+        TooltipManagerScript tooltips = Engine.FindAny("TooltipManagerScript").GetComponent<TooltipManagerScript>();
+        tooltips.breakerList = List<Text>(tooltips.gameObject, "tooltipBreaker", 3);
         Faders("fadeCanvasUIScript", "combatImageFadeScript");
         // the key binding panel: an action and a key label for each of the 38 actions cInputSetup registers
         GameOptionsScript options = Engine.FindAny("GameOptionsScript").GetComponent<GameOptionsScript>();

@@ -128,11 +128,11 @@ public static class Game
         Click("UIManager", "UIManagerScript.HandleRestTrainButtonPress");
     }
 
-    // The city map opened and a district picked on it (MouseTrackerScript reports the tile under the mouse).
+    // The city map opened and a district picked on it (the mouse over it and a right click, as MouseTrackerScript reports them).
     public static CityUIScript Select(GameDataScript game, CityMapTileScript district)
     {
         Click("UIManager", "UIManagerScript.SwitchToCityUI");
-        game.uiManagerScript.cityUIScript.GetDistrictInformation(district.cityTileGridPosition);
+        Program.District((int)district.cityTileGridPosition.x, (int)district.cityTileGridPosition.y);
         return game.uiManagerScript.cityUIScript;
     }
 

@@ -2,7 +2,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 public class HomeTests
@@ -33,16 +32,6 @@ public class HomeTests
         Game.Click("facilityBuilderPanel0", "FacilityBuilderAllyPanel.HandleRequestForFacilityBuilder");
         Shown<SelectFacilityBuilderPanel>("FacilityManager").Single().SetAllyAsFacilityBuilder();
         Game.Rest(game, 12);
-    }
-
-    // A drag as the event system delivers it: begin on the item, drop on the target, end on the item.
-    static void Drag(GameObject item, IDropHandler target)
-    {
-        PointerEventData pointer = new PointerEventData(null);
-        item.GetComponent<DragHandler>().OnBeginDrag(pointer);
-        target.OnDrop(pointer);
-        item.GetComponent<DragHandler>().OnEndDrag(pointer);
-        Engine.RunFrames(1);
     }
 
     [Fact]
@@ -103,13 +92,12 @@ public class HomeTests
         CharacterContainer hero = game.allAlliesContainerList[0];
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "1");
         Item pistol = hero.charSelectedItemsList[1];
-        Drag(Shown<ItemDisplayObjectScript>("equippedSlot1").Single().gameObject, Engine.FindAny("homeInventoryDisplayScript").GetComponent<DropHandler>());
+        Program.Run("drag \"" + pistol.name + "\" homeInventoryDisplayScript");
         Assert.DoesNotContain(pistol, hero.charSelectedItemsList);
         Assert.Contains(pistol, game.GetInventory(0).SelectMany(list => list));
         Assert.Equal("Unarmed", Shown<ItemDisplayObjectScript>("equippedSlot1").Single().thisItem.name);   // the slot falls back to fists
 
-        ItemDisplayObjectScript stored = Shown<ItemDisplayObjectScript>("homeInventoryDisplayScript").Single(d => d.thisItem == pistol);
-        Drag(stored.gameObject, Engine.FindAny("equippedSlot1").GetComponent<ItemSlot>());
+        Program.Run("drag \"" + pistol.name + "\" equippedSlot1");
         Assert.Contains(pistol, hero.charSelectedItemsList);
         Assert.DoesNotContain(pistol, game.GetInventory(0).SelectMany(list => list));
     }
@@ -120,6 +108,11 @@ public class HomeTests
         GameDataScript game = Game.Home();
         ShoppingCartScript cart = game.uiManagerScript.shoppingCartScript;
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "5");
+        Game.Click("Weapon Parts", "ItemDynamicTooltipScript.HandleMouseOffTooltip", "4");   // no item tooltip shown, then the
+        Game.Click("Weapon Parts", "ItemDynamicTooltipScript.StartTooltipCountdown", "4");   // mouse rests on a component
+        Engine.RunFrames(20);
+        Assert.True(game.uiManagerScript.tooltipManagerScript.tooltipPanelList[4].activeSelf);
+        Assert.Contains("itemTypeText: Component", Program.Show("TooltipManagerScript"));
         ItemDisplayObjectScript onSale = Shown<ItemDisplayObjectScript>("shopMainAreaDisplayScript")[0];
         Item bought = onSale.thisItem;
         onSale.HandleClickOnDisplayObject();
@@ -387,6 +380,11 @@ public class HomeTests
         Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "5");
         Assert.False(tutorial.tutorialPanel.activeSelf);
         Assert.False(tutorial.showTutorialBoolList[(int)TutorialManager.tutorialEnums.Shop]);
+
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "12");   // the help screen
+        Game.Click("HelpPanelScript", "HelpPanelScript.EnableHelpPanel", "3");
+        List<GameObject> pages = game.uiManagerScript.helpPanelScript.helpPanelList;
+        Assert.Equal(new[] { 3 }, Enumerable.Range(0, pages.Count).Where(i => pages[i].activeSelf));
     }
 
     [Fact]
@@ -398,7 +396,7 @@ public class HomeTests
         Assert.True(game.uiManagerScript.cityUI.gameObject.activeSelf);
         Assert.Equal("DISTRICT: A0 [" + Enums.environmentTypeStrings[4] + "]", city.districtNameText.text);
 
-        city.GetDistrictInformation(new Vector2(4, 2));   // the mouse over a district (MouseTrackerScript)
+        Program.District(4, 2);
         Assert.Equal("DISTRICT: E2 [" + Enums.environmentTypeStrings[0] + "]", city.districtNameText.text);
         Assert.Equal("<color=cyan>Insufficient intel</color> to determine if a gang occupies this district.", city.districtGangNameText.text);
 
@@ -420,7 +418,7 @@ public class HomeTests
         Game.Click("UIManager", "UIManagerScript.SwitchToCityUI");
         CityUIScript city = game.uiManagerScript.cityUIScript;
         CityMapTileScript district = game.cityMapDataScript.tileDataArray[4, 2];   // a Mafia district
-        city.GetDistrictInformation(district.cityTileGridPosition);
+        Program.District(4, 2);
         Skill surveillance = game.allAlliesContainerList[0].charSkillList[8];
         int minutes = game.timeManagerScript.currentDayMinutes;
 
