@@ -56,6 +56,7 @@ public static partial class Scenes
             Child(go, "coverPanel", typeof(CanvasGroup), typeof(FadeUIScript));
         };
         Engine.prefabs["lootObjectPrefab"] = go => go.AddComponent<PostMissionLootObjectScript>();
+        Engine.prefabs["bypassCharacterIconPrefab"] = go => go.AddComponent<BypassIconScript>();   // a repositioning character's icon
         // DialogueManager's response buttons
         Engine.prefabs["playerChoiceButtonPrefab"] = go => go.AddComponent<PlayerResponseButtonScript>();
         Engine.prefabs["playerChoiceLargeButtonPrefab"] = go => go.AddComponent<PlayerResponseButtonScript>();

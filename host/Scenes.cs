@@ -58,9 +58,9 @@ public static partial class Scenes
             for (int i = 0; i < 16; i++) item.upgradeLevelImages.Add(new Sprite());
             for (int i = 0; i < 4; i++) item.armourUpgradeLevelImages.Add(new Sprite());
         };
-        // NotificationManager's notices: a text and icon that fade out
+        // NotificationManager's notices: a text and icon that fade out and are gone
         foreach (string notice in new[] { "notificationPrefab", "combatNotificationPrefab" })
-            Engine.prefabs[notice] = go => { go.AddComponent<CanvasGroup>(); go.AddComponent<FadeUIScript>(); go.AddComponent<UINotificationScript>(); };
+            Engine.prefabs[notice] = go => { go.AddComponent<CanvasGroup>(); go.AddComponent<FadeUIScript>().destroyAfterFade = true; go.AddComponent<UINotificationScript>(); };
         // a load/save slot: its name is the text of the input field the player types a new save's name into
         Engine.prefabs["saveSlotPrefab"] = go =>
         {

@@ -43,6 +43,28 @@ public class BattleTests
         Assert.Contains("victoryOutcomeText: Victory!", Program.Show("VictoryDefeatConditionManager"));
     }
 
+    // Tactical repositioning before the first turn: a tile beyond the hero's reach and an occupied one are refused, each
+    // with its combat notice (the first gone once faded, so the second shows); a tile in reach takes the hero there.
+    [Fact]
+    public void RepositioningRefusesFarAndOccupiedTilesWithANoticeEach()
+    {
+        BattleControlScript battle = Game.Prologue();
+        Talk(battle);
+        Game.Click("TacticalRepositionManager", "TacticalRepositionManager.HandleTacticalRepositionChoice", "true");
+        Engine.RunFrames(20);
+        CharacterMainScript hero = battle.playerTeamList.Single();
+        Vector2 start = hero.currentTilePosition;
+        Program.Tile(20, 0);
+        Assert.Equal(new[] { "notificationText: You can't reposition this far away." }, Program.Show("combatNotificationParentPanel"));
+        Engine.RunFrames(60);
+        Program.Tile((int)start.x, (int)start.y);
+        Assert.Equal(new[] { "notificationText: You can't reposition to an occupied tile." }, Program.Show("combatNotificationParentPanel"));
+
+        Program.Tile((int)start.x + 1, (int)start.y);
+        RunUntil(() => PlayerCanAct(battle));
+        Assert.Equal(start + new Vector2(1, 0), hero.currentTilePosition);
+    }
+
     // Mid-fight, the hero steps onto a fallen enemy's tile, opens the inventory (the ground beside the
     // backpack) and takes what was dropped: it moves to the backpack, the cash is found, and it costs 1 AP.
     [Fact]

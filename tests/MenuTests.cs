@@ -52,6 +52,9 @@ public class MenuTests
         Assert.Equal("J", cInput.GetText("Inventory"));
         Game.Click("GameOptionsScript", "GameOptionsScript.ResetKeys");
         Assert.Equal("I", options.keyBindingKeyList[1].text);
+        Game.Click("GameOptionsScript", "GameOptionsScript.ChangeKey", "1");
+        Engine.PressKey(KeyCode.U);
+        Engine.RunFrames(2);
         Game.Click("GameOptionsScript", "GameOptionsScript.SaveOptionsData");
 
         Game.Boot(true);   // the program started again
@@ -62,6 +65,8 @@ public class MenuTests
         Game.Click("MainMenuUI", "MainMenuUIScript.HandleMainMenuButtonPress", "2");
         Assert.Contains("showBloodButtonText: Show Blood: On", Program.Show("GameOptionsScript"));
         Assert.Contains("textureQualityText: Texture Quality: Low", Program.Show("GameOptionsScript"));
+        Game.Click("GameOptionsScript", "GameOptionsScript.ChangeActiveGameOptionsMenuPanel", "3");
+        Assert.Contains("keyBindingKey1: U", Program.Show("GameOptionsScript"));
     }
 
     [Fact]
@@ -116,6 +121,7 @@ public class MenuTests
             string.Join(",", p.charStatsList.Select(s => s.baseStatValue)), string.Join(",", p.charSkillList.Select(s => s.gainedSkillValue)),
             string.Join(",", p.charEquipmentList.Concat(p.charWeaponsList).Select(i => i.name)), p.equippedArmor.name,
             string.Join(",", p.charInventoryList.Select(l => l.Count)), g.cash, g.numberOfPatrols, g.hasMetDoc,
+            string.Join(",", g.defaultToMeleeList), string.Join(",", g.defaultToLethal), g.autoRepairTeamEquipped,
             t.currentDayMinutes, t.displayDayDate, t.currentMonthInt, DifficultyManager.gameDifficulty, DifficultyManager.campaignLength,
             string.Join(",", g.homeInventoryAll.Select(l => l.Count)), string.Join(",", g.shopInventoryAll.Select(l => l.Count)),
             string.Join(",", g.diaryNewsDatabase.unlockedDiaryEntries),
@@ -149,6 +155,7 @@ public class MenuTests
         options.saveSlotScriptList[1].HandleSaveSlotButtonPress();
         Game.Click("GameOptionsScript", "GameOptionsScript.DeleteActiveSaveSlot");
         Assert.Empty(SaveFolders());
+        Assert.Empty(Directory.GetFileSystemEntries(Game.dataPath, "*Vic*", SearchOption.AllDirectories));   // nothing of it left
         Assert.Equal(new[] { "New Save" }, options.saveSlotScriptList.Select(s => s.thisSaveName));
 
         // the second mission, like every mission, starts with an autosave
@@ -163,6 +170,8 @@ public class MenuTests
     public void LoadingASaveFromTheMainMenuRestoresItsCampaign()
     {
         GameDataScript game = Game.Home();
+        foreach (string toggle in new[] { "ToggleDefaultWeapon", "ToggleDefaultLethality", "ToggleTeamAutoRepair" })
+            Game.Click("UIManager", "UIManagerScript." + toggle);
         GameOptionsScript options = InGameMenu(game);
         Game.Click("GameOptionsScript", "GameOptionsScript.GoToSavePanel");
         SaveAs(options, 0, "Old");

@@ -1,9 +1,12 @@
 // Stands in for cInput 2 (Asset Store input manager): named actions bound to keys, read through UnityEngine.Input.
 // Key names are KeyCode names ("W", "LeftShift", "Alpha1", "Mouse0"); a name that is no KeyCode
-// ("Mouse Wheel Up") is kept and shown but never reads as pressed.
+// ("Mouse Wheel Up") is kept and shown but never reads as pressed. Changed keys are kept in the save folder
+// (Application.persistentDataPath/cInput.json), so the next start has them.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 using UnityEngine;
 
 public static class cInput
@@ -19,11 +22,14 @@ public static class cInput
     static List<string> forbiddenKeys = new List<string>();
     static int keyBeingChanged = -1; // index of the action whose next pressed key becomes its primary key
 
-    // the first call for an action makes its keys and defaults; later calls (the setup script in the next scene) keep them
+    // an action's default keys; it takes the keys kept from an earlier change where there are any
     public static void SetKey(string action, string primary, string secondary = "None")
     {
-        if (Find(action) == null)
-            bindings.Add(new Binding { action = action, keys = new[] { primary, secondary }, defaultKeys = new[] { primary, secondary } });
+        Binding binding = Find(action);
+        if (binding == null)
+            bindings.Add(binding = new Binding { action = action });
+        binding.defaultKeys = new[] { primary, secondary };
+        binding.keys = Kept().TryGetValue(action, out string[] keys) ? keys : new[] { primary, secondary };
     }
 
     public static void ForbidKey(string key)
@@ -84,6 +90,20 @@ public static class cInput
         keyBeingChanged = -1;
         foreach (Binding binding in bindings)
             binding.keys = (string[])binding.defaultKeys.Clone();
+        Keep();
+    }
+
+    static string KeptFile { get { return Path.Combine(Application.persistentDataPath, "cInput.json"); } }
+
+    static Dictionary<string, string[]> Kept()
+    {
+        return File.Exists(KeptFile) ? JsonSerializer.Deserialize<Dictionary<string, string[]>>(File.ReadAllText(KeptFile)) : new Dictionary<string, string[]>();
+    }
+
+    static void Keep()
+    {
+        Directory.CreateDirectory(Application.persistentDataPath);
+        File.WriteAllText(KeptFile, JsonSerializer.Serialize(bindings.ToDictionary(b => b.action, b => b.keys)));
     }
 
     static Binding Find(string action)
@@ -113,7 +133,10 @@ public static class cInput
             if (Input.GetKeyDown(keyCode))
             {
                 if (!forbiddenKeys.Contains(keyCode.ToString()))
+                {
                     bindings[keyBeingChanged].keys[0] = keyCode.ToString();
+                    Keep();
+                }
                 keyBeingChanged = -1;
                 return;
             }

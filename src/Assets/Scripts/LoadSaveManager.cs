@@ -684,36 +684,36 @@ public class LoadSaveManager : MonoBehaviour {
 
     public void SaveTeamDefaultInformation()
     {
-        ES2.Save(gameDataScript.defaultToMeleeList, "SaveData" + saveFolder + "defaultItemList");
-        ES2.Save(gameDataScript.defaultToLethal, "SaveData" + saveFolder + "defaultLethalityList");
+        ES2.Save(gameDataScript.defaultToMeleeList, "SaveData/" + saveFolder + "defaultItemList");
+        ES2.Save(gameDataScript.defaultToLethal, "SaveData/" + saveFolder + "defaultLethalityList");
         //team default.
-        ES2.Save(gameDataScript.autoRepairTeamEquipped, "SaveData" + saveFolder + "autoRepair");
+        ES2.Save(gameDataScript.autoRepairTeamEquipped, "SaveData/" + saveFolder + "autoRepair");
 
     }
 
     public void LoadTeamDefaultInformation()
     {
-        if (ES2.Exists("SaveData" + saveFolder + "defaultItemList"))
+        if (ES2.Exists("SaveData/" + saveFolder + "defaultItemList"))
         {
-            gameDataScript.defaultToMeleeList = ES2.LoadList<bool>("SaveData" + saveFolder + "defaultItemList");
+            gameDataScript.defaultToMeleeList = ES2.LoadList<bool>("SaveData/" + saveFolder + "defaultItemList");
         }
         else if(GameOptionsScript.playerLogEnabled)
         {
             Debug.Log("LoadSaveManager.LoadTeamDefaultInformation. No information found for default item!");
         }
 
-        if (ES2.Exists("SaveData" + saveFolder + "defaultLethalityList"))
+        if (ES2.Exists("SaveData/" + saveFolder + "defaultLethalityList"))
         {
-            gameDataScript.defaultToLethal = ES2.LoadList<bool>("SaveData" + saveFolder + "defaultLethalityList");
+            gameDataScript.defaultToLethal = ES2.LoadList<bool>("SaveData/" + saveFolder + "defaultLethalityList");
         }
         else if (GameOptionsScript.playerLogEnabled)
         {
             Debug.Log("LoadSaveManager.LoadTeamDefaultInformation. No information found for default lethality");
         }
 
-        if (ES2.Exists("SaveData" + saveFolder + "autoRepair"))
+        if (ES2.Exists("SaveData/" + saveFolder + "autoRepair"))
         {
-            gameDataScript.autoRepairTeamEquipped = ES2.Load<bool>("SaveData" + saveFolder + "autoRepair");
+            gameDataScript.autoRepairTeamEquipped = ES2.Load<bool>("SaveData/" + saveFolder + "autoRepair");
         }
         else
         {

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 //UI sibling of FadeScript and LineRendererFadeScript. Fades the CanvasGroup of a UI object (fade canvas, covers, notifications).
-//Fade in = the canvas group becomes opaque, fade out = it becomes clear. Once faded out the object is switched off, so it stops blocking clicks.
+//Fade in = the canvas group becomes opaque, fade out = it becomes clear. Once faded out the object is switched off, so it stops blocking clicks,
+//or destroyed where destroyAfterFade is set (a notification spawned for one message), as FadeScript does.
 //Callers pass the duration first and the delay second: SetupFadeIn(fadeDuration, timeUntilFadeStarts).
 public class FadeUIScript : MonoBehaviour {
 
@@ -12,6 +13,8 @@ public class FadeUIScript : MonoBehaviour {
 	public bool isFadingOut = false;
 
 	public float fadeDuration = 0.0f;
+
+	public bool destroyAfterFade = false;
 
 	void Update()
 	{
@@ -112,6 +115,11 @@ public class FadeUIScript : MonoBehaviour {
 			Debug.Log ("FadeUIScript.FadeAlphaOut. Fade Out complete.");
 
 			gameObject.SetActive (false);
+
+			if (destroyAfterFade) 
+			{
+				Destroy (gameObject);
+			}
 		}
 	}
 }
