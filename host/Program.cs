@@ -129,10 +129,11 @@ public static class Program
     // sees, by the item's name that their objects carry).
     public static string[] Show(string objectName)
     {
-        return Find(objectName).GetComponentsInChildren<Text>(true)
+        GameObject shown = Find(objectName);
+        return shown.GetComponentsInChildren<Text>(true)
             .Where(t => !string.IsNullOrEmpty(t.text))
             .Select(t => t.gameObject.name + ": " + t.text)
-            .Concat(Find(objectName).GetComponentsInChildren<ItemDisplayObjectScript>(true).Select(i => "item: " + i.name)).ToArray();
+            .Concat(shown.GetComponentsInChildren<ItemDisplayObjectScript>(true).Select(i => "item: " + i.name)).ToArray();
     }
 
     static GameObject Find(string objectName)
