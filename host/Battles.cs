@@ -102,6 +102,19 @@ public static partial class Scenes
         UIManagerScript ui = Engine.FindAny("UIManager").GetComponent<UIManagerScript>();
         ui.leftSidePanelButtonList = List<Button>(ui.gameObject, "leftSidePanelButton", 13).ConvertAll(b => b.gameObject);
         ui.playerStatusEffectIconList = List<StatusEffectInfoScript>(ui.gameObject, "playerStatusEffectIcon", 16);
+        // the inspected character's status effects in the status panel and the character info panel: as many as the current
+        // character's icons (the code shows no more than the list holds)
+        effects.statusEffectInfoScriptList = List<StatusEffectInfoScript>(effects.gameObject, "statusEffectInfo", 16);
+        CharacterInfoPanelScript info = Engine.FindAny("CharacterInfoPanelScript").GetComponent<CharacterInfoPanelScript>();
+        info.charInfoPanelStatusEffectIcons = List<StatusEffectInfoScript>(info.gameObject, "charInfoPanelStatusEffectIcon", 16);
+        // the use-mode information's buttons (a weapon has at most 4 use modes) and an icon per ActivePerkManager.activePerkListPositions entry
+        ui.useModeButtonList = List<UseModeSelectorButton>(ui.gameObject, "useModeButton", 4);
+        Engine.FindAny("ActivePerkManager").GetComponent<ActivePerkManager>().activePerksSpriteList = Icons(11);
+        // the speech bubbles, hidden until used: a bark stays 4 s and an attack barks for its attacker and its defender, so four
+        // hold two exchanges (or a blast's several defenders) at once; a bark that finds none free is skipped, as BarkManager does
+        BarkManager barks = Engine.FindAny("BarkManager").GetComponent<BarkManager>();
+        barks.barkDisplayScriptList = List<BarkDisplayScript>(barks.gameObject, "barkDisplay", 4);
+        barks.barkDisplayScriptList.ForEach(b => b.gameObject.AddComponent<CanvasGroup>().alpha = 0);
         // the interrogation's background of each outcome (InterrogationManager.interrogationOutcome: dead, no subject, subject, racket)
         Engine.FindAny("InterrogationManager").GetComponent<InterrogationManager>().backgroundSpriteList = Icons(4);
         // the debriefing's district icons, as on the city map, and the injuries' stat icons

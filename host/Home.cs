@@ -19,6 +19,11 @@ public static partial class Scenes
             ui.restSlider.maxValue = 24;
             ui.restSlider.minValue = 1;
             DistrictIcons(ui);
+            // the character and inventory screens' ally switch buttons: one per contractor (ids 0-5) and the protagonist's (-1) at 6,
+            // as every member of the team has its button in EnableAllyButtonsFor...Screen
+            ui.charScreenCharacterSwitcherButtons = List<AllySwitcherButton>(ui.gameObject, "charScreenSwitcherButton", 7);
+            ui.invScreenCharacterSwitcherButtons = List<AllySwitcherButton>(ui.gameObject, "invScreenSwitcherButton", 7);
+            for (int i = 0; i < 7; i++) ui.charScreenCharacterSwitcherButtons[i].thisCharacterID = ui.invScreenCharacterSwitcherButtons[i].thisCharacterID = i < 6 ? i : -1;
             // the facility screen: ten benefit lines (the most a facility shows: a firing range level 3 -> 4) and two builder slots
             FacilityManager facilities = Engine.FindAny("FacilityManager").GetComponent<FacilityManager>();
             facilities.facilityBenefitsTextList = List<Text>(facilities.gameObject, "facilityBenefitsText", 10);

@@ -34,7 +34,10 @@ public static partial class Scenes
             menu.campaignLengthList = List<Button>(menu.gameObject, "campaignLengthButton", 3);
             menu.campaignLengthTextList = List<Text>(menu.gameObject, "campaignLengthText", 3);
             menu.mainMenuBGImageList = Icons(3);
-            Make("Credits", null, typeof(CreditsScript));
+            // the backers page's five columns, the same Texts as backerCreditColumn1-5
+            CreditsScript credits = Make("Credits", null, typeof(CreditsScript)).GetComponent<CreditsScript>();
+            credits.backerCreditList = new List<Text>();
+            for (int i = 1; i <= 5; i++) credits.backerCreditList.Add(Child(credits.gameObject, "backerCreditColumn" + i, typeof(Text)).GetComponent<Text>());
             Faders("fadeUIScript", "creditsBGFadeScript", "difficultyPanelFadeUI", "creditsFadeScript");
         };
         Engine.scenes["NewCampaignScene"] = () =>
@@ -139,6 +142,16 @@ public static partial class Scenes
         // the tooltips' three breaker lines between their sections
         TooltipManagerScript tooltips = Engine.FindAny("TooltipManagerScript").GetComponent<TooltipManagerScript>();
         tooltips.breakerList = List<Text>(tooltips.gameObject, "tooltipBreaker", 3);
+        // an item tooltip's lines: ten standard ones (an armour's 0-9); per use mode (a weapon has at most 4) its name and AP,
+        // damage per AP and effect, and one line more for an explosive's added effect after its use modes
+        tooltips.standardItemTextList = List<Text>(tooltips.gameObject, "standardItemText", 10);
+        tooltips.attackTypeAndAP = List<Text>(tooltips.gameObject, "attackTypeAndAP", 5);
+        tooltips.attackDPAP = List<Text>(tooltips.gameObject, "attackDPAP", 5);
+        tooltips.attackEffect = List<Text>(tooltips.gameObject, "attackEffect", 5);
+        // the crafting list's item image (only the first, a bullet's, is read) and the level-up plus buttons, one per stat and skill
+        uiManager.itemDetailAndLevelSprites = Icons(1);
+        uiManager.statButtonPlus = List<Button>(uiManager.gameObject, "statButtonPlus", 6).ConvertAll(b => b.gameObject);
+        uiManager.skillPlusButtons = List<Button>(uiManager.gameObject, "skillPlusButton", 9).ConvertAll(b => b.gameObject);
         Faders("fadeCanvasUIScript", "combatImageFadeScript");
         // the key binding panel: an action and a key label for each of the 38 actions cInputSetup registers
         GameOptionsScript options = Engine.FindAny("GameOptionsScript").GetComponent<GameOptionsScript>();

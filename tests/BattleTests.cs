@@ -17,6 +17,9 @@ public class BattleTests
         CharacterMainScript hero = battle.playerTeamList.Single();
         Assert.Equal(hero, battle.currentCharacterScript);
         Assert.Equal(2, battle.criminalTeamList.Count);
+        Game.Click("UIManager", "UIManagerScript.ToggleWeaponUseModeInformation");   // the pistol's two use modes
+        Assert.StartsWith("useModeDescriptionText:  Normal / AP:5", Program.Show("useModeButton1").Single());
+        Game.Click("UIManager", "UIManagerScript.ToggleWeaponUseModeInformation");
         Vector2 start = hero.currentTilePosition;
         int ap = hero.charContainer.actionPointsCurrent;
 
@@ -75,6 +78,7 @@ public class BattleTests
         Random.InitState(1); // dice under which the first enemy down leaves something on the ground
         BeginCombat(battle);
         Fight(battle, true, () => battle.criminalTeamList.Any(c => !c.isCombatCapable));
+        Assert.Contains(battle.uiManagerScript.barkManager.barkDisplayScriptList, b => !string.IsNullOrEmpty(b.barkText.text));   // a fighter's bark
         CharacterMainScript hero = battle.playerTeamList[0];
         TileScript drop = battle.criminalTeamList.First(c => !c.isCombatCapable).currentTile;
         RunUntil(() => drop.tileLootContainerScript != null, 40);

@@ -57,6 +57,11 @@ public class HomeTests
         Game.Click("UIManager", "UIManagerScript.AddPerkToCharacter");
         Assert.True(hero.charPerkList[perk]);
         Assert.Equal("PERK POINTS: 0", game.uiManagerScript.perkScreenAvailablePerkPointsText.text);
+
+        game.AddContractorToAllAlliesList(4);   // Edgar joins: the character screen offers his switch button
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "0");
+        Game.Click("charScreenSwitcherButton4", "AllySwitcherButton.HandleCharacterButtonPress");
+        Assert.Equal(game.allAlliesContainerList[1], game.uiManagerScript.thisCharacterContainer);
     }
 
     [Fact]
@@ -68,6 +73,9 @@ public class HomeTests
         string loaded = game.uiManagerScript.weightAmountText.text;
         List<string> carried = Items(hero.charInventoryList);
         Assert.Contains("Trauma Kit MK I x3", carried);
+        Game.Click("Eurocorp Hades", "ItemDynamicTooltipScript.StartTooltipCountdown", "4");   // the mouse rests on the pistol
+        Engine.RunFrames(20);
+        Assert.Contains("standardItemText0: 10.4 Damage", Program.Show("TooltipManagerScript"));
 
         Game.Click("UIManager", "UIManagerScript.TransferAllItemsFromPersonalInventory");
         Assert.Empty(Items(hero.charInventoryList));
@@ -175,6 +183,8 @@ public class HomeTests
         Assert.All(new[] { 56, 116, 126 }, id => Assert.Equal(0, game.GetNumberOfItemTypeInInventory(0, id)));
         Assert.Equal("Item Crafted!", crafting.craftSuccessText.text);
         Assert.NotEqual(minutes, game.timeManagerScript.currentDayMinutes);
+        Game.Click("CraftAndRepairManager", "CraftAndRepairManager.SwitchReceipeAvailabilityType", "false");   // hot-loaded rounds among them
+        Assert.Equal(game.unavailableCraftingReceipes.Count, Shown<ReceipeDisplayButtonScript>("CraftAndRepairManager").Length);
     }
 
     [Fact]

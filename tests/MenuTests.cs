@@ -78,11 +78,13 @@ public class MenuTests
         Assert.Contains("creditsHeading: DESIGN / DEVELOPMENT / STORY", Program.Show("Credits"));
         Engine.RunFrames(120);
         Assert.Contains("creditsHeading: ART DIRECTOR", Program.Show("Credits"));
+        Engine.RunFrames(650);   // on to the last page, the backers in five columns
+        Assert.Contains(Program.Show("Credits"), line => line.StartsWith("backerCreditColumn5: Ciara Brennan"));
         Game.Click("MainMenuUI", "MainMenuUIScript.HandleMainMenuButtonPress", "5");
         Engine.RunFrames(30);
         Assert.False(Engine.FindAny("creditsBGPanel").activeSelf);
         Engine.RunFrames(150);
-        Assert.Contains("creditsHeading: ART DIRECTOR", Program.Show("Credits"));
+        Assert.Contains("creditsHeading: KICKSTARTER BACKERS", Program.Show("Credits"));
 
         Game.Click("MainMenuUI", "MainMenuUIScript.HandleMainMenuButtonPress", "3");
         Assert.True(Engine.quitRequested);
