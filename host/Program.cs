@@ -130,7 +130,7 @@ public static class Program
     public static string[] Show(string objectName)
     {
         GameObject shown = Find(objectName);
-        return shown.GetComponentsInChildren<Text>(true)
+        return shown.GetComponentsInChildren<Text>()
             .Where(t => !string.IsNullOrEmpty(t.text))
             .Select(t => t.gameObject.name + ": " + t.text)
             .Concat(shown.GetComponentsInChildren<ItemDisplayObjectScript>(true).Select(i => "item: " + i.name)).ToArray();

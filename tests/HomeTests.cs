@@ -76,6 +76,10 @@ public class HomeTests
         Game.Click("Eurocorp Hades", "ItemDynamicTooltipScript.StartTooltipCountdown", "4");   // the mouse rests on the pistol
         Engine.RunFrames(20);
         Assert.Contains("standardItemText0: 10.4 Damage", Program.Show("TooltipManagerScript"));
+        Game.Click("Eurocorp Hades", "ItemDynamicTooltipScript.HandleMouseOffTooltip", "4");
+        Game.Click("Trauma Kit MK I", "ItemDynamicTooltipScript.StartTooltipCountdown", "4");   // then on a trauma kit, which hides the pistol's lines
+        Engine.RunFrames(20);
+        Assert.DoesNotContain("standardItemText1: 1-9m (tiles) Effective Range", Program.Show("TooltipManagerScript"));
 
         Game.Click("UIManager", "UIManagerScript.TransferAllItemsFromPersonalInventory");
         Assert.Empty(Items(hero.charInventoryList));
