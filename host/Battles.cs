@@ -47,7 +47,7 @@ public static partial class Scenes
         Engine.prefabs["apIconPrefab"] = go => go.AddComponent<APIconScript>();
         Engine.prefabs["combatantIconPrefab"] = go => go.AddComponent<CombatantIconScript>();
         Engine.prefabs["activePerkDisplayObjectPrefab"] = go => go.AddComponent<ActivePerkDisplayIconScript>();
-        Engine.prefabs["combatSelectedItemPrefab"] = go => go.AddComponent<CombatSelectedItemScript>();
+        Engine.prefabs["combatSelectedItemPrefab"] = go => { go.AddComponent<CombatSelectedItemScript>(); Overlay(go, "damageOverlay"); };
         Engine.prefabs["chooseInterrogatorPrefab"] = go => go.AddComponent<ChooseInterrogatorUIScript>();
         Engine.prefabs["instantiatedInterrogationChoicePrefabButton"] = go => go.AddComponent<InterrogationChoiceButtonScript>();
         Engine.prefabs["lootContainerUIPrefab"] = go =>
@@ -122,7 +122,7 @@ public static partial class Scenes
         // the mission-failed panel's buttons, hidden until the outcome shows the ones that apply
         foreach (string button in new[] { "restartButton", "continueButton", "retryButton" })
             Child(Engine.FindAny("VictoryDefeatConditionManager"), button, typeof(Button)).SetActive(false);
-        Make("selectedItemScript", null, typeof(CombatSelectedItemScript));
+        Overlay(Make("selectedItemScript", null, typeof(CombatSelectedItemScript)), "damageOverlay");
         Make("thrownWeaponFreeAimCTHPanelScript", null, typeof(CharacterInfoPanelScript));
         GameObject control = Make("BattleControlObject", "BattleControlObject", typeof(BattleControlScript), typeof(MapDataScript),
             typeof(PathFindingScript), typeof(ReachableTilesScript), typeof(MeleeAnimationData), typeof(BattleControlAudio),

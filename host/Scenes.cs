@@ -58,6 +58,7 @@ public static partial class Scenes
             go.AddComponent<DragHandler>();
             go.AddComponent<ItemDynamicTooltipScript>();
             ItemDisplayObjectScript item = go.AddComponent<ItemDisplayObjectScript>();
+            Overlay(go, "damageOverlayImage");
             for (int i = 0; i < 16; i++) item.upgradeLevelImages.Add(new Sprite());
             for (int i = 0; i < 4; i++) item.armourUpgradeLevelImages.Add(new Sprite());
         };
@@ -153,6 +154,16 @@ public static partial class Scenes
         uiManager.statButtonPlus = List<Button>(uiManager.gameObject, "statButtonPlus", 6).ConvertAll(b => b.gameObject);
         uiManager.skillPlusButtons = List<Button>(uiManager.gameObject, "skillPlusButton", 9).ConvertAll(b => b.gameObject);
         Faders("fadeCanvasUIScript", "combatImageFadeScript");
+        // the dialogue: a main panel for each font size (StartDialogue switches one on) with the speaker, the line and the answers
+        GameObject dialogue = Child(uiManager.gameObject, "dialogueCanvas", typeof(Canvas));
+        foreach (string size in new[] { "", "Large" })
+        {
+            GameObject panel = Child(dialogue, "dialogueMainPanel" + size);
+            Child(panel, "dialoguePortraitText" + size, typeof(Text));
+            Child(Child(panel, "dialogueTextPanel" + size), "dialogueText" + size, typeof(Text));
+            Child(panel, "dialogueResponsePanel" + size);
+            panel.SetActive(false);
+        }
         // the key binding panel: an action and a key label for each of the 38 actions cInputSetup registers
         GameOptionsScript options = Engine.FindAny("GameOptionsScript").GetComponent<GameOptionsScript>();
         options.keyBindingActionNameList = List<Text>(options.gameObject, "keyBindingActionName", 38);
@@ -193,6 +204,14 @@ public static partial class Scenes
         List<AudioClip> clips = new List<AudioClip>();
         for (int i = 0; i < n; i++) clips.Add(new AudioClip());
         return clips;
+    }
+
+    // a broken, jammed or damaged item's overlay, off until the game shows it, and the text on it that says which
+    static void Overlay(GameObject item, string name)
+    {
+        GameObject overlay = Child(item, name, typeof(Image));
+        Child(overlay, "damageOverlayText", typeof(Text));
+        overlay.SetActive(false);
     }
 
     static void Faders(params string[] names)

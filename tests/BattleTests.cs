@@ -133,7 +133,7 @@ public class BattleTests
         GameDataScript game = battle.gameDataScript;
         DialogueManager dialogue = battle.dialogueManager;
         Assert.True(battle.isInDialogue);
-        Assert.Contains("The hoods turn to face you", battle.uiManagerScript.dialogueText.text);
+        Assert.Contains(Program.Show("dialogueCanvas"), line => line.Contains("The hoods turn to face you"));
         for (int i = 0; i < 10 && !dialogue.currentDialogueNode.isPlayerChoiceNode; i++) dialogue.AdvanceDialogue();
         Assert.Equal(dialogue.currentDialogueNode.dialogueLinks.Count, dialogue.playerChoiceButtonList.Count);
         int answer = dialogue.currentDialogueNode.dialogueLinks[0].destinationNodeID;
@@ -142,6 +142,7 @@ public class BattleTests
         Assert.Equal(answer, dialogue.currentNodePosition);
         Talk(battle);
         Assert.False(battle.isInDialogue);
+        Assert.Empty(Program.Show("dialogueText"));   // the ended dialogue's last line is no longer shown
         Assert.True(battle.uiManagerScript.tacticalRepositionManager.tacticalRepositionCanvas.activeSelf);
 
         Game.Click("TacticalRepositionManager", "TacticalRepositionManager.HandleTacticalRepositionChoice", "false");

@@ -214,10 +214,13 @@ public class HomeTests
     {
         GameDataScript game = Game.Home();
         Item weapon = game.allAlliesContainerList[0].charSelectedItemsList[1];
-        weapon.itemCondition = weapon.itemMaxCondition / 2;   // worn in battle
+        weapon.itemCondition = 0;   // worn out in battle
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "1");
+        Assert.Contains("damageOverlayText: Broken", Program.Show("equippedSlot1"));
         int minutes = game.timeManagerScript.currentDayMinutes;
         Game.Click("UIManager", "UIManagerScript.RepairAllCharactersEquippedItems");
         Assert.Equal(weapon.itemMaxCondition, weapon.itemCondition);
+        Assert.DoesNotContain(Program.Show("equippedSlot1"), line => line.StartsWith("damageOverlayText"));
         Assert.NotEqual(minutes, game.timeManagerScript.currentDayMinutes);
     }
 

@@ -679,8 +679,8 @@ namespace UnityEngine
                 if (own != null) return own;
                 // what a designer drags in: the scene object named after the field, carrying that type
                 if (named != null && (own = named.GetComponent(ft)) != null) return own;
-                // UI elements are many to a scene: another field's Text or Button is not this one's
-                bool many = ft.Namespace == "UnityEngine.UI" || typeof(UI.Graphic).IsAssignableFrom(ft) || typeof(UI.Selectable).IsAssignableFrom(ft);
+                // UI elements and canvases are many to a scene: another field's Text, Button or Canvas is not this one's
+                bool many = ft.Namespace == "UnityEngine.UI" || typeof(UI.Graphic).IsAssignableFrom(ft) || typeof(UI.Selectable).IsAssignableFrom(ft) || ft == typeof(Canvas);
                 if (many) return Placeholder(c, fieldName, ConcreteType(ft), scope).GetComponent(ft);
                 if (!scope.byType.TryGetValue(ft, out Component first))
                 {
