@@ -21,6 +21,7 @@ public class DrawPathScript : MonoBehaviour
 
     public bool lineDrawComplete;
     public bool isLineActive;
+    private Coroutine drawPathRoutine;
 
     public Color tintColour;
     public bool enablePathEndImage = true;
@@ -45,11 +46,16 @@ public class DrawPathScript : MonoBehaviour
 
     public void SetPathVector3Points(List<Vector3> pathPointsIn)
     {
+        if (drawPathRoutine != null)
+        {
+            StopCoroutine(drawPathRoutine);
+            drawPathRoutine = null;
+        }
         linePoints = pathPointsIn;
         if (linePoints.Count > 1)
         {
             enablePathEndImage = true;
-            StartCoroutine(DrawPath());
+            drawPathRoutine = StartCoroutine(DrawPath());
         }
     }
 
