@@ -160,7 +160,7 @@ public partial class MissionDialogueDatabase : UnityEngine.MonoBehaviour
 		string nodeDescriptionTT = "<color=cyan>[The mafia lieutenant is down, but unfortunately, so is Joe Crick.]</color>";
 		System.Collections.Generic.List<DialogueLink> dialogueLinksTT = new System.Collections.Generic.List<DialogueLink>();
 
-		DialogueNode nodeTT = new DialogueNode(nodeID, nodeDescriptionTT, false, dialogueLinksTT, defaultPortraitString, defaultCharString, 0, -1, -1);
+		DialogueNode nodeTT = new DialogueNode(nodeID, nodeDescriptionTT, false, dialogueLinksTT, defaultPortraitString, defaultCharString, 0, -1, dialogueEffects0SS, -1);
 		dialogueNodes.Add(nodeTT);
 		nodeID++;
 
