@@ -142,7 +142,7 @@ public class MusicManagerSingle : MonoBehaviour
 
 
 
-        StartCoroutine(audioSourceScriptList[audioSourceNoIn].LerpVolume(0, fadeDurationIn, startFadeDelayIn));
+        StartCoroutine(audioSourceScriptList[audioSourceNoIn].LerpVolume(0, fadeDurationIn, 0));
 
         yield return new WaitForSeconds(newTrackDelayDuration);
 
@@ -157,7 +157,7 @@ public class MusicManagerSingle : MonoBehaviour
 
         Debug.Log("MusicManager.FadeSourceAStartSourceB. Method called. Time until fade: " + startFadeDelayIn + " lerp duration: " + lerpDurationIn + " source number: " + audioSourceNoIn);
 
-        StartCoroutine(audioSourceScriptList[audioSourceNoIn].LerpVolume(newVolumeIn, lerpDurationIn, startFadeDelayIn));
+        StartCoroutine(audioSourceScriptList[audioSourceNoIn].LerpVolume(newVolumeIn, lerpDurationIn, 0));
     }
 
     public IEnumerator DelayedFadeCurrentTrack(float startFadeDelayIn, float fadeDurationIn, int audioSourceNoIn)
