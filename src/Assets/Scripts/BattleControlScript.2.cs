@@ -419,7 +419,7 @@ public partial class BattleControlScript : MonoBehaviour {
 
             if (availableNumberForSpawning > 0)
             {
-                numberOfEnemiesToSpawn = 1;
+                numberOfEnemiesToSpawn = Mathf.Min(maxEnemySpawnsPerTurn, availableNumberForSpawning);
                 spawnCriminal = true;
             }
             Debug.Log("BattleControlScript.HandleEndOfTurnEnemySpawning. Number of enemies to spawn: " + numberOfEnemiesToSpawn + " number of spawn tiles: " + enemySpawnTiles.Count);
@@ -432,7 +432,7 @@ public partial class BattleControlScript : MonoBehaviour {
 
             if (currentLevelMissionData.missionType == 7 || currentLevelMissionData.missionType == 0 || currentLevelMissionData.missionType == 1 || currentLevelMissionData.missionType == 2)
             {
-                SpawnNonEscortEnemy(maxEnemySpawnsPerTurn, isFleeingEnemy);
+                SpawnNonEscortEnemy(numberOfEnemiesToSpawn, isFleeingEnemy);
             }
             else if (currentLevelMissionData.missionType == 8)
             {
