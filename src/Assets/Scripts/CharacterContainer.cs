@@ -474,6 +474,7 @@ public class CharacterContainer
         utilityBluntDamageBonus = 1f;
         utilityConcussionChanceBonus = 0;
         utilityAOOInteruptReduction = 0;
+        resistsAllFireDamage = false;
         
         charSkillList[3].equipmentSkillBonus = 0;
         charSkillList[3].RecalculateFinalSkillValue(1f);
