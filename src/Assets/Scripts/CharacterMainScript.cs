@@ -317,8 +317,15 @@ public partial class CharacterMainScript : MonoBehaviour
                 }
 
                 weaponIn.currentClip += numberOfRoundsAvailable;
-                //reduce action points
-                ReduceAP(weaponIn.reloadAP);
+                //reduce action points, or just reload from the utility item bonus
+                if (charContainer.utilityItemFreeReloads > 0)
+                {
+                    charContainer.utilityItemFreeReloads--;
+                }
+                else
+                {
+                    ReduceAP(GetReloadAP(charContainer, weaponIn));
+                }
 
                 //update cold or hotloaded boolean
                 if (ammoTypeChange == false)
