@@ -2843,6 +2843,7 @@ public class CharacterAIScript : MonoBehaviour
       {
         thisIEOScript = battleControlScript.ieoManagerScript.ieoScriptList[i];
         playersMinusAlliesAdjecentToIEO = thisIEOScript.GetEnemiesMinusAlliesAdjacentToEnvironmentObject(characterMainScript.characterID);
+        isMoveRequired = false;
 
         if (playersMinusAlliesAdjecentToIEO > 0)
         {
@@ -3139,7 +3140,7 @@ public class CharacterAIScript : MonoBehaviour
       // First for current tile
       int leftoverAP = characterMainScript.charContainer.actionPointsCurrent - throwAP;
       if (GameOptionsScript.playerLogEnabled) { Debug.Log("CharacterAIScript.GetThrownWeaponOrders. Tile pos: " + tilePosWithHighestDamage); }
-      if (leftoverAP >= 0 && tilePosWithHighestDamage > 0)
+      if (leftoverAP >= 0 && tilePosWithHighestDamage >= 0)
       {
         GetThrownMetaOrder(characterMainScript.currentTilePosition, grenadeTargetTilesToCheck[tilePosWithHighestDamage], highestDamage, leftoverAP, thisThrownWeapon);
         yield return null;
@@ -3407,6 +3408,7 @@ public class CharacterAIScript : MonoBehaviour
 
         metaOrderList.Add(currentFleeMetaOrder);
         chosenMetaOrderPosition = 0;
+        numberOfOrdersInMeta = 1;
 
         if (GameOptionsScript.playerLogEnabled) { Debug.Log("CharacterAIScript.GetPathAndFlee. FLEE PATH FOUND. MOVING TOWARDS FLEE POINT. Number of steps in path: " + tempUnlimitedFleePath.movementCostList.Count + " current order pos: " + currentOrderPosition); }
 
@@ -4048,6 +4050,11 @@ public class CharacterAIScript : MonoBehaviour
   public void MoveToMeleeRangeNearestOpponent()
   {
     currentPath = FindPathToNearestOpponent(characterMainScript.currentTilePosition);
+
+    if (currentPath == null)
+    {
+      return;
+    }
 
     Debug.Log("CharacterAIScript.MoveToNearestOpponent: path count is : " + currentPath.tileGridPositionList.Count);
 
