@@ -386,7 +386,7 @@ public class DialogueManager : MonoBehaviour
             Debug.Log("DialogueManager.ApplyDialogueReward. Adding " + thisDialogueRewardIn.itemIDAndQuantity.Count);
             for (int i = 0; i < thisDialogueRewardIn.itemIDAndQuantity.Count; i++)
             {
-                gameDataScript.itemDataBase.CopyAndReturnItem((int)thisDialogueRewardIn.itemIDAndQuantity[i].x, (int)thisDialogueRewardIn.itemIDAndQuantity[i].y);
+                gameDataScript.AddItemToAllyInventory(gameDataScript.itemDataBase.CopyAndReturnItem((int)thisDialogueRewardIn.itemIDAndQuantity[i].x, (int)thisDialogueRewardIn.itemIDAndQuantity[i].y), gameDataScript.allAlliesContainerList[0].charInventoryList);
             }
         }
     }
