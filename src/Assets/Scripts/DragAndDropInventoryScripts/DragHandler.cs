@@ -83,7 +83,9 @@ public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
 
 	public void OnDrag(PointerEventData eventData){
 		
-		this.transform.position = Input.mousePosition;
+		if (isItemBeingDragged && itemBeingDragged == this.gameObject) {
+			this.transform.position = Input.mousePosition;
+		}
 	}
 
 	public void OnEndDrag(PointerEventData eventData){
