@@ -49,8 +49,8 @@ public class EncounterManager : MonoBehaviour {
 				//If the encounter hasn't yet been played and has the correct gang...
 				if (gameDataScript.dialogueEncounterBools [thisLoopEncounterData.dialogueEncounterID] == false && thisLoopEncounterFound == true) {
 					Debug.Log ("EncounterManager.ReturnMapToBeLoaded. Encounter: "+ i + " Player level: " + playerCharacterLevel + " min encounter level: " + thisLoopEncounterData.minimumCharacterLevel);
-					//If the character is the correct level...
-					if (playerCharacterLevel >= thisLoopEncounterData.minimumCharacterLevel) {
+					//If the character is the correct level and the team is large enough...
+					if (playerCharacterLevel >= thisLoopEncounterData.minimumCharacterLevel && currentTeamSize >= thisLoopEncounterData.minimumPlayerTeamSize) {
 						mapToBeReturned = thisLoopEncounterData.encounterMapID;
 						Debug.Log ("EncounterManager.ReturnMapToBeLoadedForDialogueEncounters. Found encounter: " + thisLoopEncounterData + " on map: " + mapToBeReturned);
 						break;
