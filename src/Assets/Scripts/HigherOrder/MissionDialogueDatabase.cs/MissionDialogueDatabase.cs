@@ -446,6 +446,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
 			for (int j = 0; j < enemyCharacterListIn.Count; j++) 
 			{
+				if (returnedSpeakerPositionList.Contains (j))
+					continue;
 				//-1 is any gender
 				if (currentReqGender == -1) 
 				{
