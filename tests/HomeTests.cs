@@ -290,8 +290,8 @@ public class HomeTests
         Shown<InjuryDisplayButtonScript>("InjuryUIManager").Single().HandleInjuryButtonClick();
         Game.Click("InjuryUIManager", "InjuryUIManager.HandDIYHealthcareButtonPress");
         Assert.Equal(1, game.GetNumberOfItemTypeInInventory(0, 46));
-        Assert.Equal("INJURY TREATED", game.uiManagerScript.injuryUIManager.outcomeHeaderText.text);   // under these dice
-        Assert.StartsWith("Impressive. You've managed to completely treat the injury.", game.uiManagerScript.injuryUIManager.outcomeInfoText.text);
+        Assert.Equal("INJURY STABILISED", game.uiManagerScript.injuryUIManager.outcomeHeaderText.text);   // under these dice
+        Assert.StartsWith("Not bad. Not bad at all.", game.uiManagerScript.injuryUIManager.outcomeInfoText.text);
         Assert.Empty(hero.charInjuries);
         Assert.Equal(cash - 200, game.cash);
     }

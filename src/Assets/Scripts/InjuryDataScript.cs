@@ -270,7 +270,7 @@ public class InjuryDataScript : MonoBehaviour
 
         float minimumMedicalSkillToTreatInjury = GetMinimumMedicineSkillToTreatInjury(injuryToTreat);
         int scoreForNoChangeOrBetter = (int)((medSkillLevel / minimumMedicalSkillToTreatInjury) * 50);
-        int scoreForRemoveInjury = (int)(scoreForNoChangeOrBetter * 1.5f);
+        int scoreForRemoveInjury = (int)(scoreForNoChangeOrBetter / 1.5f);
 
         Debug.Log("UIManagerScript.DoSomeDIYHealthcare. skill for 50 chance of success of reduce: " + scoreForNoChangeOrBetter + " med skill: " + medSkillLevel + " full heal score: " + scoreForRemoveInjury);
 
