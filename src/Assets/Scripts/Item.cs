@@ -713,6 +713,7 @@ public class Item
         upgradeComponentIdList = itemIn.upgradeComponentIdList;
         upgradeComponentQuantityList = itemIn.upgradeComponentQuantityList;
         upgradedItemID = itemIn.upgradedItemID;
+        armourUpgradeDRBonus = itemIn.armourUpgradeDRBonus;
         armourUpgradeResistanceBonus = itemIn.armourUpgradeResistanceBonus;
         armourUpgradeCraftingSkill = itemIn.armourUpgradeCraftingSkill;
         armourUpgradeWorkshopLevel = itemIn.armourUpgradeWorkshopLevel;
@@ -765,7 +766,7 @@ public class Item
         }
         if(damageTypeIn == -1) //hit by barbed wire or something generic
         {
-            damageTaken = damageIn * ((Enums.behemothDamageReductionModifier) + tauntArmourModifier);
+            damageTaken = damageIn * ((damageMitigationHelperVar) + tauntArmourModifier);
         }
         else
         {
