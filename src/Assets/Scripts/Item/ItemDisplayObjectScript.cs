@@ -156,7 +156,9 @@ public class ItemDisplayObjectScript : MonoBehaviour, IDropHandler {
             } else {
                 if (thisItem.inventoryItemType == (int)Enums.inventoryItemTypeEnum.Armor) {
                     if (thisItem.itemID != 4) {//If not a personal suite
-                        upgradeButton.SetActive(true);
+                        if (uiManagerScript.activePanelNo != (int)UIManagerScript.AllPanelTypes.SHOP) {
+                            upgradeButton.SetActive(true);
+                        }
                         upgradeImageGameobject.SetActive(true);
                         upgradeImage.sprite = armourUpgradeLevelImages[thisItem.ReturnNumberOfArmourUpgrades()];
                     } else {
