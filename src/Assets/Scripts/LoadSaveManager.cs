@@ -1474,6 +1474,10 @@ public class LoadSaveManager : MonoBehaviour {
         {
             ES2.Save(possibleAllyTilePositionList, "SaveData/" + saveFolder + "possibleAllyTiles");
         }
+        else if (ES2.Exists("SaveData/" + saveFolder + "possibleAllyTiles"))
+        {
+            ES2.Delete("SaveData/" + saveFolder + "possibleAllyTiles");
+        }
     }
 
     public void LoadRevealedAllyData()
