@@ -200,6 +200,13 @@ public class MissionTests
         Assert.All(map.tilesOnFireList, t => Assert.True(map.tileDataArray[(int)t.x, (int)t.y].isOnFire));
         Assert.Single(map.activeFireEffectsPrefabScriptList);
         Assert.Equal(9, map.activeFireEffectsPrefabScriptList[0].numberOfFireParticlesActive);
+
+        Game.EndTurn(battle);
+        hero.charSelectedItemsList.Add(game.itemDataBase.CopyAndReturnItem(22, 1));
+        Vector2 edge = new Vector2(0, thrower.currentTilePosition.y);   // its cloud half off the map
+        Throw("Smoke Grenade MK I", edge);
+        Assert.Contains(edge, map.tilesOnSmokeList);
+        Assert.True(Game.PlayerCanAct(battle));
     }
 
     // A contractor met on the city map (a surveillance on their district brings up the intervention popup): the team

@@ -23,6 +23,8 @@ public class MapDataScript : MonoBehaviour {
 
 	public TileScript[,] tileDataArray; // stores all info about maps on a tile-by-tilie basis
 
+	private GameObject[] forcedWalkableObjects; // forced walkable objects are set inactive once factored in, so they are kept here to be found again on reset
+
 	// map dimensions
 	public int mapWidth;
 	public int mapHeight;
@@ -113,6 +115,7 @@ public class MapDataScript : MonoBehaviour {
 		// reenable walkability if structure has 'isWalkable' tags - don't want these structures to impede walkabliity of tile
 		GameObject[] structureObjectsBreakableFences = GameObject.FindGameObjectsWithTag("ForcedWalkable");
 		if (structureObjectsBreakableFences.Length > 0) {
+			forcedWalkableObjects = structureObjectsBreakableFences;
 			List<StructureScript> structureScriptsBreakableList = ReturnStructureScriptLists (structureObjectsBreakableFences);
 			FactorForcedWalkableAreasIntoDataLayerExternalMap (structureScriptsBreakableList);
 			for (int r = 0; r < structureObjectsBreakableFences.Length; r++) {
@@ -166,7 +169,7 @@ public class MapDataScript : MonoBehaviour {
 						if (structureHasWalkableTiles) {
 							if (c >= walkableTileRange.x + structurePositions[0] && c <= walkableTileRange.z + structurePositions[0] && r >= walkableTileRange.y + structurePositions[1] && r <= walkableTileRange.w + structurePositions[1]) {
 								// do nothing
-							} else {
+							} else if (c > -1 && c < (mapWidth) && r > -1 && r < (mapHeight)) {
 									tileDataArray [c, r].isWalkable = false;
 									tileDataArray [c, r].thisTileCoverLevel = tempStructureScript.coverLevel;
 							}
@@ -225,6 +228,10 @@ public class MapDataScript : MonoBehaviour {
 
 			for (int i = 0; i < structureGameObjectsIn.Length; i++) {
 				StructureScript tempStructureScript = structureGameObjectsIn [i].GetComponent<StructureScript> ();
+				if (tempStructureScript == null) {
+					Debug.Log ("MapDataScript.ReturnStructureScriptLists. Can't find structure script on: " + structureGameObjectsIn [i].name);
+					continue;
+				}
 				if (tempStructureScript.isInteriorStructure) {
 					structureScriptsList.Add (tempStructureScript);
 				} else {
@@ -359,7 +366,14 @@ public class MapDataScript : MonoBehaviour {
 		Debug.Log("MapDataScript.ResetWalkableTiles. Method called.");
 		for (int r = 0; r < (mapHeight); r++) {
 			for (int c = 0; c < (mapWidth); c++) {
-				tileDataArray [c, r].isWalkable = true;
+				tileDataArray [c, r].isWalkable = !isInteriorLevelForDataLayerPurposes;
+			}
+		}
+		if (forcedWalkableObjects != null) {
+			for (int i = 0; i < forcedWalkableObjects.Length; i++) {
+				if (forcedWalkableObjects [i] != null) {
+					forcedWalkableObjects [i].SetActive (true);
+				}
 			}
 		}
 		FactorStructuresIntoDataLayer ();
@@ -560,7 +574,8 @@ public class MapDataScript : MonoBehaviour {
 					if (c == effectCentreTileX && r == effectCentreTileY) {
 						isCentreTile = true;
 					}
-					SetTileOnSmoke (c, r, itemEffectDurationIn, isCentreTile);
+					if (c > -1 && c < (mapWidth) && r > -1 && r < (mapHeight))
+						SetTileOnSmoke (c, r, itemEffectDurationIn, isCentreTile);
 				}
 			}
 		}
