@@ -58,7 +58,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         int churcherCSpPo = speakerPositions[2];
         int churcherCID = crimContainerList[speakerPositions[churcherCSpPo]].criminalID;
 
-        int churcherDSpPo = speakerPositions[2];
+        int churcherDSpPo = speakerPositions[3];
         int churcherDID = crimContainerList[speakerPositions[churcherDSpPo]].criminalID;
 
         Debug.Log("MissionDialogueDatabase.GetBootleggersPreMissionDialogue. Churcher CEO position: " + churchCEOSpPo + " Doug position & ID: " + dougSpPo + " / " + dougID + " churcher C Pos & ID: " + churcherCSpPo + " / " + churcherCID);
