@@ -161,7 +161,7 @@ public class PostMissionLootManager : MonoBehaviour
 
         GetCharactersWithHighestSurveillanceAndBypass();
 
-        if (unfoundLootIn.Count > 0)
+        if (unfoundLootIn.Count > 0 || unfoundCashIn > 0)
         {
             HandleUnfoundLootContainers(unfoundLootIn, unfoundCashIn);
         }
