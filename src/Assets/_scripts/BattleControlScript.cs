@@ -41,7 +41,7 @@ public partial class BattleControlScript : MonoBehaviour {
 						charInfoPanelScript.PopulateCharInfoPanelWithInteractableEnvObjectData (ieoScriptIn, ieoScriptIn.gameObject.transform.position, "No LOS", false);
 					}
 				} else {
-					charInfoPanelScript.PopulateCharInfoPanelWithInteractableEnvObjectData (ieoScriptIn, ieoScriptIn.tileGridPosition, "No AP", false);
+					charInfoPanelScript.PopulateCharInfoPanelWithInteractableEnvObjectData (ieoScriptIn, ieoScriptIn.gameObject.transform.position, "No AP", false);
 					allowUseModeChange = true;
 					Debug.Log ("BattleControlScript.DetermineMouseOverAction. Not enough AP for pistol attack");
 				}
