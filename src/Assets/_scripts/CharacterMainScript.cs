@@ -58,6 +58,7 @@ public partial class CharacterMainScript : MonoBehaviour {
 
 		//Pass data to thrown weapon script (to pass damage values to blast and target object)
 		tws.throwerScript = this;
+		tws.minimumLethality = thisThrownWeaponIn.minimumLethality;
 		tws.battleControlScript = battleControlScript;
 		tws.mapDataScript = battleControlScript.mapDataScript;
 
@@ -182,7 +183,7 @@ public partial class CharacterMainScript : MonoBehaviour {
 
 	//5 ADJUST HIT POINTS FUNCTIONS
 
-    public void HandleExplosiveDamage(float damageIn, Vector2 centreOfExplosionTileIn, CharacterMainScript attackerScriptIn)
+    public void HandleExplosiveDamage(float damageIn, Vector2 centreOfExplosionTileIn, CharacterMainScript attackerScriptIn, int minimumLethalityIn = -1)
     {
         Debug.Log("CharacterMainScript.HandleExplosiveDamage. Method called. Base damage is: " + damageIn);
         bool isCritical = false;
@@ -213,7 +214,7 @@ public partial class CharacterMainScript : MonoBehaviour {
         }
         else
         {
-            ReduceHP(damageIn, selectedItem.minimumLethality, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, null, isCritical, attackerScriptIn, false, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, false, false, false, false, false, false, false);
+            ReduceHP(damageIn, minimumLethalityIn != -1 ? minimumLethalityIn : attackerScriptIn.selectedItem.minimumLethality, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, null, isCritical, attackerScriptIn, false, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, false, false, false, false, false, false, false);
         }
            
         //Check if character has died

@@ -26,6 +26,7 @@ public class ThrownWeaponScript : MonoBehaviour {
 	public float damageMultiplier;
 	public ItemEffect grenadeItemEffect;
 	public bool isLethal;
+	public int minimumLethality;
 
 	public bool hitsTargetTile;
 	public bool hasCourtMartial;
@@ -170,11 +171,11 @@ public class ThrownWeaponScript : MonoBehaviour {
 			{
 				if (hasCourtMartial && charactersCaughtInBlast[i].isLeader)
 				{
-					charactersCaughtInBlast[i].HandleExplosiveDamage(damage * Enums.courtMartialVSLeaderDamage, gridTarget, attackerScriptIn);
+					charactersCaughtInBlast[i].HandleExplosiveDamage(damage * Enums.courtMartialVSLeaderDamage, gridTarget, attackerScriptIn, minimumLethality);
 				}
 				else
 				{
-					charactersCaughtInBlast[i].HandleExplosiveDamage(damage, gridTarget, attackerScriptIn);
+					charactersCaughtInBlast[i].HandleExplosiveDamage(damage, gridTarget, attackerScriptIn, minimumLethality);
 				}
 			}
 		}
