@@ -65,6 +65,17 @@ public class HomeTests
     }
 
     [Fact]
+    public void ThePerkScreenSwitchesToAnAllyWithNoPerkAvailable()
+    {
+        GameDataScript game = Game.Home();
+        game.AddContractorToAllAlliesList(1);   // De Soto joins, with no perk available to her yet
+        Game.Click("UIManager", "UIManagerScript.ChangeActivePanel", "9");
+        Game.Click("UIManager", "UIManagerScript.SwitchToNextCharacter");
+        Assert.Equal(game.allAlliesContainerList[1], game.uiManagerScript.thisCharacterContainer);
+        Assert.Equal("PERK POINTS: " + game.allAlliesContainerList[1].availablePerkPoints, game.uiManagerScript.perkScreenAvailablePerkPointsText.text);
+    }
+
+    [Fact]
     public void InventoryMovesBetweenBackpackAndHomeStore()
     {
         GameDataScript game = Game.Home();

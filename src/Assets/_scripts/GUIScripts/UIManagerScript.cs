@@ -4660,7 +4660,8 @@ public class UIManagerScript : MonoBehaviour {
         DisplayRequestedOwnershipTypePerks();
 
         // 4. Display the first perk the default type
-        DisplayIndividualPerk(perkNumberList[0]);
+        if (perkNumberList.Count > 0)
+            DisplayIndividualPerk(perkNumberList[0]);
 
         // Also update the available perk points
         perkScreenAvailablePerkPointsText.text = "PERK POINTS: " + thisCharacterContainer.availablePerkPoints.ToString();
