@@ -340,6 +340,8 @@ public partial class BattleControlScript : MonoBehaviour {
 			
 			droppedAmmo.numberOfItems = numberOfBullets;
 			
+			lootContainerTotalCash = cashToDrop;
+			
 			int amountOfUnfoundCash = lootContainerTotalCash / 3;
 						
 			unfoundDroppedCash += amountOfUnfoundCash;
