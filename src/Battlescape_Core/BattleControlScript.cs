@@ -506,7 +506,7 @@ public partial class BattleControlScript : MonoBehaviour
 									potentialTarget.characterID,
 									potentialTarget.charContainer.smallPortait,
 									potentialTarget.charContainer.characterName,
-									"Cone",
+									GetRangedChanceToHit(currentCharacterScript, currentCharacterScript.currentTilePosition, potentialTarget, 0, currentCharacterScript.selectedEquippedItemUseMode, 1.0f, true, false) + "%",
 									false,
 									criticalChance.ToString("F0") + "%",
 									potentialTarget.healthPercentCurrentMax,
