@@ -846,7 +846,7 @@ public class CameraControlScript : MonoBehaviour
 			Vector3 startRotation = cameraTransform.rotation.eulerAngles;
 			Vector3 finishRotation = new Vector3(startRotation.x, startRotation.y, startRotation.z);
 
-			int rotationByElevationPos = (heightAfterElevationChangeIn - 6) / elevationStep;
+			int rotationByElevationPos = Mathf.Min((heightAfterElevationChangeIn - 6) / elevationStep, numberOfElevationLevels - 1);
 			Debug.Log("CameraControlScript.IncreaseCameraElevationUntilBothCharactersInFOV. Current height: " + cameraTransform.position.y + "Height after move: " + heightAfterElevationChangeIn + " rotation by elevation pos: " + rotationByElevationPos + " desired rot: " + xRotByElevation[rotationByElevationPos] + " start pos: " + startPosition + " / end pos: " + finishPosition);
 
 			finishRotation.x = xRotByElevation[rotationByElevationPos];
