@@ -381,6 +381,8 @@ public partial class CharacterMainScript : MonoBehaviour
                                 Debug.Log("CharacterMainScript.StartMultiTargetAttack. Grazes limbs");
                             }
 
+                            CharacterMainScript hitTargetScript = multiTargetList[j].targetCharacterScript;
+
                             if (combatModeIsLethal)
                             {
                                 multiTargetList[j].targetCharacterScript.ReduceHP(multiTargetList[j].damageList[i], Enums.LethalityPercent.forceLethal
@@ -401,11 +403,11 @@ public partial class CharacterMainScript : MonoBehaviour
                             {
                                 if(UnityEngine.Random.Range(0, 2) == 0)
                                 {
-                                    multiTargetList[j].targetCharacterScript.charContainer.ApplyShakyHandsStatusEffect(0.5f);
+                                    hitTargetScript.charContainer.ApplyShakyHandsStatusEffect(0.5f);
                                 }
                                 else
                                 {
-                                    multiTargetList[j].targetCharacterScript.charContainer.ApplyHamstrungStatusEffect(0.5f);
+                                    hitTargetScript.charContainer.ApplyHamstrungStatusEffect(0.5f);
                                 }
                                 
                             }
