@@ -253,6 +253,9 @@ public class DebriefingManager : MonoBehaviour {
         dangerLevelImageCover.gameObject.SetActive(true);
         dangerLevelImageCover.GetComponent<CanvasGroup>().alpha = 1.0f;
 
+        wealthLevelImageCover.gameObject.SetActive(true);
+        wealthLevelImageCover.GetComponent<CanvasGroup>().alpha = 1.0f;
+
         crimeLevelImageCover.gameObject.SetActive(true);
         crimeLevelImageCover.GetComponent<CanvasGroup>().alpha = 1.0f;
 
