@@ -2848,6 +2848,7 @@ public class GameOptionsScript : MonoBehaviour
 	{
 		menuCanvas.SetActive(false);
 		uiManagerScript.isInMenu = false;
+		isSaving = false;
 
 		if (uiManagerScript.sceneName == "HomeScene")
 		{
