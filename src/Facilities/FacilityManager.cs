@@ -549,7 +549,7 @@ public class FacilityManager : MonoBehaviour
                     facilityBenefitsTextList[noTextElementsUsed].text = itemBonusText;
                 }else{
                     Debug.Log("FacilityManager.DisplayFacilityFreeItems. Item " +  uiManagerScript.gameDataScript.itemDataBase.GetItemIdName(nextLevelFacility.facilityBonusItems[i].itemID) + " IS available at current facility level. i " + i + " selected count: " + selectedFacility.facilityBonusItems.Count + " next facility count: " + nextLevelFacility.facilityBonusItems.Count);
-                    string itemBonusText = "Free " + uiManagerScript.gameDataScript.itemDataBase.GetItemIdName(nextLevelFacility.facilityBonusItems[i].itemID) + ": " + selectedFacility.facilityBonusItems[i].itemQuantity + " ->" + nextLevelFacility.facilityBonusItems[i].itemQuantity;
+                    string itemBonusText = "Free " + uiManagerScript.gameDataScript.itemDataBase.GetItemIdName(nextLevelFacility.facilityBonusItems[i].itemID) + ": " + selectedFacility.facilityBonusItems[itemIsHereInt].itemQuantity + " ->" + nextLevelFacility.facilityBonusItems[i].itemQuantity;
 
                     facilityBenefitsTextList[noTextElementsUsed].text = itemBonusText;
                 }
