@@ -302,6 +302,10 @@ public class InventoryDisplayScript : MonoBehaviour
                 itemDisplayList.Add(itemObjectToDisplay);
                 displayObjectScriptList.Add(displayObjectScript);
             }
+            else
+            {
+                Destroy(itemObjectToDisplay);
+            }
         
     }
 
