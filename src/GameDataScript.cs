@@ -448,6 +448,7 @@ public class GameDataScript : MonoBehaviour
     {
         minutesUntilRaidCheck = minutesBetweenRaids;
         isRaidActive = false;
+        cityMapDataScript.tileDataArray[(int)raidVector.x, (int)raidVector.y].isRaidActiveInThisTile = false;
         gangDataScript.gangList[raidGang].currentCash += 2500;
         raidGang += 1;
         raidDangerLevel += 1;
@@ -1825,10 +1826,6 @@ public class GameDataScript : MonoBehaviour
             }
             thisContractor.contractorSkillGainProgress = thisAlly.skillGainProgressList;
             thisContractor.charPerkList = thisAlly.ownedPerksList;
-            if (thisContractor.charPerkList[44])
-            {
-                thisContractor.maxEquippedSlots = 3;
-            }
             if (thisContractor.charPerkList.Count < Enums.numberOfPerks)
             {
                 int numberToAdd = Enums.numberOfPerks - thisContractor.charPerkList.Count;
@@ -1838,6 +1835,10 @@ public class GameDataScript : MonoBehaviour
                     thisContractor.charPerkList.Add(false);
                 }
                 Debug.Log("LoadSaveManager.LoadProtagonistPerks. Total perks: " + Enums.numberOfPerks + " perk bools: " + thisContractor.charPerkList.Count);
+            }
+            if (thisContractor.charPerkList[44])
+            {
+                thisContractor.maxEquippedSlots = 3;
             }
             thisContractor.availablePerkPoints = thisAlly.availablePerkPoints;
             Item armour = GetItemFromItemSaveData(thisAlly.contractorArmour);

@@ -145,6 +145,19 @@ public class MissionTests
         Assert.Equal(cash + reward, game.cash);
     }
 
+    // A raid left alone expires after a day: the district is no longer raided.
+    [Fact]
+    public void ARaidLeftAloneExpires()
+    {
+        GameDataScript game = Team();
+        for (int day = 0; day < 10 && !game.isRaidActive; day++) Game.Rest(game, 24);
+        CityMapTileScript district = game.ReturnCityTile((int)game.raidVector.x, (int)game.raidVector.y);
+        Assert.True(district.isRaidActiveInThisTile);
+        Game.Rest(game, 24);
+        Assert.False(game.isRaidActive);
+        Assert.False(district.isRaidActiveInThisTile);
+    }
+
     // The hero, carrying an IED, a smoke and an incendiary grenade, throws one a turn in the prologue battle with the
     // throw mode on (UIManagerScript.HandleGrenadeMoveThrowToggleButtonPress): the IED, landing beside the nearest
     // enemy, knocks them out in its blast; the smoke and the incendiary grenade cover 3x3 tiles in smoke and fire.
