@@ -1520,6 +1520,7 @@ public class Gang
                         gameDataScript.uiManagerScript.notificationManager.InstantiateNotification("The " + Enums.gangNameStringsPlural[gangId] + " have improved their training!", gameDataScript.uiManagerScript.notificationManager.gangInfoSprites[gangId]);
 
                         gangCharacterLevelsFromPermanentUpgrades++;
+                        CalculateGangCharacterLevel();
                         LevelUpAllMembersOfThisGang();
                         ReduceGangNeedOnStrategicOrderCompletion(chosenStrategicOrder);
                     }
