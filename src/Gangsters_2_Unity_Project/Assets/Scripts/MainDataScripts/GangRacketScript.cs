@@ -50,6 +50,7 @@ public class Racket
         racketAdditionalDefenders = racketIn.racketAdditionalDefenders;
         racketInstantiatedEnemyBonus = racketIn.racketInstantiatedEnemyBonus;
         defenderLevelBonus = racketIn.defenderLevelBonus;
+        defenderEquipmentLevelBonus = racketIn.defenderEquipmentLevelBonus;
         
         globalRacketBonusesList = new List<RacketBonus>(racketIn.globalRacketBonusesList); //copy the bonus list
         racketUpgradeCost = racketIn.racketUpgradeCost;
@@ -75,6 +76,7 @@ public class Racket
         racketAdditionalDefenders = racketAdditionalDefendersIn;
         racketInstantiatedEnemyBonus = racketInstantiatedEnemyBonusIn;
         defenderLevelBonus = defenderLevelBonusIn;
+        defenderEquipmentLevelBonus = defenderEquipmentLevelBonusIn;
         globalRacketBonusesList = globalRacketBonusesIn;
         racketUpgradeCost = racketUpgradeCostIn;
         isPlayerAwareOfRacket = false;
