@@ -85,6 +85,19 @@ public class TutorialManager : MonoBehaviour
             //get which tutorial to display
             tutorialStrings = GetTutorial(tutorialNumberIn);
 
+            if(tutorialStrings == null)
+            {
+                tutorialPanel.SetActive(false);
+
+                //special case
+                if(tutorialNumberIn == (int)tutorialEnums.MissionSelect)
+                {
+                    uiManagerScript.notificationManager.InstantiateNotification("Don't forget to reload your firearms and repair your equipment!",
+                        uiManagerScript.skillNotificationImages[10]);
+                }
+                return;
+            }
+
             //get the number of the last string position
             lastTutorialStringPos = tutorialStrings.Count - 1;
             //default start at the first string position
