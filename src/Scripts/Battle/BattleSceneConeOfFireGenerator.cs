@@ -29,14 +29,14 @@ public class BattleSceneConeOfFireGenerator : MonoBehaviour {
 			{
 				ACAngle = 360f + ACAngle;
 			}
-			Vector3 pointAC = new Vector3(7f * Mathf.Sin(ACAngle * Mathf.Deg2Rad), 0f, 7f * Mathf.Cos(ACAngle * Mathf.Deg2Rad));
+			Vector3 pointAC = origin + new Vector3(7f * Mathf.Sin(ACAngle * Mathf.Deg2Rad), 0f, 7f * Mathf.Cos(ACAngle * Mathf.Deg2Rad));
 
 			float ABAngle = testAngle + 30f;
 			if (ABAngle > 360f)
 			{
 				ABAngle -= 360f;
 			}
-			Vector3 pointAB = new Vector3(7f * Mathf.Sin(ABAngle * Mathf.Deg2Rad), 0f, 7f * Mathf.Cos(ABAngle * Mathf.Deg2Rad));
+			Vector3 pointAB = origin + new Vector3(7f * Mathf.Sin(ABAngle * Mathf.Deg2Rad), 0f, 7f * Mathf.Cos(ABAngle * Mathf.Deg2Rad));
 
 			Debug.Log("BattleSceneConeOfFireGenerator.Update. AB Angle: " + ACAngle + " point B: " + pointAC + " AC angle: " + ABAngle + " point c: " + pointAB);
 
