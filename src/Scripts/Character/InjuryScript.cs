@@ -36,6 +36,7 @@ public class Injury
         injuryDamageSourceBools = injuryIn.injuryDamageSourceBools;
         damageSourceAndInjuryNameList = injuryIn.damageSourceAndInjuryNameList;
         injuryEffects = injuryIn.injuryEffects;
+        thisInjuryDamageSource = injuryIn.thisInjuryDamageSource;
     }
 
     public void SetHealMinutesToMaximum()
