@@ -544,7 +544,7 @@ public class Enums : MonoBehaviour
         "On Fire",  "High Morale", "Leadership Bonus", "Crowded", "Taunting", "Minimum Range", "Paralyzed", "Hamstrung", "Shaky Hands", "Intimidated", "Controlled Breathing",
     "Hunkered Down", "Tagged", "Heavy Bleeding" ,"Heavy Concussion", "Light Wounds", "Heavy Wounds", "Traumatised", "Insulted", "JackedUp", "HooRa", "The Old Country",
     "Surrounded", "Heavily Surrounded", "All Out Offensive", "Ronin", "Terror", "Leader", "Melee Resistant", "Firearm Resistant", "Martial Artist", "Marksman", "Fearsome Presence", "Terrifying Presence", 
-    "Lightly Encumbered", "Heavily Encumbered", "Unknown Trait"};
+    "Unknown Trait", "Lightly Encumbered", "Heavily Encumbered", "Fleet", "Court Martial"};
 
 
     public static int traitResistanceBonus = 30;
