@@ -275,8 +275,8 @@ public class InterrogationManager : MonoBehaviour {
 
         float noEnemies = noEnemiesIncapacitated + noEnemiesKilled;
 
-        float chanceToFindLiveSubject = (noEnemiesIncapacitated / noEnemies) * 100;
-        hasFoundLiveInterrogationSubject = uiManagerScript.battleControlScript.CheckIfRollSucceedsFloat(chanceToFindLiveSubject);
+        float chanceToFindLiveSubject = noEnemies > 0 ? (noEnemiesIncapacitated / noEnemies) * 100 : 0;
+        hasFoundLiveInterrogationSubject = noEnemiesIncapacitated > 0 && uiManagerScript.battleControlScript.CheckIfRollSucceedsFloat(chanceToFindLiveSubject);
 
         Debug.Log("InterrogationManager.SetupInterrogation. Total Enemies: " + noEnemies + " incapacitated enemies: " + noEnemiesIncapacitated + " killed: " + noEnemiesKilled + " chance to find conscious enemy: " + chanceToFindLiveSubject +" has found conscious enemy: " + hasFoundLiveInterrogationSubject);
 
@@ -369,6 +369,12 @@ public class InterrogationManager : MonoBehaviour {
         else
         {
             continueButton.SetActive(false);
+            if (noEnemiesIncapacitated + noEnemiesKilled == 0)
+            {
+                actionPanelText.text = "You search as extensively as time allows, but don't find any useful intel.";
+                exitButton.SetActive(true);
+                return;
+            }
             FindHighestLeadershipLevelUnconsciousDeadSubject();
             SearchBodiesForIntel();
         }
