@@ -279,7 +279,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 				{
 					HandleRainGroundSplashParticles ();
 
-					HandleFog (true);
+					HandleFog (fogSetting && weatherConditionIn != 3);
 				}
 			}
 				
