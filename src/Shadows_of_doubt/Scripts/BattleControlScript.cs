@@ -131,9 +131,10 @@ public partial class BattleControlScript : MonoBehaviour
 						if (animationList[i].impactAnimationPairs[m].animationType == defenderAnimationTypeIn)
 						{
 							impactIndices.Add(m);
+							viableAttackIndices.Add(i);
+							break;
 						}
 					}
-					viableAttackIndices.Add(i);
 				}
 			}
 			else
