@@ -87,6 +87,11 @@ public class StatusEffectInfoManager : MonoBehaviour
                             statusEffectInfoScriptList[i].ConfigureStatusEffectPrefab(spriteList[thisInt], uiManagerScript.tooltipManagerScript.GetStatusEffectTooltip(thisInt, false), thisInt);
                         }
                     }
+
+                    for (int i = effectList.Count; i < statusEffectInfoScriptList.Count; i++)
+                    {
+                        statusEffectInfoScriptList[i].DisableObject();
+                    }
                 }
                 else
                 {
