@@ -188,7 +188,7 @@ public class VictoryDefeatConditionManager : MonoBehaviour {
 					playerCanLootEscapingEnemyGoods = true;
 					mainOutcomeString = "Defeat!";
 					strategicOutcomeString = "Defeat!";
-					StartCoroutine(HandleMissionOutcome("Victory!", true, (int)PostMissionLogic.PlayerDeterminedExit, (int)LootingOutcome.FullLooting, true, string.Empty));
+					StartCoroutine(HandleMissionOutcome("Defeat!", true, (int)PostMissionLogic.PlayerDeterminedExit, (int)LootingOutcome.FullLooting, true, string.Empty));
 				}
 				else if(noActiveEnemies == true && criminalsEscaped > maxCriminalsEscapedForStrategicVictory) {
 					uiManagerScript.gameDataScript.EndRaidThroughPlayerIntervention();
