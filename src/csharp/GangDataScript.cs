@@ -2262,7 +2262,7 @@ public List <int> meleeWeaponLevelModifiersByGang;
 					else
 					{
 						Debug.Log ("GangDataScript.GetGangCharacterItems. Insufficient equipment level for close range firearms. Attempting to replace with medium range");
-						if (firearmLevelBonus >= Enums.minimumEquipmentLevelForLoadoutCategories[(int)Enums.loadoutEquipmentEnum.MediumRangeFirearm])
+						if (firearmLevel >= Enums.minimumEquipmentLevelForLoadoutCategories[(int)Enums.loadoutEquipmentEnum.MediumRangeFirearm])
 						{
 							Debug.Log ("GangDataScript.GetGangCharacterItems. Replace close range firearm with medium range");
 							Item newFirearmItem = gameDataScript.itemDataBase.GetGangItemAtMaxLevel
