@@ -1865,7 +1865,7 @@ public List <int> meleeWeaponLevelModifiersByGang;
 		{
 
 			//bonus will also be applied via racket equipment bonus -> guaranteed bonus
-			if (cmtsIn.tileDifficulty == Enums.TileSecurityLevel.Upgraded)
+			if (cmtsIn.tileDifficulty == Enums.TileSecurityLevel.Medium)
 			{
 				int equipmentBonusRoll = Random.Range(0,3);
 				if (equipmentBonusRoll == 0) {localEquipmentBonus ++;}

@@ -138,7 +138,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         string speakerPortrait = "CharacterPortraits/ProtagonistPortrait";
         string speakerName = gameDataScript.allAlliesContainerList[0].characterName;
         List<CharacterContainer> currentLevelCriminalContainerList = gameDataScript.currentLevelCriminalContainerList;
-        List<int> speakerGangNos = new List<int>{(int)Enums.dialogueSpeakers.Hamilton};
+        List<int> speakerGangNos = new List<int>{(int)Enums.dialogueSpeakers.Chaplain};
         List<int> speakerHeights = new List<int>{-1};
 
         List<int> speakerPositions = GetSpeakerPositions(currentLevelCriminalContainerList[0].gangNo, currentLevelCriminalContainerList, speakerGangNos, speakerHeights, cmtsIn, false);
@@ -262,7 +262,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         string jackThompsonPortrait = "CharacterPortraits/Jack Thompson";
         string jackThompsonName = "Jack Thompson";
         List<CharacterContainer> currentLevelCriminalContainerList = gameDataScript.currentLevelCriminalContainerList;
-        List<int> speakerGangNos = new List<int>{(int)Enums.dialogueSpeakers.Detrich};
+        List<int> speakerGangNos = new List<int>{(int)Enums.dialogueSpeakers.Enforcer};
         List<int> speakerHeights = new List<int>{-1};
 
         List<int> speakerPositions = GetSpeakerPositions(currentLevelCriminalContainerList[0].gangNo, currentLevelCriminalContainerList, speakerGangNos, speakerHeights, cmtsIn, false);

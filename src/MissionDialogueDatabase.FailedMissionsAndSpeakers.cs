@@ -112,20 +112,20 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		//	1) The Narrator
 		string narratorText = "<color=cyan>[You take down the last mafiosi and rush to Bill Manning. Lot of blood, but still breathing, still a chance. An ambulance wails re-assuringly in the distance.]</color>\n\n";
 		List<DialogueLink> narratorDialogueLinkList = new List<DialogueLink> () { new DialogueLink(currentDialogueNodeInt + 1) };
-		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, narratorText, false, narratorDialogueLinkList, dialogueSpeakerPortraitName, dialogueSpeakerName, assignedCameraPositionIn: 0));
+		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, narratorText, false, narratorDialogueLinkList, dialogueSpeakerPortraitName, dialogueSpeakerName, factionIDIn: 0));
 		currentDialogueNodeInt++;
 		//	2) my response to the sitation
 		if (deSotoPosition != -1) 
 		{
 			string responseForHelpingSomeoneText = "<color=cyan>[You work with De Soto addressing blood loss from the most critical wounds. The work isn't neat, isn't pretty, but it will buy the paramedics time to properly stabilise him.]</color>";
 			List<DialogueLink> responseDialogueLinkList= new List<DialogueLink> () { new DialogueLink(currentDialogueNodeInt + 1) };
-			dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseForHelpingSomeoneText, false, responseDialogueLinkList, "CharacterPortraits/" + gameDataScript.currentLevelAllyList[deSotoPosition].characterName, gameDataScript.currentLevelAllyList[deSotoPosition].characterName, assignedCameraPositionIn: 0));
+			dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseForHelpingSomeoneText, false, responseDialogueLinkList, "CharacterPortraits/" + gameDataScript.currentLevelAllyList[deSotoPosition].characterName, gameDataScript.currentLevelAllyList[deSotoPosition].characterName, factionIDIn: 0));
 			currentDialogueNodeInt++;
 		}
 		else {
 			string responseForHelpingSomeoneText = "<color=cyan>[You work quickly to address blood loss from the most critical wounds. The work isn't neat, isn't pretty, but it will buy the paramedics time to properly stabilise him.]</color>\n\n";
 			List<DialogueLink> responseDialogueLinkList = new List<DialogueLink> () { new DialogueLink(currentDialogueNodeInt + 1) };
-			dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseForHelpingSomeoneText, false, responseDialogueLinkList, dialogueSpeakerPortraitName, dialogueSpeakerName, assignedCameraPositionIn: 0));
+			dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseForHelpingSomeoneText, false, responseDialogueLinkList, dialogueSpeakerPortraitName, dialogueSpeakerName, factionIDIn: 0));
 			currentDialogueNodeInt++;
 		}
 		//	3) Edgar's reaction
@@ -133,7 +133,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		{
 			string allyReaction2Text = "<color=cyan>[While you work, Edgar takes Bill's hand, and in his clumsy way, tries to comfort the seriously wounded man.]</color>";
 			List<DialogueLink> allyReaction2DialogueLinkList= new List<DialogueLink> () { new DialogueLink(currentDialogueNodeInt + 1) };
-			dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, allyReaction2Text, false, allyReaction2DialogueLinkList, "CharacterPortraits/" + gameDataScript.currentLevelAllyList[allyPosition2].characterName, gameDataScript.currentLevelAllyList[allyPosition2].characterName, assignedCameraPositionIn: 0));
+			dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, allyReaction2Text, false, allyReaction2DialogueLinkList, "CharacterPortraits/" + gameDataScript.currentLevelAllyList[allyPosition2].characterName, gameDataScript.currentLevelAllyList[allyPosition2].characterName, factionIDIn: 0));
 			currentDialogueNodeInt++;
 		}
 
@@ -175,7 +175,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		//	2) my response to the sitation
 		string responseForHelpingSomeoneText = "Damn it. Had a good idea this was a problem money wouldn't solve - that they'd want more, and more.";
 		List<DialogueLink> responseDialogueLinkList = new List<DialogueLink> () { new DialogueLink(currentDialogueNodeInt + 1) };
-		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseForHelpingSomeoneText, false, responseDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, assignedCameraPositionIn: 3));
+		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseForHelpingSomeoneText, false, responseDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, factionIDIn: 3));
 		currentDialogueNodeInt++;
 		//	3) my reaction
 		string reactionTwoText = "Getting into a shoot-out with the mob. What were you thinking?";
@@ -186,12 +186,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		//	4)
 		string responseTwoText = "It was a choice between a slow death: becoming another crooked lap dog for the mob, or a fast one.";
 		List<DialogueLink> responseTwoDialogueLinkList = new List<DialogueLink> () { new DialogueLink(currentDialogueNodeInt + 1) };
-		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseTwoText, false, responseTwoDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, assignedCameraPositionIn: 3));
+		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseTwoText, false, responseTwoDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, factionIDIn: 3));
 		currentDialogueNodeInt++;
 		//	5)
 		string responseThreeText = "<color=cyan>[She offers you a bitter smile.]</color>\n\nBut mostly, their bag man really pissed me off.";
 		List<DialogueLink> responseThreeDialogueLinkList = new List<DialogueLink> () { new DialogueLink(currentDialogueNodeInt + 1) };
-		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseThreeText, false, responseThreeDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, assignedCameraPositionIn: 3));
+		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseThreeText, false, responseThreeDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, factionIDIn: 3));
 		currentDialogueNodeInt++;
 		//	6) 
 		string responseFourText = "We need to get you out of here. What's your next move?";
@@ -207,12 +207,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
 		string responseFiveText = "Depending on what value they place on having me under their control, they'll either try the blackmail angle again, or send a hit squad after me. Either way, I'll go into protective custody, and go to press with the blackmail story to draw a bullseye on the mob and to generate public sympathy. I'll do what I can to shine a positive light on your intervention, of course.";
 		List<DialogueLink> responseFiveDialogueLinkList = new List<DialogueLink> () { new DialogueLink(currentDialogueNodeInt + 1) };
-		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseFiveText, false, responseFiveDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, assignedCameraPositionIn: 3, assignedDialogueEffectListIn: dialogueEffectList));
+		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseFiveText, false, responseFiveDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, factionIDIn: 3, assignedDialogueEffectListIn: dialogueEffectList));
 		currentDialogueNodeInt++;
 		//	8) 
 		string responseSixText = "When the photos surface, I may be able to weather it. In reality, they will likely undermine my credibility to the extent that I'll be finished, politically at least.";
 		List<DialogueLink> responseSixDialogueLinkList = new List<DialogueLink> () { new DialogueLink(currentDialogueNodeInt + 1) };
-		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseSixText, false, responseSixDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, assignedCameraPositionIn: 3));
+		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseSixText, false, responseSixDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, factionIDIn: 3));
 		currentDialogueNodeInt++;
 		//	9) my reaction
 		string reactionSevenText = "It'll be a loss for the city.";
@@ -223,7 +223,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		//	10) 
 		string responseSevenText = "I'm not done. The fight will simply take a different form. I'll pursue any newspapers which publish the photos with legal cases. I can use the proceeds to hire private investigators to gather evidence on corrupt city officials. There are a lot of rats in city hall.";
 		List<DialogueLink> responseSevenDialogueLinkList = new List<DialogueLink> () { new DialogueLink(currentDialogueNodeInt + 1) };
-		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseSevenText, false, responseSevenDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, assignedCameraPositionIn: 3));
+		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseSevenText, false, responseSevenDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, factionIDIn: 3));
 		currentDialogueNodeInt++;
 		//	11) my reaction
 		string reactionEightText = "You've thought this through, well.... except for the whole taking-pot-shots-at-mobsters part.";
@@ -234,7 +234,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		//	12)
 		string responseEightText = "It's all I've been thinking about recently. It's not the outcome I'd have picked, but at least it's over now. Thanks for the help.";
 		List<DialogueLink> responseEightDialogueLinkList = new List<DialogueLink> () { };
-		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseEightText, false, responseEightDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, assignedCameraPositionIn: 3));
+		dialogueNodeList.Add (new DialogueNode (currentDialogueNodeInt, responseEightText, false, responseEightDialogueLinkList, dialogueSpeakerTwoPortraitName, dialogueSpeakerTwoName, factionIDIn: 3));
 		currentDialogueNodeInt++;
 
 		//	13) Wrap up missionDialogue output

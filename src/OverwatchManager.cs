@@ -570,12 +570,12 @@ public class OverwatchManager : MonoBehaviour
 			int basicInterruptChanceForWeaponType = firearmAOOChance[defenderScriptIn.selectedItem.weaponType - 3];
 			int interruptReductionForAPCost = defenderScriptIn.selectedItem.useModes[defenderScriptIn.selectedEquippedItemUseMode].apCost * firearmPerAttackAPAOOChance;
 
-			if (defenderScriptIn.selectedItem.weaponType == 6 && defenderScriptIn.charContainer.charPerkList[(int)Enums.Perk.Accurate])
+			if (defenderScriptIn.selectedItem.weaponType == 6 && defenderScriptIn.charContainer.charPerkList[(int)Enums.Perk.CloseQuartersRifleman])
             {
                 perkInteruptReduction = Enums.rifleInterruptReduction;
             }
 
-            if (defenderScriptIn.selectedItem.weaponType == 7 && defenderScriptIn.charContainer.charPerkList[(int)Enums.Perk.MachineGunner])
+            if (defenderScriptIn.selectedItem.weaponType == 7 && defenderScriptIn.charContainer.charPerkList[(int)Enums.Perk.CloseQuartersSniper])
             {
                 perkInteruptReduction = Enums.rifleInterruptReduction;
             }

@@ -727,7 +727,7 @@ public class TooltipManagerScript : MonoBehaviour
 
     public string GetMeleeWeaponSpecialEffect(Item itemIn)
     {
-        if(itemIn.itemID == (int)Items.masterItemIDs.eitherFists) // bare knuckles
+        if(itemIn.itemID == Enums.Items.BareHands) // bare knuckles
         {
             return "Winded Effect: " + itemIn.maxEffectiveRange + "%";
         }
@@ -831,7 +831,7 @@ public class TooltipManagerScript : MonoBehaviour
         }
         else if (itemIn.itemType == (int)Enums.itemTypeEnum.MeleeWeapon) // melee weapons
         {
-            if (itemIn.itemID == (int)Items.masterItemIDs.eitherFists)
+            if (itemIn.itemID == Enums.Items.BareHands)
             {
                 return "Unarmed";
             }
@@ -1533,13 +1533,5 @@ public class TooltipManagerScript : MonoBehaviour
     {
         ITEM = 4,
         ITEM_UPGRADE = 6
-    }
-}
-
-public class Items
-{
-    public enum masterItemIDs
-    {
-        eitherFists = 0 // ItemDatabase: "Unarmed" has item id 0
     }
 }

@@ -386,14 +386,14 @@ public partial class CharacterMainScript : MonoBehaviour
                             if (combatModeIsLethal)
                             {
                                 multiTargetList[j].targetCharacterScript.ReduceHP(multiTargetList[j].damageList[i], Enums.LethalityPercent.forceLethal
-                                    , (int)Enums.armourDamageAndFacilityBonusTypeEnum.Firearm, null, multiTargetList[j].critHitList[i], this, false, Enums.RollTypes.field, false, false
+                                    , (int)Enums.armourDamageAndFacilityBonusTypeEnum.Firearm, null, multiTargetList[j].critHitList[i], this, false, (int)Enums.armourDamageLevel.Low, false, false
                                     , isMessageSent);
                                 HandleHitByRangedFire(multiTargetList[j].targetCharacterScript, this, true);
                             }
                             else
                             {
                                 multiTargetList[j].targetCharacterScript.ReduceHP(multiTargetList[j].damageList[i], selectedItem.minimumLethality
-                                    , (int)Enums.armourDamageAndFacilityBonusTypeEnum.Firearm, null, multiTargetList[j].critHitList[i], this, false, Enums.RollTypes.field, false, false
+                                    , (int)Enums.armourDamageAndFacilityBonusTypeEnum.Firearm, null, multiTargetList[j].critHitList[i], this, false, (int)Enums.armourDamageLevel.Low, false, false
                                     , isMessageSent);
 
                                 HandleHitByRangedFire(multiTargetList[j].targetCharacterScript, this, true);
@@ -578,7 +578,7 @@ public partial class CharacterMainScript : MonoBehaviour
                 if (combatModeIsLethal)
                 {
                     targetScriptIn.ReduceHP(attackDamageList[i], Enums.LethalityPercent.forceLethal
-                            , (int)Enums.armourDamageAndFacilityBonusTypeEnum.Firearm, appliedStatusEffectsIn, thisAttackIsCritical, this, false, Enums.RollTypes.field
+                            , (int)Enums.armourDamageAndFacilityBonusTypeEnum.Firearm, appliedStatusEffectsIn, thisAttackIsCritical, this, false, (int)Enums.armourDamageLevel.Low
                             , false, isTargettingBodyForMoreArmourDamageIn, false, isOverwatchAttackIn, false, false, isWeakSpotActive);
 
                     if (UnityEngine.Random.Range(0, 10) < battleDialogueChance)
@@ -591,7 +591,7 @@ public partial class CharacterMainScript : MonoBehaviour
                 else
                 {
                     targetScriptIn.ReduceHP(attackDamageList[i], selectedItem.minimumLethality
-                            , (int)Enums.armourDamageAndFacilityBonusTypeEnum.Firearm, appliedStatusEffectsIn, thisAttackIsCritical, this, false, Enums.RollTypes.field
+                            , (int)Enums.armourDamageAndFacilityBonusTypeEnum.Firearm, appliedStatusEffectsIn, thisAttackIsCritical, this, false, (int)Enums.armourDamageLevel.Low
                             , false, isTargettingBodyForMoreArmourDamageIn, false, isOverwatchAttackIn, false, false, isWeakSpotActive);
 
                     if (UnityEngine.Random.Range(0, 10) < battleDialogueChance)

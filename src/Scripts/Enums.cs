@@ -1313,8 +1313,8 @@ public class Enums : MonoBehaviour
     //perk ids (PerkDataScript): 2 Close Quarters Rifleman, 6 Close Quarters Sniper, 75 Linebacker
     public enum Perk
     {
-        Accurate = 2,
-        MachineGunner = 6,
+        CloseQuartersRifleman = 2,
+        CloseQuartersSniper = 6,
         Linebacker = 75
     }
 
@@ -1322,7 +1322,7 @@ public class Enums : MonoBehaviour
     public enum Perks
     {
         Paramedic = 4,
-        ArmorsmithSkills = 10,
+        Tinkerer = 10,
         ReadTheLabel = 13,
         Volatile = 47,
         CourtMartial = 67
@@ -1331,7 +1331,7 @@ public class Enums : MonoBehaviour
     //perk ids (PerkDataScript): 26 Fearsome Presence (the command radius perk; Terrifying Presence requires it), 58 Sniper
     public enum PerkIndexes
     {
-        Command = 26,
+        FearsomePresence = 26,
         Sniper = 58
     }
 
@@ -1341,23 +1341,10 @@ public class Enums : MonoBehaviour
         FanOut = 73
     }
 
-    //gangNumber values: the gang with more members per troop unit (gangMembersPerTroopUnit) fields more escapees
-    public static class gangTypes
-    {
-        public const int loyalists = (int)gangEnum.Mafia;
-        public const int neon = (int)gangEnum.ChurchOfNewWay;
-    }
-
     //minLethalityIn of ReduceHP: lethal combat mode, as melee passes 100
     public static class LethalityPercent
     {
         public const int forceLethal = 100;
-    }
-
-    //armourDamageLevelIn of ReduceHP for a firearm hit
-    public static class RollTypes
-    {
-        public const int field = (int)armourDamageLevel.Low;
     }
 
     //UIManagerScript.fontSize ("Options/FontSizeInt", GameOptionsScript): 0 is the normal size, 1 the large one
@@ -1369,7 +1356,7 @@ public class Enums : MonoBehaviour
     //CityMapTileScript.tileDifficulty: 1 low, 2 medium, 3 high (GetTileWealthLevelStringShort)
     public static class TileSecurityLevel
     {
-        public const int Upgraded = 2;
+        public const int Medium = 2;
         public const int HighSecurity = 3;
     }
 
@@ -1422,15 +1409,15 @@ public class Enums : MonoBehaviour
     //item ids (ItemDataBase): 70 Baton
     public enum SpecialPlayerWeapon
     {
-        VICTORYBATON = 70
+        Baton = 70
     }
 
-    //Protagonist: factionID of the player's nodes (factionEnum.Player); Hamilton, Detrich: gang specialisations of the required speakers (church Chaplain 1, mafia Enforcer 2)
+    //Protagonist: factionID of the player's nodes (factionEnum.Player); Chaplain, Enforcer: gang specialisations of the required speakers (church Chaplain 1, mafia Enforcer 2)
     public enum dialogueSpeakers
     {
         Protagonist = 0,
-        Hamilton = 1,
-        Detrich = 2
+        Chaplain = 1,
+        Enforcer = 2
     }
 
     public enum maleCharacters

@@ -11,7 +11,7 @@ public class LoadSaveManager : MonoBehaviour {
     public string saveFolder = "Save2/";
     public static int criminalID = 0;
 
-    public enum Perks { isMediaHound = 44 }    //perk id (PerkDataScript) of Combat Rigging, the perk that gives the third equipped slot
+    public enum Perks { CombatRigging = 44 }    //perk id (PerkDataScript) of Combat Rigging, the perk that gives the third equipped slot
 
     
     /*          SAVE GAME METHODS           */
@@ -410,7 +410,7 @@ public class LoadSaveManager : MonoBehaviour {
 
 
         //retain the correct equipped slots
-        if (protagonistIn.charPerkList[(int)Perks.isMediaHound])
+        if (protagonistIn.charPerkList[(int)Perks.CombatRigging])
         {
             protagonistIn.maxEquippedSlots = 3;
         }

@@ -441,7 +441,7 @@ public partial class CharacterMainScript : MonoBehaviour {
         if (usedItemIn.itemID != 0) //Don't lose condition on unarmed/fists
         {
             bool halfCondLossOnAddedAODialogue = false;
-            if (charContainer.charPerkList[(int)Enums.Perks.ArmorsmithSkills])
+            if (charContainer.charPerkList[(int)Enums.Perks.Tinkerer])
             {
                 halfCondLossOnAddedAODialogue = true;
             }

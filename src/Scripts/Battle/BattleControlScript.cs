@@ -627,11 +627,11 @@ public partial class BattleControlScript : MonoBehaviour
             for (int i = 0; i < gameDataScript.currentLevelAllyList.Count; i++)
             {
                 CharacterContainer tempCC = gameDataScript.currentLevelAllyList[i];
-                if(tempCC.charPerkList[(int)Perks.AlphaCommander] == true)
+                if(tempCC.charPerkList[(int)Perks.TacticalDelay] == true)
                 {
                     playerGetsFreeTacticalDelay = true;
                 }
-                if(tempCC.charPerkList[(int)Perks.Bulwark] == true)
+                if(tempCC.charPerkList[(int)Perks.KnowNoFear] == true)
                 {
                     playerTeamHasFearReduction = true;
                 }
@@ -663,7 +663,7 @@ public partial class BattleControlScript : MonoBehaviour
                     }
                 }
 
-               if(tempCC.charPerkList[(int)Perks.AlphaCommander] == true)
+               if(tempCC.charPerkList[(int)Perks.TacticalDelay] == true)
                 {
                     playerTeamHasFreeDelays = true;
                 }
@@ -692,11 +692,11 @@ public partial class BattleControlScript : MonoBehaviour
                 int enemiesToSpawn = gameDataScript.currentLevelAllyList.Count + 1; //enemies is formula for player is current allies available to deploy + player)
 
                 //get enemies number
-                if (gameDataScript.currentLevelMissionData.gangNumber == Enums.gangTypes.loyalists) //put in mission data being passed in???
+                if (gameDataScript.currentLevelMissionData.gangNumber == (int)Enums.gangEnum.Mafia) //put in mission data being passed in???
                 {
                     enemiesToSpawn++;
                 }
-                else if (gameDataScript.currentLevelMissionData.gangNumber == Enums.gangTypes.neon)
+                else if (gameDataScript.currentLevelMissionData.gangNumber == (int)Enums.gangEnum.ChurchOfNewWay)
                 {
                     enemiesToSpawn = enemiesToSpawn + 2;
                 }
@@ -811,7 +811,7 @@ public partial class BattleControlScript : MonoBehaviour
     //perk ids (PerkDataScript): 39 Tactical Delay (free delays), 65 Know No Fear (fear reduction)
     public enum Perks
     {
-        AlphaCommander = 39,
-        Bulwark = 65
+        TacticalDelay = 39,
+        KnowNoFear = 65
     }
 }

@@ -401,7 +401,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         links = new List<DialogueLink>();
         links.Add(new DialogueLink(diaNodeCounter + 1));
         List<DialogueEffect> tempListDiaEffects = new List<DialogueEffect>();
-        DialogueEffect successEffect = new DialogueEffect(false, false, (int)Enums.dialogueEffectType.AddItem, (int)Enums.SpecialPlayerWeapon.VICTORYBATON, 1);
+        DialogueEffect successEffect = new DialogueEffect(false, false, (int)Enums.dialogueEffectType.AddItem, (int)Enums.SpecialPlayerWeapon.Baton, 1);
         DialogueEffect weaponSwitchEffect = new DialogueEffect(true, false, (int)Enums.DialogueEffectsTypes.Weapon_Equip_Forced_Switch, 1, -1);
         tempListDiaEffects.Add(successEffect);
         tempListDiaEffects.Add(weaponSwitchEffect);

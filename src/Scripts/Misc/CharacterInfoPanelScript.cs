@@ -100,7 +100,7 @@ public class CharacterInfoPanelScript : MonoBehaviour
         if(charContainerIn.isPlayerControlled == true)
         {
             //If they are on the player's team and have the command perk, also implement the influence radius display for them
-            if(charContainerIn.charPerkList[(int)Enums.PerkIndexes.Command] == true)
+            if(charContainerIn.charPerkList[(int)Enums.PerkIndexes.FearsomePresence] == true)
             {
                 //Enable the influence radius display inside the new function
                 charContainerIn.characterMainScript.commandRadiusScript.SetEnabledStateOfInfluenceRadiusDisplay(true);

@@ -84,12 +84,12 @@ public class DialogueNode{
         routeToNodeID = -1;
     }
 
-    //constructor for calls without a speaker id: the 7th value (named assignedCameraPositionIn by some callers) is the faction id, effects are optional
+    //constructor for calls without a speaker id: the 7th value is the faction id, effects are optional
     public DialogueNode(int nodeIDIn, string thisDialogueIn, bool isPlayerChoiceNodeIn, List<DialogueLink> dialogueLinksIn, string speakerPortraitLocationStringIn,
         string speakerNameIn,
-        int assignedCameraPositionIn = -1, List<DialogueEffect> assignedDialogueEffectListIn = null)
+        int factionIDIn = -1, List<DialogueEffect> assignedDialogueEffectListIn = null)
         : this(nodeIDIn, thisDialogueIn, isPlayerChoiceNodeIn, dialogueLinksIn, speakerPortraitLocationStringIn, speakerNameIn,
-            assignedCameraPositionIn, -1, assignedDialogueEffectListIn ?? new List<DialogueEffect>())
+            factionIDIn, -1, assignedDialogueEffectListIn ?? new List<DialogueEffect>())
     {
     }
 
