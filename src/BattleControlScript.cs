@@ -517,7 +517,7 @@ public partial class BattleControlScript : MonoBehaviour
 			}
 			startingCTHIn += difficultyLevelCTHBonus;
 		}
-		if (attackerScriptIn.charContainer.charPerkList[34] && timeOfDayWeatherScript.partOfDayCyle != 1)
+		if (attackerScriptIn.charContainer.charPerkList[34] && timeOfDayWeatherScript.partOfDayCyle != (int)Enums.PartsOfDayCycle.Night)
 		{
 			Debug.Log("BattleControlScript.GetRangedChanceToHit. Nocturnal daytime CTH penalty");
 			startingCTHIn -= Enums.nocturnalDaytimeCTHPenalty;

@@ -238,7 +238,7 @@ public class DebriefingManager : MonoBehaviour {
     public IEnumerator ExitDebriefingCoroutine()
     {
         uiManagerScript.fadeCanvasUIScript.SetupFadeIn(0.5f, 0.0f);
-        uiManagerScript.musicManager.FadeCurrentTrackImmediately(1.0f, (int)Enums.MissionType.None);
+        uiManagerScript.musicManager.FadeCurrentTrackImmediately(1.0f, Enums.MissionType.None);
 
         yield return new WaitForSeconds(0.5f);
 

@@ -852,7 +852,7 @@ public class GameDataScript : MonoBehaviour
         {
             if (uiManagerScript.battleControlScript != null)
             {
-                if (uiManagerScript.battleControlScript.timeOfDayWeatherScript.partOfDayCyle == 1)
+                if (uiManagerScript.battleControlScript.timeOfDayWeatherScript.partOfDayCyle == (int)Enums.PartsOfDayCycle.Night)
                 {
                     APOut += Enums.nocturnalNightAPBonus;
                 }
@@ -908,7 +908,7 @@ public class GameDataScript : MonoBehaviour
         {
             if (uiManagerScript.battleControlScript != null)
             {
-                if (uiManagerScript.battleControlScript.timeOfDayWeatherScript.partOfDayCyle == 1)
+                if (uiManagerScript.battleControlScript.timeOfDayWeatherScript.partOfDayCyle == (int)Enums.PartsOfDayCycle.Night)
                 {
                     if (GameOptionsScript.playerLogEnabled)
                     {
@@ -975,7 +975,7 @@ public class GameDataScript : MonoBehaviour
         {
             if (uiManagerScript.battleControlScript != null)
             {
-                if (uiManagerScript.battleControlScript.timeOfDayWeatherScript.partOfDayCyle == 1)
+                if (uiManagerScript.battleControlScript.timeOfDayWeatherScript.partOfDayCyle == (int)Enums.PartsOfDayCycle.Night)
                 {
                     initiativeOut += Enums.nocturnalNightInitiativeBonus;
                 }

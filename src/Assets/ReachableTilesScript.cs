@@ -172,7 +172,7 @@ public class ReachableTilesScript : MonoBehaviour {
 		{
 			if(characterMainScriptIn.isFiringPositionActive)
 			{
-				if ((int)characterMainScriptIn.selectedItem.rangedWeaponClass == 4)
+				if (characterMainScriptIn.selectedItem.rangedWeaponClass == 4)
 				{
 					useModeAPIn++;
 				}					

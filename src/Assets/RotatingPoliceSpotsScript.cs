@@ -38,7 +38,7 @@ public class RotatingPoliceSpotsScript : MonoBehaviour {
         timeOfDayWeatherScript = GameObject.FindGameObjectWithTag("TimeOfDayWeatherObject").GetComponent<TimeOfDayWeatherScript>();
         Debug.Log("RotatingPoliceSpotsScript.Start. Time of day cycle: " + timeOfDayWeatherScript.partOfDayCyle + " Night int is: " + 1);
 
-        if (timeOfDayWeatherScript.partOfDayCyle == 1)
+        if (timeOfDayWeatherScript.partOfDayCyle == (int)Enums.PartsOfDayCycle.Night)
         {
             if (qualityLevel == 0)
             {

@@ -57,8 +57,8 @@ public class FacilityManager : MonoBehaviour
 			facilityBuildTimeText.gameObject.SetActive(true);
 			
 			int timeUntilConstructionMins = facilityBuildData.ReturnTimeUntilConstruction();
-			int numberOfCompleteHours = (int)(timeUntilConstructionMins/60);
-			int minsRemaining = (int)(timeUntilConstructionMins%60);
+			int numberOfCompleteHours = timeUntilConstructionMins/60;
+			int minsRemaining = timeUntilConstructionMins%60;
 			
 			facilityBuildTimeText.text = "COMPLETED IN " + numberOfCompleteHours + " HOURS " + minsRemaining + " MINUTES";
 		}

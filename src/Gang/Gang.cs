@@ -957,27 +957,27 @@ public class Gang
         }
         else if (thisRacketBonusIn.bonusType == 11)
         {
-            armourLevelBonusChance += (int)thisRacketBonusIn.chanceOfBonusBeingApplied;
+            armourLevelBonusChance += thisRacketBonusIn.chanceOfBonusBeingApplied;
         }
         else if (thisRacketBonusIn.bonusType == 10)
         {
-            meleeWeaponBonusChance += (int)thisRacketBonusIn.chanceOfBonusBeingApplied;
+            meleeWeaponBonusChance += thisRacketBonusIn.chanceOfBonusBeingApplied;
         }
         else if (thisRacketBonusIn.bonusType == 12)
         {
-            globalJackedUpChance += (int)thisRacketBonusIn.chanceOfBonusBeingApplied;
+            globalJackedUpChance += thisRacketBonusIn.chanceOfBonusBeingApplied;
         }
         else if (thisRacketBonusIn.bonusType == 13)
         {
-            globalHooAhChance += (int)thisRacketBonusIn.chanceOfBonusBeingApplied;
+            globalHooAhChance += thisRacketBonusIn.chanceOfBonusBeingApplied;
         }
         else if (thisRacketBonusIn.bonusType == 14)
         {
-            globalOldCountryChance += (int)thisRacketBonusIn.chanceOfBonusBeingApplied;
+            globalOldCountryChance += thisRacketBonusIn.chanceOfBonusBeingApplied;
         }
         else if (thisRacketBonusIn.bonusType == 2)
         {
-            globalHotLoadedAmmoChance = (int)thisRacketBonusIn.chanceOfBonusBeingApplied;
+            globalHotLoadedAmmoChance = thisRacketBonusIn.chanceOfBonusBeingApplied;
         }
     }
 
@@ -1503,7 +1503,7 @@ public class Gang
                 {
                     Debug.Log("Gang.CheckIfCanPurchaseStrategicUpgrade. Build racket order");
                     currentCash -= chosenStrategicOrder.cost;
-                    BuildNewRacket((int)chosenStrategicOrder.racketId, (int)chosenStrategicOrder.selectedTile.x, (int)chosenStrategicOrder.selectedTile.y);
+                    BuildNewRacket(chosenStrategicOrder.racketId, (int)chosenStrategicOrder.selectedTile.x, (int)chosenStrategicOrder.selectedTile.y);
                     ReduceGangNeedOnStrategicOrderCompletion(chosenStrategicOrder);
                     hasChosenStrategicOrder = false;
                     chosenStrategicOrder = null;

@@ -215,7 +215,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 		{
 			if (showVolumetricLights) 
 			{
-				if (partOfDayCyle == 1 && lightingQualitySetting != 2) //Night time
+				if (partOfDayCyle == (int)Enums.PartsOfDayCycle.Night && lightingQualitySetting != 2) //Night time
 				{
 					lightShaftsComponent.enabled = true;
 				} 
@@ -247,7 +247,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 			SetSkybox (partOfDayCyle, weatherConditionIn);
 			SetMainLightIntensityAndColour (timeInHoursIn, partOfDayCyle , weatherConditionIn, isRefreshIn);
 
-			if (partOfDayCyle == 1 || battleControlScript.isInteriorLevel) //Night. Turn on artifical lighting.
+			if (partOfDayCyle == (int)Enums.PartsOfDayCycle.Night || battleControlScript.isInteriorLevel) //Night. Turn on artifical lighting.
 			{
 				EnableArtificialLighting (isRefreshIn);
 				EnableNightParticles ();
@@ -289,7 +289,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 		{
 			SetMainLightIntensityAndColour (timeInHoursIn, partOfDayCyle , weatherConditionIn, isRefreshIn);
 			EnableArtificialLighting (isRefreshIn);
-			if (partOfDayCyle == 1 || battleControlScript.isInteriorLevel) //Night. Turn on artifical lighting.
+			if (partOfDayCyle == (int)Enums.PartsOfDayCycle.Night || battleControlScript.isInteriorLevel) //Night. Turn on artifical lighting.
 			{
 				EnableNightParticles ();
 			}
@@ -314,7 +314,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 	{
 		Debug.Log ("TimeOfDayWeatherManagerScript.SetSkyBox. Method called. Part of day cycle is: " + partOfDayCycleIn);
 
-		if (partOfDayCycleIn == 0) //Morning, day.
+		if (partOfDayCycleIn == (int)Enums.PartsOfDayCycle.Day) //Morning, day.
 		{
 			Debug.Log ("TimeOfDayWeatherManagerScript.SetSkyBox. Day");
 			RenderSettings.skybox = Resources.Load<Material> ("Skyboxes/Sunny2/Day Sun High Clear");
@@ -334,7 +334,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 		if (!isRefreshIn) 
 		{
 			if (!battleControlScript.isInteriorLevel) {
-				if (partOfDayCyle == 1) //Night time
+				if (partOfDayCyle == (int)Enums.PartsOfDayCycle.Night) //Night time
 				{
 					sun.intensity = nightTimeDirectionLightIntensity;
 					RenderSettings.ambientIntensity = nightTimeAmbientLightIntensity;
@@ -354,7 +354,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 						sun.color = overcastLightColour;
 						RenderSettings.ambientLight = overcastLightColour;
 					} 
-					else if (partOfDayCycleIn == 0) 
+					else if (partOfDayCycleIn == (int)Enums.PartsOfDayCycle.Day) 
 					{
 						sun.color = dayLightColour;
 						RenderSettings.ambientLight = dayLightColour;
@@ -375,7 +375,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 				sun.enabled = false;
 				fogParticles.Stop ();
 
-				if (partOfDayCyle == 1) 
+				if (partOfDayCyle == (int)Enums.PartsOfDayCycle.Night) 
 				{
 					RenderSettings.ambientIntensity = nightTimeAmbientLightIntensity + 0.25f;
 				} 
@@ -388,7 +388,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 			{
 				sun.enabled = true;
 
-				if (partOfDayCyle == 1) 
+				if (partOfDayCyle == (int)Enums.PartsOfDayCycle.Night) 
 				{
 					RenderSettings.ambientIntensity = nightTimeAmbientLightIntensity;
 				} 
@@ -407,7 +407,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 				sun.enabled = false;
 				fogParticles.Stop ();
 
-				if (partOfDayCyle == 1) 
+				if (partOfDayCyle == (int)Enums.PartsOfDayCycle.Night) 
 				{
 					RenderSettings.ambientIntensity = nightTimeAmbientLightIntensity + 0.25f;
 				} 
@@ -420,7 +420,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 			{
 				sun.enabled = true;
 
-				if (partOfDayCyle == 1) 
+				if (partOfDayCyle == (int)Enums.PartsOfDayCycle.Night) 
 				{
 					RenderSettings.ambientIntensity = nightTimeAmbientLightIntensity;
 				} 
@@ -439,7 +439,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 		bool enableLensFlares = false;
 
 		//Night
-		if (partOfDayCyle == 1 || battleControlScript.isInteriorLevel) 
+		if (partOfDayCyle == (int)Enums.PartsOfDayCycle.Night || battleControlScript.isInteriorLevel) 
 		{
 			enableLensFlares = true;
 			Debug.Log ("TimeOfDayWeatherScript.HandleLensFlares. Is night or interior level. Enable lens flares. Is refresh: " + isRefreshIn);
@@ -476,7 +476,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 		bool enableArtificial = false;
 
 		//Night
-		if (partOfDayCyle == 1 || battleControlScript.isInteriorLevel) 
+		if (partOfDayCyle == (int)Enums.PartsOfDayCycle.Night || battleControlScript.isInteriorLevel) 
 		{
 			enableArtificial = true;
 			Debug.Log ("TimeOfDayWeatherScript.EnableArtificialLighting. Is night or interior level. Enable lightings. Is refresh: " + isRefreshIn);
@@ -607,7 +607,7 @@ public class TimeOfDayWeatherScript : MonoBehaviour
 			dayRainGroundSplashParticles = rainGroundSplashParticleScript.dayRainGroundSplashParticles;
 			nightRainGroundSplashParticles = rainGroundSplashParticleScript.nightRainGroundSplashParticles;
 
-			if (partOfDayCyle == 1) 
+			if (partOfDayCyle == (int)Enums.PartsOfDayCycle.Night) 
 			{
 				nightRainGroundSplashParticles.gameObject.SetActive (true);
 				nightRainGroundSplashParticles.Play ();

@@ -451,7 +451,7 @@ public partial class BattleControlScript : MonoBehaviour
 		float throwingScore = CalculateThrowScore(attackerScriptIn, useModeIn);
 		//calculate CTH
 		
-		float adjustedCTH = ((float)throwingScore/(float)difficultyScore) * 100.0f;
+		float adjustedCTH = (throwingScore/difficultyScore) * 100.0f;
 		
 		int chanceToHit = (int)adjustedCTH;
 
@@ -491,11 +491,11 @@ public partial class BattleControlScript : MonoBehaviour
 		//things that make you hit less often
 		if(attackerScriptIn.charContainer.woundedState != 0)
 		{
-			int woundCTHPenalty = Enums.woundedCTHPenalty[(int)attackerScriptIn.charContainer.woundedState];
+			int woundCTHPenalty = Enums.woundedCTHPenalty[attackerScriptIn.charContainer.woundedState];
 			chanceToHit -= woundCTHPenalty;
 			Debug.Log("BattleControlScript.GetThrownChanceToHit. attacker wound level: " + attackerScriptIn.charContainer.woundedState + ", decreasing CTH by: " + woundCTHPenalty);
 		}
-        if(attackerScriptIn.charContainer.charPerkList[34] && (int)timeOfDayWeatherScript.partOfDayCyle != 1)
+        if(attackerScriptIn.charContainer.charPerkList[34] && timeOfDayWeatherScript.partOfDayCyle != (int)Enums.PartsOfDayCycle.Night)
 		{
             Debug.Log("BattleControlScript.GetThrownChanceToHit. Nocturnal daytime CTH penalty");
 		    chanceToHit -= Enums.nocturnalDaytimeCTHPenalty;

@@ -77,7 +77,7 @@ public partial class BattleControlScript : MonoBehaviour {
                 newCharacterScript.thisCharacterCriticalDamageMultiplier = Enums.betterCriticalsDamageMultiplier;
             }
 
-            if (containerIn.charPerkList[34] && timeOfDayWeatherScript.partOfDayCyle == 1)
+            if (containerIn.charPerkList[34] && timeOfDayWeatherScript.partOfDayCyle == (int)Enums.PartsOfDayCycle.Night)
             {
                 newCharacterScript.nocturnalDamageDealtModifier = Enums.nocturnalDamageDealtMulitplier;
             }

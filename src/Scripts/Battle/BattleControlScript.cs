@@ -177,7 +177,7 @@ public partial class BattleControlScript : MonoBehaviour
         {
             Debug.Log("BattleControlScript.SetConditionSpecificCombatModifiers. Not interior. Part of day cycle: " + timeOfDayWeatherScript.partOfDayCyle);
             //A cycle value of 1 indicates night time
-            if(timeOfDayWeatherScript.partOfDayCyle == 1)
+            if(timeOfDayWeatherScript.partOfDayCyle == (int)Enums.PartsOfDayCycle.Night)
             {
                 nightTimeModifiersActive = true;
                 currentCoverBonusMultiplier = nightTimeCoverBonusMultiplier;

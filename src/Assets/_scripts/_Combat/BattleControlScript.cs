@@ -721,7 +721,7 @@ public partial class BattleControlScript : MonoBehaviour {
 		
 		//go go nocturnal!
 		if (attackerIn.charContainer.charPerkList[34]){
-			if (timeOfDayWeatherScript.partOfDayCyle != 1){
+			if (timeOfDayWeatherScript.partOfDayCyle != (int)Enums.PartsOfDayCycle.Night){
 				finalMeleeCTH -= Enums.nocturnalDaytimeCTHPenalty;
 			}
 		}
