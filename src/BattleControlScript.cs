@@ -564,26 +564,26 @@ public partial class BattleControlScript : MonoBehaviour
 		{
 			damage *= Enums.allOutOffensiveDamageMultiplier;
 		}
-		if (attackerScriptIn.charContainer.charPerkList[53] && firearmIn.weaponType == 6)
+		if (attackerScriptIn.charContainer.charPerkList[53] && firearmIn.weaponType == (int)Enums.weaponTypeEnum.AssaultRifle)
 		{
 			damage *= Enums.soldierDamageARMultipler;
 		}
-		else if (firearmIn.weaponType == 3 || firearmIn.weaponType == 4)
+		else if (firearmIn.weaponType == (int)Enums.weaponTypeEnum.Pistol || firearmIn.weaponType == (int)Enums.weaponTypeEnum.SMG)
 		{
 			if (attackerScriptIn.charContainer.charPerkList[56])
 			{
 				damage *= Enums.gunslingerDamageModifier;
 			}
-			if (attackerScriptIn.isWeakSpotActive && firearmIn.weaponType == 3)
+			if (attackerScriptIn.isWeakSpotActive && firearmIn.weaponType == (int)Enums.weaponTypeEnum.Pistol)
 			{
 				damage *= 1.1f;
 			}
 		}
-		else if (attackerScriptIn.charContainer.charPerkList[58] && firearmIn.weaponType == 7)
+		else if (attackerScriptIn.charContainer.charPerkList[58] && firearmIn.weaponType == (int)Enums.weaponTypeEnum.SniperRifle)
 		{
 			damage *= Enums.sniperDamageModifier;
 		}
-		else if (attackerScriptIn.charContainer.charPerkList[60] && firearmIn.weaponType == 5)
+		else if (attackerScriptIn.charContainer.charPerkList[60] && firearmIn.weaponType == (int)Enums.weaponTypeEnum.Shotgun)
 		{
 			damage *= Enums.buckshotStormDamageModifier;
 		}

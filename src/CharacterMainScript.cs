@@ -97,7 +97,7 @@ public partial class CharacterMainScript : MonoBehaviour
 
     public int ReturnAPNeededForPassedItemUseMode(Item selectedItemIn, int useModePosIn)
     {
-        if (isFiringPositionActive && selectedItemIn.weaponType == 7)
+        if (isFiringPositionActive && selectedItemIn.weaponType == (int)Enums.weaponTypeEnum.SniperRifle)
         {
             return selectedItemIn.useModes[useModePosIn].apCost - 1;
         }
@@ -138,17 +138,17 @@ public partial class CharacterMainScript : MonoBehaviour
 
         if (charContainer.charPerkList[59]) //destroyer perk. Weapons that have a weapon type (unarmed, blade, or a cannon (from the destroyer weapons flaw) get a higher bonus) 
         {
-            if (selectedItem.weaponType == 0 || selectedItem.weaponType == 2 || selectedItem.weaponType == 1) //unarmed, blade, cannon have bonus 
+            if (selectedItem.weaponType == (int)Enums.weaponTypeEnum.Unarmed || selectedItem.weaponType == (int)Enums.weaponTypeEnum.Blunt || selectedItem.weaponType == (int)Enums.weaponTypeEnum.Bladed) //unarmed, blade, cannon have bonus 
             {
                 damageClassModifierBonus += (Enums.destroyerCriticalModifier - 1.0f) * 100;
             }
         }
 
-        if (charContainer.charPerkList[58] && selectedItem.weaponType == 7) //sniper perk (sniper gets bonus if atttacking with sniper rifle)
+        if (charContainer.charPerkList[58] && selectedItem.weaponType == (int)Enums.weaponTypeEnum.SniperRifle) //sniper perk (sniper gets bonus if atttacking with sniper rifle)
         {
             damageClassModifierBonus = (Enums.sniperCriticalModifier - 1.0f) * 100;
         }
-        else if (charContainer.charPerkList[56] && selectedItem.weaponType == 3 || (charContainer.charPerkList[56] && selectedItem.weaponType == 4))
+        else if (charContainer.charPerkList[56] && selectedItem.weaponType == (int)Enums.weaponTypeEnum.Pistol || (charContainer.charPerkList[56] && selectedItem.weaponType == (int)Enums.weaponTypeEnum.SMG))
         {
             damageClassModifierBonus = (Enums.gunslingerCriticalModifier - 1.0f) * 100;
         }
@@ -464,7 +464,7 @@ public partial class CharacterMainScript : MonoBehaviour
         Debug.Log("CharacterMainScript.CheckIfCanEnterOverwatch. Method called.");
         int overwatchAPCost = selectedItem.useModes[selectedEquippedItemUseMode].apCost; //gets the AP cost of the currently selected item and use mode
 
-        if (selectedItem != null && charContainer.charPerkList[57] && isFiringPositionActive && selectedItem.weaponType == 7) //if this character has the Selective perk and is firing (is the close and personal and twilight execution skill)
+        if (selectedItem != null && charContainer.charPerkList[57] && isFiringPositionActive && selectedItem.weaponType == (int)Enums.weaponTypeEnum.SniperRifle) //if this character has the Selective perk and is firing (is the close and personal and twilight execution skill)
         {
             overwatchAPCost -= 1;
         }

@@ -570,12 +570,12 @@ public class OverwatchManager : MonoBehaviour
 			int basicInterruptChanceForWeaponType = firearmAOOChance[defenderScriptIn.selectedItem.weaponType - 3];
 			int interruptReductionForAPCost = defenderScriptIn.selectedItem.useModes[defenderScriptIn.selectedEquippedItemUseMode].apCost * firearmPerAttackAPAOOChance;
 
-			if (defenderScriptIn.selectedItem.weaponType == 6 && defenderScriptIn.charContainer.charPerkList[(int)Enums.Perk.CloseQuartersRifleman])
+			if (defenderScriptIn.selectedItem.weaponType == (int)Enums.weaponTypeEnum.AssaultRifle && defenderScriptIn.charContainer.charPerkList[(int)Enums.Perk.CloseQuartersRifleman])
             {
                 perkInteruptReduction = Enums.rifleInterruptReduction;
             }
 
-            if (defenderScriptIn.selectedItem.weaponType == 7 && defenderScriptIn.charContainer.charPerkList[(int)Enums.Perk.CloseQuartersSniper])
+            if (defenderScriptIn.selectedItem.weaponType == (int)Enums.weaponTypeEnum.SniperRifle && defenderScriptIn.charContainer.charPerkList[(int)Enums.Perk.CloseQuartersSniper])
             {
                 perkInteruptReduction = Enums.rifleInterruptReduction;
             }
