@@ -547,7 +547,7 @@ public partial class BattleControlScript : MonoBehaviour
 			{
 				damage *= ItemDataBase.hotloadedDamageBonus;
 			}
-			if (attackerScriptIn.charContainer.charPerkList[67] && targetScriptIn.isLeader)
+			if (attackerScriptIn.charContainer.charPerkList[(int)Enums.Perks.CourtMartial] && targetScriptIn.isLeader)
 			{
 				damage *= Enums.courtMartialVSLeaderDamage;
 			}
@@ -579,7 +579,7 @@ public partial class BattleControlScript : MonoBehaviour
 				damage *= 1.1f;
 			}
 		}
-		else if (attackerScriptIn.charContainer.charPerkList[58] && firearmIn.weaponType == (int)Enums.weaponTypeEnum.SniperRifle)
+		else if (attackerScriptIn.charContainer.charPerkList[(int)Enums.PerkIndexes.Sniper] && firearmIn.weaponType == (int)Enums.weaponTypeEnum.SniperRifle)
 		{
 			damage *= Enums.sniperDamageModifier;
 		}

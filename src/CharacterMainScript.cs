@@ -144,7 +144,7 @@ public partial class CharacterMainScript : MonoBehaviour
             }
         }
 
-        if (charContainer.charPerkList[58] && selectedItem.weaponType == (int)Enums.weaponTypeEnum.SniperRifle) //sniper perk (sniper gets bonus if atttacking with sniper rifle)
+        if (charContainer.charPerkList[(int)Enums.PerkIndexes.Sniper] && selectedItem.weaponType == (int)Enums.weaponTypeEnum.SniperRifle) //sniper perk (sniper gets bonus if atttacking with sniper rifle)
         {
             damageClassModifierBonus = (Enums.sniperCriticalModifier - 1.0f) * 100;
         }

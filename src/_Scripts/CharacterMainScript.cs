@@ -246,7 +246,7 @@ public partial class CharacterMainScript : MonoBehaviour {
 		{
 			battleControlScript.HandleLeaderLost(charContainer.faction);
 
-			if (!charContainer.isPlayerControlled && attackerScriptIn != null && attackerScriptIn.charContainer.charPerkList[67]) // courts martial
+			if (!charContainer.isPlayerControlled && attackerScriptIn != null && attackerScriptIn.charContainer.charPerkList[(int)Enums.Perks.CourtMartial]) // courts martial
 			{
 				attackerScriptIn.charContainer.GiveCharacterCourtMartialPostEnemyLeaderKOBonus();
 			}

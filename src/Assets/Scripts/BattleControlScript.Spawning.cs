@@ -88,7 +88,7 @@ public partial class BattleControlScript : MonoBehaviour {
                 hasSixSixSix = true;
                 newCharacterScript.isTerrifyingPresence = true;
             }
-            else if (containerIn.charPerkList[26])
+            else if (containerIn.charPerkList[(int)Enums.PerkIndexes.FearsomePresence])
             {
                 hasSixSixSix = true;
                 newCharacterScript.isFearsomePresence = true;

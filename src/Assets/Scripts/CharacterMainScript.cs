@@ -537,7 +537,7 @@ public partial class CharacterMainScript : MonoBehaviour
                 if (thisRangedWeapon.rangedWeaponClass == 2)
                 {
                     crowdedPenalty = Enums.assaultRifleCrowdedCTHPenalty;
-                    if (charContainer.charPerkList[2])
+                    if (charContainer.charPerkList[(int)Enums.Perk.CloseQuartersRifleman])
                     {
                         crowdedPenalty -= (crowdedPenalty / 2);
                         Debug.Log("CharacterMainScript.CheckIfCrowded. Has Perk 2. Penalty reduced to: " + crowdedPenalty);
@@ -549,7 +549,7 @@ public partial class CharacterMainScript : MonoBehaviour
                 {
                     crowdedPenalty = Enums.sniperRifleCrowdedCTHPenalty;
                     Debug.Log("CharacterMainScript.CheckIfCrowded. Crowded while wielding precision rifle. Penalty: " + crowdedPenalty);
-                    if (charContainer.charPerkList[6])
+                    if (charContainer.charPerkList[(int)Enums.Perk.CloseQuartersSniper])
                     {
                         crowdedPenalty -= (crowdedPenalty / 2);
                         Debug.Log("CharacterMainScript.CheckIfCrowded. Has sniper rifle proficiency. Penalty reduced to: " + crowdedPenalty);

@@ -250,7 +250,7 @@ public partial class CharacterMainScript : MonoBehaviour
                 {
                     attackDamage = (attackDamage * bodyPartDamageModifierIn) * GetCurrentUseModeDamageModifier() * gameDataScript.facilityDataScript.damageHealingMultipliers[0];
 
-                    if (charContainer.charPerkList[67] == true && targetScript.isLeader == true)
+                    if (charContainer.charPerkList[(int)Enums.Perks.CourtMartial] == true && targetScript.isLeader == true)
                     {
                         attackDamage = attackDamage * Enums.courtMartialVSLeaderDamage;
                     }
