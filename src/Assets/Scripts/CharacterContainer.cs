@@ -1832,10 +1832,10 @@ public class CharacterContainer
 
         // Check for encumbered states.
 
-        if(encumberedState == 2)
+        if(encumberedState == (int)Enums.EncumberedState.HeavilyEncumbered)
         {
             currentStatusIconsListToReturn.Add(42);
-        }else if(encumberedState == 1)
+        }else if(encumberedState == (int)Enums.EncumberedState.LighlyEncumbered)
         {
             currentStatusIconsListToReturn.Add(41);
         }

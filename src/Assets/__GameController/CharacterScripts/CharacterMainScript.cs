@@ -96,7 +96,7 @@ public partial class CharacterMainScript : MonoBehaviour
         }
 
         int encumberAPPenaltyL_ = 0;
-        if (charContainer.encumberedState == 2) // Middle state is 2
+        if (charContainer.encumberedState == (int)Enums.EncumberedState.HeavilyEncumbered)
             encumberAPPenaltyL_ = 1;
         
         // Set new AP current value, accounting for winded status and wounded state

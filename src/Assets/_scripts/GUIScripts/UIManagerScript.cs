@@ -2504,11 +2504,11 @@ public class UIManagerScript : MonoBehaviour {
                                   + " / " + weightCharContainerTemp.carryWeightMax.ToString("f1") + " lbs"
                                   + " (" + ((currentCharacterWeight * 100) / weightCharContainerTemp.carryWeightMax).ToString("f0") + "%)" + "\n";
 
-        if (weightCharContainerTemp.encumberedState == 0)
+        if (weightCharContainerTemp.encumberedState == (int)Enums.EncumberedState.UnEncumbered)
         {
             weightTextTemp += "Not Encumbered";
         }
-        else if (weightCharContainerTemp.encumberedState == 1)
+        else if (weightCharContainerTemp.encumberedState == (int)Enums.EncumberedState.LighlyEncumbered)
         {
             weightTextTemp += "Lightly Encumbered";
         }
