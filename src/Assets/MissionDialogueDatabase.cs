@@ -19,8 +19,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         int positionOfMaria = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
         int positionOfMasterCorelli = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
 
-        Vector3 missionStartPlayerPosition3 = new Vector3(14f, 6f, -40f);       //Happened upon - inital position
-        Vector3 missionStartPlayerPosition4 = new Vector3(45f, 0, 0);           //Happened upon - inital position
+        Vector3 cameraStartPosition = new Vector3(14f, 6f, -40f);       //Happened upon - inital position
+        Vector3 cameraStartRotation = new Vector3(45f, 0, 0);           //Happened upon - inital position
 
         string dialogueText0 = "<color=cyan>[Neighbours have remained in-doors. Enough bad luck floating around, without looking for more. The door begins to swing out on its single remaining hinge. Scrapes the floor, sticks. Shove from inside completes the off kilter arc. Dirty Harry's grandmother emerges, giant curlers in her hair, a giant revolver in her hand.]</color>\n\nInbred barbarians! May they all rot from the pox.";
         List<DialogueLink> linksList0 = new List<DialogueLink>();
@@ -176,7 +176,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         dialogueCounter++;
 
 
-        MissionDialogue thisMissionDialogue = new MissionDialogue(thisMissionDialogueNodesList, missionStartPlayerPosition3, missionStartPlayerPosition4, true, true, false, true);
+        MissionDialogue thisMissionDialogue = new MissionDialogue(thisMissionDialogueNodesList, cameraStartPosition, cameraStartRotation, true, true, false, true);
         return thisMissionDialogue;
     }
 
@@ -190,8 +190,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string ednellePortraitLocation = "CharacterPortraits/Edelle";
         string ednelleName = "Edelle";
 
-        Vector3 missionStartPlayerPosition3 = new Vector3(29.35f, 6f, -51.94f);       //Happened upon - inital position
-        Vector3 missionStartPlayerPosition4 = new Vector3(45f, 0, 0);                   //Happened upon - inital position
+        Vector3 cameraStartPosition = new Vector3(29.35f, 6f, -51.94f);       //Happened upon - inital position
+        Vector3 cameraStartRotation = new Vector3(45f, 0, 0);                   //Happened upon - inital position
 
         string dialogueText0a = "Oh, shit I thought you were them. Listen, you have to get me out of here, they're going to kill me.";
         List<DialogueLink> linksList0 = new List<DialogueLink>();
@@ -277,7 +277,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         dialogueCounter++;
 
 
-        MissionDialogue thisMissionDialogue = new MissionDialogue(thisMissionDialogueNodesList, missionStartPlayerPosition3, missionStartPlayerPosition4, true, true, false, true);
+        MissionDialogue thisMissionDialogue = new MissionDialogue(thisMissionDialogueNodesList, cameraStartPosition, cameraStartRotation, true, true, false, true);
         return thisMissionDialogue;
     }
 
@@ -316,8 +316,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         Debug.Log(("MissionDialogueDatabase.BlackmailPreMissionDialogue. hitman position: ") + hitmanPosition);
 
-        Vector3 missionStartPlayerPosition3 = new Vector3(31.82f, 9f, -17.94f);       //x35, y18
-        Vector3 missionStartPlayerPosition4 = new Vector3(45f, 270f, 0);
+        Vector3 cameraStartPosition = new Vector3(31.82f, 9f, -17.94f);       //x35, y18
+        Vector3 cameraStartRotation = new Vector3(45f, 270f, 0);
 
         Debug.Log("MissionDialogueDatabase.GetGraveRobbersPreMissionDialogue. Number of enemies in current level list: " +
             gameDataScript.currentLevelCriminalContainerList.Count + " number of speakers required: " +
@@ -474,7 +474,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         thisMissionDialogueNodesList.Add(failDialogueNode24);
         dialogueCounter++;
 
-        MissionDialogue thisMissionDialogue = new MissionDialogue(thisMissionDialogueNodesList, missionStartPlayerPosition3, missionStartPlayerPosition4, true, true, false, true);
+        MissionDialogue thisMissionDialogue = new MissionDialogue(thisMissionDialogueNodesList, cameraStartPosition, cameraStartRotation, true, true, false, true);
         return thisMissionDialogue;
     }
 

@@ -276,8 +276,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         string mainCharPortrait = "CharacterPortraits/ProtagonistPortrait";
         string mainCharName = gameDataScript.allAlliesContainerList[0].characterName;
         //-- and portrait for dialogue skip line
-        string dselConclde3 = "CharacterPortraits/Edgar Kowalski";
-        string dselConChurchers1 = "Lord of Flame";
+        string edgarPortrait = "CharacterPortraits/Edgar Kowalski";
+        string edgarName = "Lord of Flame";
 
         //Data image: String portraitPath, String name, int posePos, int emotePos, int gender, Vector3 pos, Vector3 rot. ! Make sure this tally corresponds to the number of speakers in the pre mission dialogue
         List<CharacterContainer> currentCharacters = gameDataScript.currentLevelCriminalContainerList;
@@ -341,7 +341,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         d++;
 
         string dselConClde4 = "Nice try, but I'm not falling for that one again, Pastor Joseph Bibs. I don't want any more jazz albums. They irritate my cat. Go away.";
-        dialogueNodes.Add(new DialogueNode(d, dselConClde4, false, new List<DialogueLink> { new DialogueLink(d + 1) }, dselConclde3, dselConChurchers1, 0, -1, -1));
+        dialogueNodes.Add(new DialogueNode(d, dselConClde4, false, new List<DialogueLink> { new DialogueLink(d + 1) }, edgarPortrait, edgarName, 0, -1, -1));
         d++;
 
         List<DialogueEffect> sorEmEList = new List<DialogueEffect>();

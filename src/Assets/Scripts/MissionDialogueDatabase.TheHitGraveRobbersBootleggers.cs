@@ -6,7 +6,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 	public MissionDialogue GetTheHitPreMissionDialogue(int gangNoIn, CityMapTileScript cmtsIn)
 	{
 		List<DialogueNode> speakerDialogueList = new List<DialogueNode>();
-		string emptyPortraitPath = "CharacterPortraits/ProtagonistPortrait";
+		string protagonistPortraitPath = "CharacterPortraits/ProtagonistPortrait";
 		
 		List<int> requiredSpeakers = new List<int>() {1, 0}; //indicates hitman is 1, enforcer is 0
 		List<int> requiredVigilanteIDs = new List<int>() {-1, -1};
@@ -47,7 +47,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		string sentence = "<color=cyan>[Neatly lined cool-shadowed beech trees stand sentinel outside pristine homes that look like they fell off the same assembly line. The place exudes an aura of pleasant entropy. Upscale, but not too upscale station wagons rest on washed and weed free driveways. It's a place where people who have learnt to play ball, but not too well or too roughly, come to grow laurels to rest on.]</color>";
 
 		List<DialogueLink> linksList = new List<DialogueLink>() {new DialogueLink(node + 1)};
-		speakerDialogueList.Add(new DialogueNode(node, sentence, false, linksList, emptyPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0, -1));
+		speakerDialogueList.Add(new DialogueNode(node, sentence, false, linksList, protagonistPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0, -1));
 		node++;
 
 		if(messiahID != -1)
@@ -135,14 +135,14 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 											  new DialogueLink(node + 3, "[Firearms] Fire a shot at the hitman ", new DialogueAdvantageRequisite(1, 1, GetDialogueSkillCheckValue(1, 2), 1))
 											  };
 
-		DialogueNode warningOption0 = new DialogueNode(node, sentence, true, linksList, emptyPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0);
+		DialogueNode warningOption0 = new DialogueNode(node, sentence, true, linksList, protagonistPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0);
 		speakerDialogueList.Add(warningOption0);
 		node++;
 
 		sentence = "<color=cyan>[Might have been good to warn the captain, somehow, but you just launch your attack.]</color>";
 		
 		linksList = new List<DialogueLink>() {}; //end node
-		DialogueNode warningOption0Start = new DialogueNode(node, sentence, false, linksList, emptyPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0);
+		DialogueNode warningOption0Start = new DialogueNode(node, sentence, false, linksList, protagonistPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0);
 		speakerDialogueList.Add(warningOption0Start);
 		node++;
 
@@ -153,7 +153,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		List<DialogueEffect> warningOption1effectsList = new List<DialogueEffect>();
 		DialogueEffect suspendAttackMusicEffect = new DialogueEffect(true, false, 0, 0, -1);
 		warningOption1effectsList.Add(suspendAttackMusicEffect);
-		DialogueNode warningOption1Start = new DialogueNode(node, sentence, false, linksList, emptyPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0, -1, warningOption1effectsList, -1);
+		DialogueNode warningOption1Start = new DialogueNode(node, sentence, false, linksList, protagonistPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0, -1, warningOption1effectsList, -1);
 		speakerDialogueList.Add(warningOption1Start);
 		node++;
 		
@@ -169,7 +169,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		
 		Debug.Log("MissionDialogueDatabase.GetTheHitPreMission. Damage: " + warningOptionDamageEffect.damageAmount);
 		
-		DialogueNode warningOption2Start = new DialogueNode(node, sentence, false, linksList, emptyPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0, -1, warningOption2effectsList, -1);
+		DialogueNode warningOption2Start = new DialogueNode(node, sentence, false, linksList, protagonistPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0, -1, warningOption2effectsList, -1);
 		speakerDialogueList.Add(warningOption2Start);
 		node++;
 
@@ -181,7 +181,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 	public MissionDialogue GetGraveRobbersPreMissionDialogue(int gangNoIn, CityMapTileScript cmtsIn)
 	{
 		List<DialogueNode> speakerDialogueList = new List<DialogueNode>();
-		string emptyPortraitPath = "CharacterPortraits/ProtagonistPortrait";
+		string protagonistPortraitPath = "CharacterPortraits/ProtagonistPortrait";
 		
 		List<int> requiredSpeakers = new List<int>() {2, 0};
 		List<int> requiredVigilanteIDs = new List<int>() {-1, -1};
@@ -261,7 +261,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		sentence = string.Empty;
 
 		linksList = new List<DialogueLink>() {new DialogueLink(node + 1, "[Presence] Imitate the corpse", new DialogueAdvantageRequisite(1, 7, GetDialogueSkillCheckValue(7, 1), 1)), new DialogueLink(node + 3, "Begin the assault!")};
-		DialogueNode warningOption0 = new DialogueNode(node, sentence, true, linksList, emptyPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0);
+		DialogueNode warningOption0 = new DialogueNode(node, sentence, true, linksList, protagonistPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0);
 		speakerDialogueList.Add(warningOption0);
 		node++;
 
@@ -269,7 +269,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		
 		linksList = new List<DialogueLink>() { new DialogueLink(node + 1)};
 		
-		DialogueNode warningOption0Start = new DialogueNode(node, sentence, false, linksList, emptyPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0);
+		DialogueNode warningOption0Start = new DialogueNode(node, sentence, false, linksList, protagonistPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0);
 		speakerDialogueList.Add(warningOption0Start);
 		node++;
 
@@ -281,7 +281,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		DialogueEffect suspendAttackMusicEffect = new DialogueEffect(true, false, 0, 0, -1);
 		warningOption1OneEffectsList.Add(suspendAttackMusicEffect);
 		
-		DialogueNode warningOption1Start = new DialogueNode(node, sentence, false, linksList, emptyPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0, -1, warningOption1OneEffectsList, -1);
+		DialogueNode warningOption1Start = new DialogueNode(node, sentence, false, linksList, protagonistPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0, -1, warningOption1OneEffectsList, -1);
 		speakerDialogueList.Add(warningOption1Start);
 		
 		node++;
@@ -290,7 +290,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		
 		linksList = new List<DialogueLink>() {}; //end node
 
-		DialogueNode warningOption0End = new DialogueNode(node, sentence, false, linksList, emptyPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0);
+		DialogueNode warningOption0End = new DialogueNode(node, sentence, false, linksList, protagonistPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0);
 		speakerDialogueList.Add(warningOption0End);
 		node++;
 		
@@ -303,7 +303,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 	public MissionDialogue GetBootleggersPreMissionDialogue(int gangNoIn, CityMapTileScript cmtsIn)
 	{
 		List<DialogueNode> speakerDialogueList = new List<DialogueNode>();
-		string emptyPortraitPath = "CharacterPortraits/ProtagonistPortrait";
+		string protagonistPortraitPath = "CharacterPortraits/ProtagonistPortrait";
 		
 		List<int> requiredSpeakers = new List<int>() {1, 2};
 		List<int> requiredSpecificVigilanteIDs = new List<int>() {-1, -1};
@@ -370,7 +370,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		sentence = string.Empty;
 
 		linksList = new List<DialogueLink>() {new DialogueLink(node + 1, "Let it all out."), new DialogueLink(node + 2, "[Presence] Lock down the laughter", new DialogueAdvantageRequisite(1, 7, GetDialogueSkillCheckValue(7, 1), 1))};
-		DialogueNode warningOption0 = new DialogueNode(node, sentence, true, linksList, emptyPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0);
+		DialogueNode warningOption0 = new DialogueNode(node, sentence, true, linksList, protagonistPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0);
 		speakerDialogueList.Add(warningOption0);
 		node++;
 
@@ -384,14 +384,14 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		option0failEffectsList.Add(suspendAttackMusicEffect);
 		option0failEffectsList.Add(fightEffect);
 		
-		DialogueNode warningOption0Start = new DialogueNode(node, sentence, false, linksList, emptyPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0, -1, option0failEffectsList, -1);
+		DialogueNode warningOption0Start = new DialogueNode(node, sentence, false, linksList, protagonistPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0, -1, option0failEffectsList, -1);
 		speakerDialogueList.Add(warningOption0Start);
 		node++;
 
 		sentence = "<color=cyan>[You studiously avoid looking at the sore enforcer, and strong arm the threatening laughter under control.]</color>";
 		
 		linksList = new List<DialogueLink>() {new DialogueLink(node + 1)};
-		DialogueNode warningOption1OneStart = new DialogueNode(node, sentence, false, linksList, emptyPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0, -1);
+		DialogueNode warningOption1OneStart = new DialogueNode(node, sentence, false, linksList, protagonistPortraitPath, gameDataScript.allAlliesContainerList[0].characterName, 0, -1);
 		speakerDialogueList.Add(warningOption1OneStart);
 		
 		node++;

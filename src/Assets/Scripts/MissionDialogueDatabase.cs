@@ -213,7 +213,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
 		//Portrait locations
 		string protagonistPortraitLocation = "CharacterPortraits/ProtagonistPortrait";
-		string psyReanimatedMaleLocation = "CharacterPortraits/Doc";
+		string docPortraitLocation = "CharacterPortraits/Doc";
 
 		string protagonistName = gameDataScript.allAlliesContainerList[0].characterName;
 
@@ -221,16 +221,16 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
 		List<DialogueLink> introNpcDialogueLinkList = new List<DialogueLink>{new DialogueLink(1)};
 
-		Vector2 cbqGreyedHandCoverageOffset = new Vector2(0.0f, 1.0f);
+		Vector2 docPropAndInteractionID = new Vector2(0.0f, 1.0f);
 
-		DialogueNode introNpcDialogue = new DialogueNode(0, introNpcDialogueText, false, introNpcDialogueLinkList, psyReanimatedMaleLocation, "Doc", 0 , 0, cbqGreyedHandCoverageOffset);
+		DialogueNode introNpcDialogue = new DialogueNode(0, introNpcDialogueText, false, introNpcDialogueLinkList, docPortraitLocation, "Doc", 0 , 0, docPropAndInteractionID);
 		dialogueNodeList.Add(introNpcDialogue);
 
 		string doc2DialogueText = "Kid, I'm not sure whether you're tough and clever or lucky and stupid, but either way, I owe you one. Name's Doc. Why don't you let me patch you up. Least I can do.";
 
 		List<DialogueLink> doc2DialogueLinkList = new List<DialogueLink>{new DialogueLink(2)};
 
-		DialogueNode doc2Dialogue = new DialogueNode(1, doc2DialogueText, false, doc2DialogueLinkList, psyReanimatedMaleLocation, "Doc", 0, 0);
+		DialogueNode doc2Dialogue = new DialogueNode(1, doc2DialogueText, false, doc2DialogueLinkList, docPortraitLocation, "Doc", 0, 0);
 		dialogueNodeList.Add(doc2Dialogue);
 
 		string protagResponseText = "<color=cyan>[You scan the building for a placard or sign. There isn't one.]</color>\n\nYou're a doctor?";
@@ -244,21 +244,21 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
 		List<DialogueLink> doc3DialogueLinkList = new List<DialogueLink>{new DialogueLink(4)};
 
-		DialogueNode doc3Dialogue = new DialogueNode(3, doc3DialogueText, false, doc3DialogueLinkList, psyReanimatedMaleLocation, "Doc", 0, 0);
+		DialogueNode doc3Dialogue = new DialogueNode(3, doc3DialogueText, false, doc3DialogueLinkList, docPortraitLocation, "Doc", 0, 0);
 		dialogueNodeList.Add(doc3Dialogue);
 
 		string protag2DialogueText = "Man is more ape than any ape.\n\n<color=cyan>[Doc aims a kick at the nearest goon, who moans distantly under the impact.]\n\n</color>";
 
 		List<DialogueLink> doc4DialogueLinkList = new List<DialogueLink>{new DialogueLink(5)};
 
-		DialogueNode doc4Dialogue = new DialogueNode(4, protag2DialogueText, false, doc4DialogueLinkList, psyReanimatedMaleLocation, "Doc", 0, 0);
+		DialogueNode doc4Dialogue = new DialogueNode(4, protag2DialogueText, false, doc4DialogueLinkList, docPortraitLocation, "Doc", 0, 0);
 		dialogueNodeList.Add(doc4Dialogue);
 
 		string doc5DialogueText = "They come in leaking blood, crying about getting shot while holding up a convenience store or participating in some other degenerate pastime. I hook them up to the nitrous, they laugh some, pass out, then I poke the lead out. Most of the time, they don't mug me afterwards.";
 
 		List<DialogueLink> doc5DialogueLinkList = new List<DialogueLink>{new DialogueLink(6)};
 
-		DialogueNode doc5Dialogue = new DialogueNode(5, doc5DialogueText, false, doc5DialogueLinkList, psyReanimatedMaleLocation, "Doc", 0, 0);
+		DialogueNode doc5Dialogue = new DialogueNode(5, doc5DialogueText, false, doc5DialogueLinkList, docPortraitLocation, "Doc", 0, 0);
 		dialogueNodeList.Add(doc5Dialogue);
 
 		string protag4DialogueText = "A giggle doc.";
@@ -273,14 +273,14 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
 		List<DialogueLink> doc6DialogueLinkList = new List<DialogueLink>{new DialogueLink(8)};
 
-		DialogueNode doc6Dialogue = new DialogueNode(7, doc6DialogueText, false, doc6DialogueLinkList, psyReanimatedMaleLocation, "Doc", 0, 0);
+		DialogueNode doc6Dialogue = new DialogueNode(7, doc6DialogueText, false, doc6DialogueLinkList, docPortraitLocation, "Doc", 0, 0);
 		dialogueNodeList.Add(doc6Dialogue);
 
 		string doc7DialogueText = "Gonna have to lay low after this. I'll patch you up, on the house, give you some meds and my new address, in case you're planning on making a habit out of this.";
 
 		List<DialogueLink> doc7DialogueLinkList = new List<DialogueLink>{};
 
-		DialogueNode doc7Dialogue = new DialogueNode(8, doc7DialogueText, false, doc7DialogueLinkList, psyReanimatedMaleLocation, "Doc", 0, 0);
+		DialogueNode doc7Dialogue = new DialogueNode(8, doc7DialogueText, false, doc7DialogueLinkList, docPortraitLocation, "Doc", 0, 0);
 		dialogueNodeList.Add(doc7Dialogue);
 
 

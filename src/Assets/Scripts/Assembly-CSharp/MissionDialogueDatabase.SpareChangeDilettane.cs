@@ -11,8 +11,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         tempNodeList = new List<DialogueNode>();
         string tempString = string.Empty;
 
-        string arcadiPortraitString = "CharacterPortraits/ProtagonistPortrait";
-        string arcadiName = gameDataScript.allAlliesContainerList[0].characterName;
+        string protagonistPortraitString = "CharacterPortraits/ProtagonistPortrait";
+        string protagonistName = gameDataScript.allAlliesContainerList[0].characterName;
         string seniorPortrait = "CharacterPortraits/Oldman";
         string seniorName = "Pete Malone";
 
@@ -34,7 +34,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         List<DialogueLink> tempLinkList;
         tempLinkList = new List<DialogueLink>();
         tempLinkList.Add (new DialogueLink(tempNodeID + 1));
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
         tempNodeID++;
         //Node 1
         tempString = "Hey pal, I could really do with a few coins.";
@@ -49,7 +49,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         tempLinkList.Add (new DialogueLink(tempNodeID + 2, "[Cash] Give €5", new DialogueAdvantageRequisite(2, 0,5, 1)));
         tempLinkList.Add (new DialogueLink(tempNodeID + 3, "[Cash] Give €50", new DialogueAdvantageRequisite(2, 0,50, 1)));
         tempLinkList.Add (new DialogueLink(tempNodeID + 4, "[Cash] Give €300", new DialogueAdvantageRequisite(2, 0,300, 1)));
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, true, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, true, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
         tempNodeID++;
         //Displayed reply node: 3
         DialogueNode nodeA = new DialogueNode(true,1,0,4);
@@ -71,7 +71,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         tempString = "<color=cyan>[Nothing changes in his face as you keep walking. You could be his thousandth non customer.]</color>";
         tempLinkList = new List<DialogueLink>();
         tempLinkList.Add (new DialogueLink(tempNodeID + 1));
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, 4));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, 4));
         tempNodeID++;
 
         //Displayed replies for Dilettane with Skills
@@ -98,7 +98,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
             tempString = "Edgar, I don't think that's a great idea. Lot of flammable stuff around here.";
             tempLinkList = new List<DialogueLink>();
             tempLinkList.Add (new DialogueLink(tempNodeID + 1));
-            tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+            tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
             tempNodeID++;
         }
         //Case
@@ -126,7 +126,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         tempString = "<color=cyan>[Nothing more to do here. Time to get back]</color>";
         tempLinkList = new List<DialogueLink>();
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
         tempNodeID++;
 
         //No skill responses - 4
@@ -142,7 +142,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         tempString = "<color=cyan>[Nothing more to do here. Time to get back]</color>";
         tempLinkList = new List<DialogueLink>();
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
         tempNodeID++;
 
         //No skill responses - 5
@@ -184,7 +184,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         tempString = "<color=cyan>[Nothing more to do here. Time to get back]</color>";
         tempLinkList = new List<DialogueLink>();
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
         tempNodeID++;
 
         //No skill responses - 6
@@ -201,7 +201,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         tempString = "I'm sure.";
         tempLinkList = new List<DialogueLink>();
         tempLinkList.Add (new DialogueLink(tempNodeID + 1));
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
         tempNodeID++;
 
         tempString = "<color=cyan>[He rummages in his bedding. Comes up with a scrap of newspaper. A grainy picture of you with the bold headline 'Hero or Maniac?' hovering precariously over your head.]</color>\n\nI hear things. Heard about you. I see things too. Maybe I saw some of two of those survivalist assholes stashing equipment in the boot of this rusty old hot rod,  on the other side of the street.";
@@ -252,7 +252,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
             tempString = "<color=cyan>[You make your way to the junker, without any real expectations. Turns out he's on point. You discover a considerable cache of equipment in the boot.]</color>";
             tempLinkList = new List<DialogueLink>();
-            tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, tempEffectListC, -1));
+            tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, tempEffectListC, -1));
             tempNodeID++;
 
         }
@@ -261,13 +261,13 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         {
             tempString = "<color=cyan>[You make your way to the rusted car, and find the trunk swinging open. No signs of it being forced. If there was equipment inside, it's gone now.]</color>";
             tempLinkList = new List<DialogueLink>();
-            tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+            tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
             tempNodeID++;
         }
 
         tempString = "<color=cyan>[Nothing more to do here. Time to get back]</color>";
         tempLinkList = new List<DialogueLink>();
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
         tempNodeID++;
 
         MissionDialogue tempDialogue = new MissionDialogue(tempNodeList, cameraTargetLocation,cameraRotation, false,false,false, true, -1, -1);
@@ -283,8 +283,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         tempNodeList = new List<DialogueNode>();
         string tempString = string.Empty;
 
-        string arcadiPortraitString = "CharacterPortraits/ProtagonistPortrait";
-        string arcadiName = gameDataScript.allAlliesContainerList[0].characterName;
+        string protagonistPortraitString = "CharacterPortraits/ProtagonistPortrait";
+        string protagonistName = gameDataScript.allAlliesContainerList[0].characterName;
         string helenaPortraitString = "CharacterPortraits/Helena";
         string helenaName = "Helena Carmichael";
         //Insert allied vigilantes
@@ -305,7 +305,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         List<DialogueLink> tempLinkList;
         tempLinkList = new List<DialogueLink>();
         tempLinkList.Add (new DialogueLink(tempNodeID + 1));
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
         tempNodeID++;
         if (helenaLoc != - 1)
         {
@@ -345,13 +345,13 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         tempLinkList = new List<DialogueLink>();
         tempLinkList.Add (new DialogueLink(tempNodeID + 2, "[Medicine] Help the bodyguard", new DialogueAdvantageRequisite(1, 5,GetDialogueSkillCheckValue(5, 1), 1)));
         tempLinkList.Add (new DialogueLink(tempNodeID + 1, "Attempt to help the bodyguard"));
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, true, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, true, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
         tempNodeID++;
 
         //Node 1 (if Skill 0 selected)
         tempString = "<color=cyan>[His wounds are severe and complex. Your intervention would be more likely to worsen his situation. Sirens getting close. It's not particularly likely he will survive, but you hope he does.]</color>";
         tempLinkList = new List<DialogueLink>();
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
         tempNodeID++;
         //Exposition if a doctor is present
         if (deSotoLoc != - 1)
@@ -372,7 +372,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
             tempString = "<color=cyan>[You apply pressure and gauze to the most serious wound, then set to work on the others and finally, try to stabilise his blood pressure with an IV. Best you can do in the situation. Hopefully it will be enough.]</color>";
             tempLinkList = new List<DialogueLink>();
             tempLinkList.Add (new DialogueLink(tempNodeID + 1));
-            tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+            tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
             tempNodeID++;
         }
 
@@ -383,7 +383,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         tempString = "<color=cyan>[For a change, the approaching siren doesn't evoke images of manacles and orange jump suits. Thankfully, the ambulance arrives first. Paramedics exit, catch sight of you, stiffen, then relax as you brief them on the wounds and treatment. As you turn to leave, Helena rushes forward. Face ashen with recent terror, but calmer than before.]</color>\n\nEvery thing's going to be okay.";
         tempLinkList = new List<DialogueLink>();
         tempLinkList.Add (new DialogueLink(tempNodeID + 1));
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, tempEffectList, -1));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, tempEffectList, -1));
         tempNodeID++;
 
         List<DialogueEffect> tempEffectList2 = new List<DialogueEffect>();
@@ -398,7 +398,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         tempString = "Thank you, Helena.";
         tempLinkList = new List<DialogueLink>();
-        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, arcadiPortraitString, arcadiName, 0, -1, -1));
+        tempNodeList.Add(new DialogueNode(tempNodeID, tempString, false, tempLinkList, protagonistPortraitString, protagonistName, 0, -1, -1));
         tempNodeID++;
 
         MissionDialogue tempDialogue = new MissionDialogue(tempNodeList, true, false, true,true, -1, -1);

@@ -14,7 +14,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 			int lisaTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
 			int kordTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
 			int wraithTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-			int caseTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
+			int edgarTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
 
 			Vector3 cameraInitialPosition = new Vector3(21.81f, 6.0f, -25.0f);
 			Vector3 cameraInitialRotation = new Vector3(45.0f, 90.0f, 0.0f);
@@ -202,7 +202,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 			//key ids for row
 			int lisaTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
 			int galenTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-			int caseTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
+			int edgarTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
 			int wraithTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
 			int kordTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
 			int camTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);

@@ -9,7 +9,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         // variables for default character dialogue
         string portraitPathPlayer = "CharacterPortraits/ProtagonistPortrait";
-        string playerLookupString = gameDataScript.allAlliesContainerList[0].characterName;
+        string playerName = gameDataScript.allAlliesContainerList[0].characterName;
 
         #region CRIMINAL PREMISSION DIALOGUE INITIALISATION
 
@@ -58,8 +58,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         int survivalistIdXSecondarySpeaker = criminalContainerListIn[speakerIndexes[idXSecondarySpeaker]].criminalID;
 
         // Give me a way to reference textboxes and work out where they go in the Hierarchy.
-        Vector3 dialogueAnchos = new Vector3(0.8f, 9f, -4.5f);
-        Vector3 dialogueEulers = new Vector3(45f, 90f, 0f);
+        Vector3 dialogueCameraPosition = new Vector3(0.8f, 9f, -4.5f);
+        Vector3 dialogueCameraRotation = new Vector3(45f, 90f, 0f);
 
         Debug.Log("MissionDialogueDatabase.GetBootleggersPreMissionDialogue. Number of enemies in current level list: " + gameDataScript.currentLevelCriminalContainerList.Count + " number of speakers required: " + requiredNoOfSpeakers.Count);
 
@@ -73,7 +73,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string alarmNarration = "<color=cyan>[Emergency lights flash. Oscillating siren wails vibrate stale bunker air. Shouted commands, and jack boots slapping concrete like the promise of violence.]</color>";
         List<DialogueLink> alarmNarrationLinks = new List<DialogueLink>();
         alarmNarrationLinks.Add(new DialogueLink(dId + 1));
-        DialogueNode alarmNarrationNode = new DialogueNode(dId, alarmNarration, false, alarmNarrationLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode alarmNarrationNode = new DialogueNode(dId, alarmNarration, false, alarmNarrationLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(alarmNarrationNode);
         dId++;
 
@@ -89,7 +89,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string scrambleNarration = "<color=cyan>[Survivalists scramble into cover, bracing against corners, fortifying strong points. The synchronised, sudden descent from clamour to stillness feels like the end of the world. A squeal of feedback orientates you to a nearby intercom with a blinking red light.]</color>";
         List<DialogueLink> scrambleNarrationLinks = new List<DialogueLink>();
         scrambleNarrationLinks.Add(new DialogueLink(dId + 1));
-        DialogueNode scrambleNarrationNode = new DialogueNode(dId, scrambleNarration, false, scrambleNarrationLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode scrambleNarrationNode = new DialogueNode(dId, scrambleNarration, false, scrambleNarrationLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(scrambleNarrationNode);
         dId++;
 
@@ -111,7 +111,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         {
             approachChoiceLinks.Add(new DialogueLink(dId + 1, "Talk to Elias Rooke"));
         }
-        DialogueNode approachChoiceNode = new DialogueNode(dId, approachChoiceText, true, approachChoiceLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode approachChoiceNode = new DialogueNode(dId, approachChoiceText, true, approachChoiceLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(approachChoiceNode);
         dId++;
 
@@ -123,7 +123,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
             string bypassNarration = "<color=cyan>[" + gameDataScript.currentLevelAllyList[1].characterName + " takes off, stalking the corridors in search of unwary survivalists.]</color>";
             List<DialogueLink> bypassNarrationLinks = new List<DialogueLink>();
             bypassNarrationLinks.Add(new DialogueLink(dId + 1));
-            DialogueNode bypassNarrationNode = new DialogueNode(dId, bypassNarration, false, bypassNarrationLinks, portraitPathPlayer, playerLookupString, 0, -1, bypassEffects, -1);
+            DialogueNode bypassNarrationNode = new DialogueNode(dId, bypassNarration, false, bypassNarrationLinks, portraitPathPlayer, playerName, 0, -1, bypassEffects, -1);
             dialogue.Add(bypassNarrationNode);
             dId++;
         }
@@ -131,7 +131,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string headingThisWayText = "It's been heading this way, General.";
         List<DialogueLink> headingThisWayLinks = new List<DialogueLink>();
         headingThisWayLinks.Add(new DialogueLink(dId + 1));
-        DialogueNode headingThisWayNode = new DialogueNode(dId, headingThisWayText, false, headingThisWayLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode headingThisWayNode = new DialogueNode(dId, headingThisWayText, false, headingThisWayLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(headingThisWayNode);
         dId++;
 
@@ -144,7 +144,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string couldStopText = "You could stop.";
         List<DialogueLink> couldStopLinks = new List<DialogueLink>();
         couldStopLinks.Add(new DialogueLink(dId + 1));
-        DialogueNode couldStopNode = new DialogueNode(dId, couldStopText, false, couldStopLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode couldStopNode = new DialogueNode(dId, couldStopText, false, couldStopLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(couldStopNode);
         dId++;
 
@@ -190,7 +190,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string olderThanGreeceText = "The idea that things are getting worse is older than Greece. We're still here.";
         List<DialogueLink> olderThanGreeceLinks = new List<DialogueLink>();
         olderThanGreeceLinks.Add(new DialogueLink(dId + 1));
-        DialogueNode olderThanGreeceNode = new DialogueNode(dId, olderThanGreeceText, false, olderThanGreeceLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode olderThanGreeceNode = new DialogueNode(dId, olderThanGreeceText, false, olderThanGreeceLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(olderThanGreeceNode);
         dId++;
 
@@ -212,7 +212,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string tornDownText = "<color=cyan>[Blood coming to surface. Suddenly very hot under the mask.]</color>\n\nWhat happens after you have torn everything down?";
         List<DialogueLink> tornDownLinks = new List<DialogueLink>();
         tornDownLinks.Add(new DialogueLink(dId + 1));
-        DialogueNode tornDownNode = new DialogueNode(dId, tornDownText, false, tornDownLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode tornDownNode = new DialogueNode(dId, tornDownText, false, tornDownLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(tornDownNode);
         dId++;
 
@@ -225,7 +225,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string noManifestoText = "So no manifesto beyond shooting until everything stops working?";
         List<DialogueLink> noManifestoLinks = new List<DialogueLink>();
         noManifestoLinks.Add(new DialogueLink(dId + 1));
-        DialogueNode noManifestoNode = new DialogueNode(dId, noManifestoText, false, noManifestoLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode noManifestoNode = new DialogueNode(dId, noManifestoText, false, noManifestoLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(noManifestoNode);
         dId++;
 
@@ -238,7 +238,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string horseToWaterText = "And you're helpfully going to lead the horse to water?";
         List<DialogueLink> horseToWaterLinks = new List<DialogueLink>();
         horseToWaterLinks.Add(new DialogueLink(dId + 1));
-        DialogueNode horseToWaterNode = new DialogueNode(dId, horseToWaterText, false, horseToWaterLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode horseToWaterNode = new DialogueNode(dId, horseToWaterText, false, horseToWaterLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(horseToWaterNode);
         dId++;
 
@@ -250,7 +250,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         #endregion
 
-        MissionDialogue mdToReturn = new MissionDialogue(dialogue, dialogueAnchos, dialogueEulers, true, true, false, true, -1, -1);
+        MissionDialogue mdToReturn = new MissionDialogue(dialogue, dialogueCameraPosition, dialogueCameraRotation, true, true, false, true, -1, -1);
         return mdToReturn;
     }
 
@@ -262,7 +262,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         // variables for default character dialogue
         string portraitPathPlayer = "CharacterPortraits/ProtagonistPortrait";
-        string playerLookupString = gameDataScript.allAlliesContainerList[0].characterName;
+        string playerName = gameDataScript.allAlliesContainerList[0].characterName;
 
         // input
         List<CharacterContainer> criminalContainerListIn = gameDataScript.currentLevelCriminalContainerList;
@@ -304,8 +304,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string pS1PossessivePronoun = Enums.possessivePronounsLower[genderSpeakerX];
 
         // Give me a way to reference textboxes and work out where they go in the Hierarchy.
-        Vector3 dialogueAnchos = new Vector3(0.8f, 9f, -4.5f);
-        Vector3 dialogueEulers = new Vector3(45f, 90f, 0f);
+        Vector3 dialogueCameraPosition = new Vector3(0.8f, 9f, -4.5f);
+        Vector3 dialogueCameraRotation = new Vector3(45f, 90f, 0f);
 
         Debug.Log("MissionDialogueDatabase.GetBootleggersPreMissionDialogue. Number of enemies in current level list: " + gameDataScript.currentLevelCriminalContainerList.Count + " number of speakers required: " + requiredNoOfSpeakers.Count);
 
@@ -339,7 +339,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string whyBotherText = "Then why bother fighting? Why throw away more lives?";
         List<DialogueLink> whyBotherLinks = new List<DialogueLink>();
         whyBotherLinks.Add(new DialogueLink(dId + 1));
-        DialogueNode whyBotherNode = new DialogueNode(dId, whyBotherText, false, whyBotherLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode whyBotherNode = new DialogueNode(dId, whyBotherText, false, whyBotherLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(whyBotherNode);
         dId++;
 
@@ -352,7 +352,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string whatEndText = "What end?";
         List<DialogueLink> whatEndLinks = new List<DialogueLink>();
         whatEndLinks.Add(new DialogueLink(dId + 1));
-        DialogueNode whatEndNode = new DialogueNode(dId, whatEndText, false, whatEndLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode whatEndNode = new DialogueNode(dId, whatEndText, false, whatEndLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(whatEndNode);
         dId++;
 
@@ -365,7 +365,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string insaneText = "You're insane.";
         List<DialogueLink> insaneLinks = new List<DialogueLink>();
         insaneLinks.Add(new DialogueLink(dId + 1));
-        DialogueNode insaneNode = new DialogueNode(dId, insaneText, false, insaneLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode insaneNode = new DialogueNode(dId, insaneText, false, insaneLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(insaneNode);
         dId++;
 
@@ -384,7 +384,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string yourWoundsText = "<color=cyan>[During Rooke's speech, you catch occasional glimpses of a good man buried beneath the rubble of violent trauma and twisted ideology.]</color>\n\nYour wounds. Let me look at them.";
         List<DialogueLink> yourWoundsLinks = new List<DialogueLink>();
         yourWoundsLinks.Add(new DialogueLink(dId + 1));
-        DialogueNode yourWoundsNode = new DialogueNode(dId, yourWoundsText, false, yourWoundsLinks, portraitPathPlayer, playerLookupString, 0, -1, -1);
+        DialogueNode yourWoundsNode = new DialogueNode(dId, yourWoundsText, false, yourWoundsLinks, portraitPathPlayer, playerName, 0, -1, -1);
         dialogue.Add(yourWoundsNode);
         dId++;
 
