@@ -213,7 +213,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 
         //********** NODE 8 **********
 
-        int vigilanteId = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int vigilanteId = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         if(vigilanteId != -1){
             string s8_text0 = "<color=cyan>[Before you can react, Furey raises her weapon, takes split second aim, and cuts loose. The chaplain grunts as " + Enums.personalPronounsUpper[speakerGender] + " large frame shudders under the impact of the slug.]</color>\n\n" +

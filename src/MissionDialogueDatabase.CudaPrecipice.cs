@@ -140,8 +140,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
 		string protagonist = "???";
 
-		int leftVigilantePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-		int rightVigilantePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
+		int leftVigilantePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+		int rightVigilantePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
 
 		Vector3 dialogueSpotlightPos = new Vector3(14.16f, 9.0f, -12.38f);
 		Vector3 dialogueSpotlightRot = new Vector3(45.0f, 135.0f, 0.0f);

@@ -374,7 +374,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour{
         dialogueNodeList.Add(node6);
         dialogueCount++;
 
-        int squeekyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
+        int squeekyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
         if (squeekyPosition != -1)
         {
             string squeekyBlurb0 = "He used to be a slugger. Probably a cruiser or heavyweight.";
@@ -399,7 +399,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour{
         dialogueNodeList.Add(node9);
         dialogueCount++;
 
-        int assassinPosition1 = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
+        int assassinPosition1 = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
 
         if (assassinPosition1 != -1)
         {
@@ -413,7 +413,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour{
         }
         else
         {
-            int assassinPosition2 = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
+            int assassinPosition2 = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
 
             if (assassinPosition2 != -1)
             {
@@ -483,7 +483,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour{
         dialogueNodeList.Add(node17);
         dialogueCount++;
 
-        int burtonPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
+        int burtonPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
 
         if (burtonPosition != -1)
         {

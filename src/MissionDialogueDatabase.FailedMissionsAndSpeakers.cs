@@ -102,12 +102,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
 		int currentDialogueNodeInt = 0;
 
-		int vigilanteTwoPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-		int deSotoPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-		int allyPosition2 = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-		int vigilanteFivePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-		int vigilanteThreePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-		int vigilanteZeroPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+		int vigilanteTwoPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+		int deSotoPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+		int allyPosition2 = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+		int vigilanteFivePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+		int vigilanteThreePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+		int vigilanteZeroPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
 		//	1) The Narrator
 		string narratorText = "<color=cyan>[You take down the last mafiosi and rush to Bill Manning. Lot of blood, but still breathing, still a chance. An ambulance wails re-assuringly in the distance.]</color>\n\n";

@@ -15,12 +15,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         List<CharacterContainer> criminalGangMembers = gameDataScript.currentLevelCriminalContainerList;
         // The positions of our vigilantes in the current team. We need to know who's here.
-        int let = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int naresh = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int edgar = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int sword = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int bobo = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int boss = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int let = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int naresh = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int edgar = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int sword = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int bobo = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int boss = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
         
         List<int> requestedSpeakersExistingCrimStartOfList = new List<int>() { 3, 0 }; // Church LT = 3, JanaMatthys = 0
         List<int> requestedSpeakersMustExistCrimStartOfList
@@ -175,12 +175,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         List<CharacterContainer> criminalGangMembers = gameDataScript.currentLevelCriminalContainerList;
         // The positions of our vigilantes in the current team. We need to know who's here.
-        int let = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int naresh = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int edgar = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int sword = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int bobo = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int boss = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int let = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int naresh = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int edgar = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int sword = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int bobo = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int boss = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         List<int> requestedSpeakersExistingCrimStartOfList = new List<int>() { 4 }; // Survivalist LT 1 = 4
         List<int> requestedSpeakersMustExistCrimStartOfList
@@ -438,12 +438,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         Vector3 _startingRotation = new Vector3(45f, 90f, 0f);
 
         // The positions of our vigilantes in the current team. We need to know who's here.
-        int let = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int naresh = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int edgar = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int sword = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int bobo = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int boss = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int let = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int naresh = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int edgar = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int sword = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int bobo = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int boss = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         int nodeCount = 0;
 

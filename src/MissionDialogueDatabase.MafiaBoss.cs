@@ -13,12 +13,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         List<CharacterContainer> criminalContainerList = gameDataScript.currentLevelCriminalContainerList;
 
         //get team members. get speakers.
-        int idTwo = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int idOne = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int idFour = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int idFive = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int idThree = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int idZero = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int idTwo = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int idOne = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int idFour = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int idFive = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int idThree = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int idZero = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         List<int> speakersRequired = new List<int>(new int[] { 5 });
         List<int> speakersRequiredSubstitutes = new List<int>(new int[] { 0 });

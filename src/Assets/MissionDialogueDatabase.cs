@@ -16,8 +16,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string mariaChenPortraitLocation = "CharacterPortraits/Maria Chen";
         string mariaChenName = "Maria Chen";
 
-        int positionOfMaria = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int positionOfMasterCorelli = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
+        int positionOfMaria = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int positionOfMasterCorelli = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
 
         Vector3 cameraStartPosition = new Vector3(14f, 6f, -40f);       //Happened upon - inital position
         Vector3 cameraStartRotation = new Vector3(45f, 0, 0);           //Happened upon - inital position

@@ -120,8 +120,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 
         //Data image: String portraitPath, String name, int posePos, int emotePos, int gender, Vector3 pos, Vector3 rot. Make sure this tally corresponds to the number of speakers in the pre mission dialogue
         List<CharacterContainer> currentCharacters = gameDataScript.currentLevelCriminalContainerList;
-        int vigilanteTeamIDPositionArcadi = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int vigilanteTeamIDPositionElena = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int vigilanteTeamIDPositionArcadi = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int vigilanteTeamIDPositionElena = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
         //Total Number of each gang types speakers
         List<int> gangSpeakerNumbers = new List<int> { 3, 0 };
         //Gang role assignment in following order: leader

@@ -15,12 +15,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         //locate the positions of the party members
 
-        int caseAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int dougAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int edgarAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int caiaAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int bromwellAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int nadiaAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int caseAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int dougAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int edgarAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int caiaAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int bromwellAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int nadiaAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         //General various Speaker roles
         List<int> speakerRoles = new List<int>();
@@ -377,12 +377,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         //locate the positions of the party members
 
-        int caseAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int dougAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int edgarAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int caiaAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int bromwellAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int nadiaAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int caseAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int dougAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int edgarAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int caiaAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int bromwellAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int nadiaAlliPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         //General various Speaker roles
         List<int> speakerRoles = new List<int>();

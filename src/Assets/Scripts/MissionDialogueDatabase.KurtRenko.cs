@@ -14,12 +14,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         string protagonistCharacterName = gameDataScript.allAlliesContainerList[0].characterName;
         //Character preferences
         List<CharacterContainer> currentLevelCriminalContainerList = gameDataScript.currentLevelCriminalContainerList;
-        int jackM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int ejM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int thomasM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int markM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int nazIrM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int elenaF = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int jackM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int ejM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int thomasM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int markM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int nazIrM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int elenaF = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         List<int> requiredSpeakersListCriminalIDs = new List<int> { 0 };
         List<int> requiredSpeakersListAllyIDs = new List<int> { 4 };
@@ -275,12 +275,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         string protagonistCharacterName = gameDataScript.allAlliesContainerList[0].characterName;
         //Character preferences
         List<CharacterContainer> currentLevelCriminalContainerList = gameDataScript.currentLevelCriminalContainerList;
-        int jackM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int ejM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int thomasM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int markM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int nazIrM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int elenaF = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int jackM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int ejM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int thomasM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int markM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int nazIrM = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int elenaF = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         List<int> requiredSpeakersListCriminalIDs = new List<int> { 0 };
         List<int> requiredSpeakersListAllyIDs = new List<int> { 4 };

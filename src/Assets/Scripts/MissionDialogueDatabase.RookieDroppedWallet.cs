@@ -17,9 +17,9 @@ public MissionDialogue GetRookieNonCombatEncounter(int gangNoIn, CityMapTileScri
 		string conversationAntagonistString;
 
 		//For the purposes of having someone to talk to in the initial scene.
-		int vigilanteNoFriendOne = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-		int vigilanteNoFriendTwo = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-		int vigilanteNoFriendThree = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
+		int vigilanteNoFriendOne = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+		int vigilanteNoFriendTwo = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+		int vigilanteNoFriendThree = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
 
 		Vector3 conversationScenePosition = new Vector3(11.7f,6f,-10.41f);
 		Vector3 conversationSceneRotation = new Vector3(45f,180f,0f);
@@ -254,8 +254,8 @@ public MissionDialogue GetDroppedWalletNonCombatEncounter(int gangNoIn, CityMapT
 		conversationProtagonistString = gameDataScript.allAlliesContainerList[0].characterName;
 		
 		//For the purposes of having someone to talk to in the initial scene.
-		int vigilanteNoFriendOne = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-		int vigilanteNoFriendTwo = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
+		int vigilanteNoFriendOne = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+		int vigilanteNoFriendTwo = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
 
 		Vector3 conversationScenePosition = new Vector3(21.21f,6f,-7.24f);
 		Vector3 conversationSceneRotation = new Vector3(45f,180f,0f);

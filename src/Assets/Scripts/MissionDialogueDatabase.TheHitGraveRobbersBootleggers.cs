@@ -37,12 +37,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		Debug.Log("MissionDialogueDatabase.GetMeltDownPreMissionDialogue. Number of enemies in current level list: " + gameDataScript.currentLevelCriminalContainerList.Count + " number of speakers required: " + requiredSpeakers.Count);
 		
 		int node = 0;
-		int limeeID = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-		int viperID = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-		int fatcatID = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-		int messiahID = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-		int theDaggerID = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-		int lizardID = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+		int limeeID = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+		int viperID = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+		int fatcatID = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+		int messiahID = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+		int theDaggerID = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+		int lizardID = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 		
 		string sentence = "<color=cyan>[Neatly lined cool-shadowed beech trees stand sentinel outside pristine homes that look like they fell off the same assembly line. The place exudes an aura of pleasant entropy. Upscale, but not too upscale station wagons rest on washed and weed free driveways. It's a place where people who have learnt to play ball, but not too well or too roughly, come to grow laurels to rest on.]</color>";
 

@@ -14,10 +14,10 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string unique_portraitLocation1 = "CharacterPortraits/Studley";
         string unique_speakerName1 = "Studley Bronson";
         string unique_speakerName2 = "???"; 
-        int caseId = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2); // 2
-        int eowynId = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1); // 1
-        int edgarId = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4); // 4
-        int arcadiId = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3); // 3  
+        int caseId = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase); // 2
+        int eowynId = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto); // 1
+        int edgarId = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar); // 4
+        int arcadiId = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi); // 3  
 
         // Camera
         Vector3 tempCamPos = new Vector3(30.2f, 6.0f, -23.47f);
@@ -319,7 +319,7 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         // Check for ally presence
 
         int diaNodeCounter = 0;
-        int caseNodeId = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
+        int caseNodeId = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
 
         List<DialogueNode> diaNodes = new List<DialogueNode>();
 

@@ -10,12 +10,12 @@ public partial class MissionDialogueDatabase : UnityEngine.MonoBehaviour
 
 		System.Collections.Generic.List<CharacterContainer> characterContainerList = gameDataScript.currentLevelCriminalContainerList;
 
-		int priyaDevvralPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-		int dannyMendozaPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-		int jimmyLeePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-		int joeBarleyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-		int hopeMoseleyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-		int sylvestraVenturiPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+		int priyaDevvralPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+		int dannyMendozaPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+		int jimmyLeePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+		int joeBarleyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+		int hopeMoseleyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+		int sylvestraVenturiPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
 		//Speaker Extras
 
@@ -194,12 +194,12 @@ public partial class MissionDialogueDatabase : UnityEngine.MonoBehaviour
 
 		System.Collections.Generic.List<CharacterContainer> characterContainerList = gameDataScript.currentLevelCriminalContainerList;
 
-		int priyaDevvralPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-		int dannyMendozaPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-		int jimmyLeePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-		int joeBarleyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-		int hopeMoseleyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-		int sylvestraVenturiPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+		int priyaDevvralPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+		int dannyMendozaPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+		int jimmyLeePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+		int joeBarleyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+		int hopeMoseleyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+		int sylvestraVenturiPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
 		//Speaker Extras
 
@@ -425,12 +425,12 @@ public partial class MissionDialogueDatabase : UnityEngine.MonoBehaviour
 
 		System.Collections.Generic.List<CharacterContainer> characterContainerList = gameDataScript.currentLevelCriminalContainerList;
 
-		int priyaDevvralPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-		int dannyMendozaPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-		int jimmyLeePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-		int joeBarleyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-		int hopeMoseleyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-		int sylvestraVenturiPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+		int priyaDevvralPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+		int dannyMendozaPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+		int jimmyLeePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+		int joeBarleyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+		int hopeMoseleyPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+		int sylvestraVenturiPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
 		string jane = "Jane Riviea";
 		string janeSprite = "CharacterPortraits/FarmerFemale";

@@ -158,12 +158,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
         List<CharacterContainer> sentryList = gameDataScript.currentLevelCriminalContainerList;
 
-        int jaNum = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int karaNum = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int valeskaNum = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int rightonNum = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int dorjeNum = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int sterlingNum = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int jaNum = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int karaNum = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int valeskaNum = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int rightonNum = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int dorjeNum = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int sterlingNum = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         // Create speaker position size, fill with speaker positions with corresponding speaker positions for speaker size in portraitList
         List<int> portraitList = new List<int> { 0, 0 };

@@ -17,12 +17,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string seniorName = "Pete Malone";
 
         //Insert allied vigilantes
-        int catSmithLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int deSotoLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int edgarLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int helenaLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int jeanLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int solanaLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int catSmithLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int deSotoLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int edgarLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int helenaLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int jeanLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int solanaLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         Vector3 cameraTargetLocation = new Vector3(17.85f, 6f, -25.3f);
         Vector3 cameraRotation = new Vector3(45f,45f,0f);
@@ -288,12 +288,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         string helenaPortraitString = "CharacterPortraits/Helena";
         string helenaName = "Helena Carmichael";
         //Insert allied vigilantes
-        int catSmithLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int deSotoLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int edgarLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int helenaLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int jeanLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int solanaLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int catSmithLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int deSotoLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int edgarLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int helenaLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int jeanLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int solanaLoc = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         Vector3 cameraTargetLocation = new Vector3(13.57f, 9f, -31.8f);
         Vector3 cameraRotation = new Vector3(45f,90f,0f);

@@ -171,8 +171,8 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
 		int lineCounter = 0;
 		
-		int lawyerPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (2);
-		int lopezPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (0);
+		int lawyerPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.RayCase);
+		int lopezPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.ElenaFurey);
 
 		if (lawyerPosition != -1) {
 			string line0 = "The stuff this place is churning out is poisoning the city. We know what we need to do. Observations?";

@@ -11,10 +11,10 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 			string interruptPortrait = "CharacterPortraits/Danny Burke";
 			string interruptName = "Danny Burke";
 
-			int lisaTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-			int kordTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-			int wraithTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-			int edgarTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
+			int lisaTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+			int kordTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+			int wraithTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+			int edgarTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
 
 			Vector3 cameraInitialPosition = new Vector3(21.81f, 6.0f, -25.0f);
 			Vector3 cameraInitialRotation = new Vector3(45.0f, 90.0f, 0.0f);
@@ -200,12 +200,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 			Vector3 cameraInitialRotation = new Vector3(45.0f, 90.0f, 0.0f);
 
 			//key ids for row
-			int lisaTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-			int galenTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-			int edgarTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-			int wraithTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-			int kordTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-			int camTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+			int lisaTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+			int galenTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+			int edgarTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+			int wraithTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+			int kordTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+			int camTeamPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
 			int dialoguePointer = 0;
 

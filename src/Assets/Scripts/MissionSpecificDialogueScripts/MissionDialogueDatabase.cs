@@ -13,12 +13,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 
         List<CharacterContainer> criminalContainers = gameDataScript.currentLevelCriminalContainerList;
 
-        int mimicPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int damnationPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int harbingerPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int sentinelPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int sabotagePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int exilePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int mimicPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int damnationPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int harbingerPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int sentinelPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int sabotagePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int exilePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         List<int> posibleSpeakersId = new List<int> { 4, 0 };
         List<int> requiredIds = new List<int> { 0, -1 };
@@ -193,12 +193,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 
         List<CharacterContainer> criminalContainers = gameDataScript.currentLevelCriminalContainerList;
 
-        int mimicPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int damnationPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int harbingerPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int sentinelPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int sabotagePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int exilePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int mimicPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int damnationPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int harbingerPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int sentinelPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int sabotagePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int exilePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         Vector3 cameraStartPosition1 = new Vector3(28.84f, 9.00f, -34.30f);
         Vector3 cameraStartRotation1 = new Vector3(45f, 45f, 0.00f);
@@ -254,12 +254,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
 
         List<CharacterContainer> criminalContainers = gameDataScript.currentLevelCriminalContainerList;
 
-        int mimicPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int damnationPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int harbingerPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int sentinelPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int sabotagePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int exilePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int mimicPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int damnationPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int harbingerPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int sentinelPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int sabotagePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int exilePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         List<int> posibleSpeakersId = new List<int> { 2 };
         List<int> requiredIds = new List<int> { -1 };
@@ -376,10 +376,10 @@ public partial class MissionDialogueDatabase : MonoBehaviour {
         string speaker1SpritePath = "CharacterPortraits/Danny Burke";
         string speaker1Name = "Danny Burke";
 
-        int mimicPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int sabotagePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int sentinelPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int harbingerPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
+        int mimicPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int sabotagePos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int sentinelPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int harbingerPos = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
         List<CharacterContainer> criminalContainers = gameDataScript.currentLevelCriminalContainerList;
 
         //This is the middle of the mission position and rotation

@@ -21,12 +21,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 
 		int nodeCount = 0;
 
-		int vigilanceNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (2);
-		int benjaminNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (1);
-		int valerieNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (4);
-		int firefightNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (5);
-		int bugNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (3);
-		int havocNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (0);
+		int vigilanceNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.RayCase);
+		int benjaminNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.EmiliaDeSoto);
+		int valerieNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.Edgar);
+		int firefightNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.Caia);
+		int bugNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.Arcadi);
+		int havocNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.ElenaFurey);
 
 		string intro0 = "<color=cyan>[He looks good for an alcoholic who woke up on the wrong side of a gunfight. His voice is level, with an adrenal edge of growl, like a big cat getting ready to get rough.]</color>"+
 			"\n\nThese scumbags didn't know my kid and wife weren't home. Didn't give a shit. You fucked up this time. Thought I was coming down hard on you before. When I'm done, "+
@@ -148,12 +148,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
 		Vector3 playerLocation = new Vector3 (13.6f, 9.0f, -20.5f);
 		Vector3 enemyLocation = new Vector3 (45.0f, 135.0f, 0.0f);
 		
-		int vigilanceNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (2);
-		int benjaminNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (1);
-		int valerieNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (4);
-		int firefightNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (5);
-		int bugNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (3);
-		int havocNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam (0);
+		int vigilanceNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.RayCase);
+		int benjaminNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.EmiliaDeSoto);
+		int valerieNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.Edgar);
+		int firefightNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.Caia);
+		int bugNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.Arcadi);
+		int havocNode = GetVigilanteWithPassedIDPositionInCurrentLevelTeam ((int)Enums.contractorEnum.ElenaFurey);
 		
 		int nodeCount = 0;
 		

@@ -17,12 +17,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         List<CharacterContainer> criminalContainerListIn = gameDataScript.currentLevelCriminalContainerList;
 
         // positions of allies in the current level team, -1 if not present
-        int allyTwoPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int allyOnePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int allyFourPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int allyFivePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int allyThreePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int allyZeroPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int allyTwoPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int allyOnePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int allyFourPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int allyFivePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int allyThreePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int allyZeroPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         // output
         List<int> requiredNoOfSpeakers = new List<int>();   // How many characters are needed to speak. Can be fewer if no Gang NPCs are used
@@ -268,12 +268,12 @@ public partial class MissionDialogueDatabase : MonoBehaviour
         List<CharacterContainer> criminalContainerListIn = gameDataScript.currentLevelCriminalContainerList;
 
         // positions of allies in the current level team, -1 if not present
-        int allyTwoPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(2);
-        int allyOnePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(1);
-        int allyFourPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(4);
-        int allyFivePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(5);
-        int allyThreePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(3);
-        int allyZeroPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+        int allyTwoPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.RayCase);
+        int allyOnePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.EmiliaDeSoto);
+        int allyFourPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Edgar);
+        int allyFivePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Caia);
+        int allyThreePosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.Arcadi);
+        int allyZeroPosition = GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
         // output
         List<int> requiredNoOfSpeakers = new List<int>();   // How many characters are needed to speak. Can be fewer if no Gang NPCs are used

@@ -2023,7 +2023,7 @@ public class MissionDataManager : MonoBehaviour
             missionDialoguePreCombat = gameDataScript.missionDialogueDatabase.GetKurtRenkoPreCombat(2, cmtsIn, factionIDList);
 
             //If the vigilante with ID 0 is in the current team
-            int vigilanteInCurrentLevelAlly = gameDataScript.missionDialogueDatabase.GetVigilanteWithPassedIDPositionInCurrentLevelTeam(0);
+            int vigilanteInCurrentLevelAlly = gameDataScript.missionDialogueDatabase.GetVigilanteWithPassedIDPositionInCurrentLevelTeam((int)Enums.contractorEnum.ElenaFurey);
 
             if (vigilanteInCurrentLevelAlly != -1)
             {
