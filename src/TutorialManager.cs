@@ -85,16 +85,16 @@ public class TutorialManager : MonoBehaviour
             //get which tutorial to display
             tutorialStrings = GetTutorial(tutorialNumberIn);
 
+            //special case
+            if(tutorialNumberIn == (int)tutorialEnums.MissionSelect)
+            {
+                uiManagerScript.notificationManager.InstantiateNotification("Don't forget to reload your firearms and repair your equipment!",
+                    uiManagerScript.skillNotificationImages[10]);
+            }
+
             if(tutorialStrings == null)
             {
                 tutorialPanel.SetActive(false);
-
-                //special case
-                if(tutorialNumberIn == (int)tutorialEnums.MissionSelect)
-                {
-                    uiManagerScript.notificationManager.InstantiateNotification("Don't forget to reload your firearms and repair your equipment!",
-                        uiManagerScript.skillNotificationImages[10]);
-                }
                 return;
             }
 
@@ -123,13 +123,6 @@ public class TutorialManager : MonoBehaviour
             currentTutorialNumber = 99;
             //disable the 'don't show tutorial' toggle
             showTutorialToggle.isOn = false;
-
-            //special case
-            if(tutorialNumberIn == (int)tutorialEnums.MissionSelect)
-            {
-                uiManagerScript.notificationManager.InstantiateNotification("Don't forget to reload your firearms and repair your equipment!",
-                    uiManagerScript.skillNotificationImages[10]);
-            }
 
             //set the last tutorial number - needs to be set AFTER the tutorial toggle 
             currentTutorialNumber = tutorialNumberIn;

@@ -130,7 +130,7 @@ public class InteractableEnvironmentObject : MonoBehaviour
         {
             if (charactersCaughtInBlast[i].isCombatCapable)
             {
-                charactersCaughtInBlast[i].HandleExplosiveDamage(damageIn, centreOfExplosionTile, attackerScriptIn);
+                charactersCaughtInBlast[i].HandleExplosiveDamage(damageIn, centreOfExplosionTile, attackerScriptIn, attackerScriptIn.selectedItem.minimumLethality);
             }
                 
         }

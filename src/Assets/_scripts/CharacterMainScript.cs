@@ -183,7 +183,7 @@ public partial class CharacterMainScript : MonoBehaviour {
 
 	//5 ADJUST HIT POINTS FUNCTIONS
 
-    public void HandleExplosiveDamage(float damageIn, Vector2 centreOfExplosionTileIn, CharacterMainScript attackerScriptIn, int minimumLethalityIn = -1)
+    public void HandleExplosiveDamage(float damageIn, Vector2 centreOfExplosionTileIn, CharacterMainScript attackerScriptIn, int minimumLethalityIn)
     {
         Debug.Log("CharacterMainScript.HandleExplosiveDamage. Method called. Base damage is: " + damageIn);
         bool isCritical = false;
@@ -214,7 +214,7 @@ public partial class CharacterMainScript : MonoBehaviour {
         }
         else
         {
-            ReduceHP(damageIn, minimumLethalityIn != -1 ? minimumLethalityIn : attackerScriptIn.selectedItem.minimumLethality, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, null, isCritical, attackerScriptIn, false, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, false, false, false, false, false, false, false);
+            ReduceHP(damageIn, minimumLethalityIn, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, null, isCritical, attackerScriptIn, false, (int)Enums.armourDamageAndFacilityBonusTypeEnum.Explosive, false, false, false, false, false, false, false);
         }
            
         //Check if character has died

@@ -275,7 +275,7 @@ public class InterrogationManager : MonoBehaviour {
 
         float noEnemies = noEnemiesIncapacitated + noEnemiesKilled;
 
-        float chanceToFindLiveSubject = noEnemies > 0 ? (noEnemiesIncapacitated / noEnemies) * 100 : 0;
+        float chanceToFindLiveSubject = (noEnemiesIncapacitated / noEnemies) * 100;
         hasFoundLiveInterrogationSubject = noEnemiesIncapacitated > 0 && uiManagerScript.battleControlScript.CheckIfRollSucceedsFloat(chanceToFindLiveSubject);
 
         Debug.Log("InterrogationManager.SetupInterrogation. Total Enemies: " + noEnemies + " incapacitated enemies: " + noEnemiesIncapacitated + " killed: " + noEnemiesKilled + " chance to find conscious enemy: " + chanceToFindLiveSubject +" has found conscious enemy: " + hasFoundLiveInterrogationSubject);
