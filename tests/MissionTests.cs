@@ -340,6 +340,8 @@ public class MissionTests
         Game.Fight(battle, true, () => !battle.isDuel, 20);
         Assert.False(battle.isDuel);
         Assert.False(rival.isCombatCapable);
+        Assert.Empty(hero.adjacentEnemiesList);
+        Assert.False(hero.characterMovementScript.animator.GetBool("hasAdjacentMeleeOpponent"));   // no longer squared up to Tate
         Assert.All(battle.playerTeamList, c => Assert.True(c.isCombatCapable));
         Assert.All(battle.criminalTeamList.Where(c => c != rival), c => Assert.True(c.isCombatCapable && c.charContainer.hasRonin));
     }

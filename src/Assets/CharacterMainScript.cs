@@ -773,8 +773,8 @@ public partial class CharacterMainScript : MonoBehaviour
 				loopedCharacter.adjacentEnemiesList.Remove(this);
 				loopedCharacter.charContainer.SetSurroundedStateAndPenalty();
 
-				CheckIfAdjacentEnemiesAndUpdateAnimationParameter();
 				adjacentEnemiesList.RemoveAt(i);
+				CheckIfAdjacentEnemiesAndUpdateAnimationParameter();
 			}
 		}
 
@@ -786,8 +786,8 @@ public partial class CharacterMainScript : MonoBehaviour
 		{
 			CharacterMainScript loopedCharacter = adjacentEnemiesList[i];
 
-			loopedCharacter.CheckIfAdjacentEnemiesAndUpdateAnimationParameter();
 			loopedCharacter.adjacentEnemiesList.Remove(this);
+			loopedCharacter.CheckIfAdjacentEnemiesAndUpdateAnimationParameter();
 			loopedCharacter.charContainer.SetSurroundedStateAndPenalty();
 		}
 	}
