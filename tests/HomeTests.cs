@@ -334,8 +334,10 @@ public class HomeTests
         Assert.True(game.uiManagerScript.allyOperationsManager.operationTypeButtonScriptList[0].thisOperationButton.interactable);
         Game.Click("operationTypeButton0", "OperatiionTypeButtonScript.HandleButtonPress");   // district intel, 12 hours
         Game.Click("operationTargetButton1", "OperationTargetButtonScript.HandleButtonPress");   // on the Church
+        float[] surveillance = game.gangDataScript.gangList[1].gangTiles.Select(tile => tile.surveillanceLevel).ToArray();
         Game.Click("AllyOperationsManager", "AllyOperationsManager.StartOperation");
         Assert.Single(game.contractorOperations);
+        Assert.Equal(surveillance, game.gangDataScript.gangList[1].gangTiles.Select(tile => tile.surveillanceLevel));   // nothing found yet
         Assert.False(arcadi.isAvailableForCombatMissions);
         Assert.DoesNotContain(arcadi, game.currentLevelAllyList);
         Assert.DoesNotContain(game.gangDataScript.gangList[1].gangTiles, tile => tile.isOccupyingGangKnown);

@@ -1009,12 +1009,12 @@ public class AllyOperationsManager : MonoBehaviour
                 if (revealIntelNowIn)
                 {
                     currentTile.isOccupyingGangKnown = true;
+                    currentTile.surveillanceLevel = (Enums.minSurveillanceToRevealGang[gangNoRequestedIn] + 2);
                 }
 
                 foundTilePos = i;
                 intelIntType = 0;
                 Debug.Log("AllyOperationManager.SearchGangTilesForUnrevealedIntelOfLevel. Tile " + currentTile.cityTileGridPosition + " has revealed occupying gang");
-                currentTile.surveillanceLevel = (Enums.minSurveillanceToRevealGang[gangNoRequestedIn] + 2);
 
                 intelFound = true;
 
@@ -1038,11 +1038,10 @@ public class AllyOperationsManager : MonoBehaviour
                     if (revealIntelNowIn)
                     {
                         currentTile.tileDangerLevelKnown = true;
-
+                        currentTile.surveillanceLevel = (currentTile.tileDangerLevelDiscoveredAt + 2);
                     }
                     foundTilePos = i;
                     intelIntType = 1;
-                    currentTile.surveillanceLevel = (currentTile.tileDangerLevelDiscoveredAt + 2);
 
                     intelFound = true;
 
@@ -1066,11 +1065,10 @@ public class AllyOperationsManager : MonoBehaviour
                         if (revealIntelNowIn)
                         {
                             currentTile.crimeRateKnown = true;
-
+                            currentTile.surveillanceLevel = (currentTile.crimeRateDiscoveredAt + 2);
                         }
                         foundTilePos = i;
                         intelIntType = 2;
-                        currentTile.surveillanceLevel = (currentTile.crimeRateDiscoveredAt + 2);
 
                         intelFound = true;
 
@@ -1094,10 +1092,10 @@ public class AllyOperationsManager : MonoBehaviour
                             if (revealIntelNowIn)
                             {
                                 currentTile.tileWealthKnown = true;
+                                currentTile.surveillanceLevel = (currentTile.tileWealthDiscoveredAt + 2);
                             }
                             foundTilePos = i;
                             intelIntType = 3;
-                            currentTile.surveillanceLevel = (currentTile.tileWealthDiscoveredAt + 2);
 
                             intelFound = true;
 
