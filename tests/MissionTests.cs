@@ -214,6 +214,23 @@ public class MissionTests
         Assert.Single(map.activeFireEffectsPrefabScriptList);
         Assert.Equal(9, map.activeFireEffectsPrefabScriptList[0].numberOfFireParticlesActive);
 
+        // a second one a row nearer, then a third one a column to the side: only an outer row or column of each is not
+        // yet burning, and their glow and embers keep to it
+        Game.EndTurn(battle);
+        hero.charSelectedItemsList.Add(game.itemDataBase.CopyAndReturnItem(2, 1));
+        Throw("Incendiary Grenade MK I", map.tilesOnFireList[4] + new Vector2(0, 1));
+        TileFireEffectsScript second = map.activeFireEffectsPrefabScriptList[1];
+        Assert.Equal(3, second.numberOfFireParticlesActive);
+        Assert.Equal(new Vector3(-1, 0, -1), second.flameGlowParticles.sourceScatterMin);
+        Assert.Equal(new Vector3(1, 0, -1), second.flameGlowParticles.sourceScatterMax);
+        Game.EndTurn(battle);
+        hero.charSelectedItemsList.Add(game.itemDataBase.CopyAndReturnItem(2, 1));
+        Throw("Incendiary Grenade MK I", map.tilesOnFireList[4] + new Vector2(-1, 1));
+        TileFireEffectsScript third = map.activeFireEffectsPrefabScriptList[2];
+        Assert.Equal(3, third.numberOfFireParticlesActive);
+        Assert.Equal(new Vector3(-1, 0, -1), third.flameGlowParticles.sourceScatterMin);
+        Assert.Equal(new Vector3(-1, 0, 1), third.flameGlowParticles.sourceScatterMax);
+
         Game.EndTurn(battle);
         hero.charSelectedItemsList.Add(game.itemDataBase.CopyAndReturnItem(22, 1));
         Vector2 edge = new Vector2(0, thrower.currentTilePosition.y);   // its cloud half off the map

@@ -81,11 +81,11 @@ public class TileFireEffectsScript : MonoBehaviour {
             {
                 if(midEndPos == 0)
                 {
-                    midStartPos = 1;
+                    midEndPos = -1;
                 }
                 else if (midStartPos == 0)
                 {
-                    midEndPos = -1;
+                    midStartPos = 1;
                 }
                 Debug.Log("TileFireEffectScript.SetEmbersAndGlow. Mid Row flame particles aren't active");
             }
@@ -110,11 +110,11 @@ public class TileFireEffectsScript : MonoBehaviour {
                 }
                 else if(highestRowEndVal == 0)
                 {
-                    lowestRowEndVal = -1;
+                    highestRowEndVal = -1;
                 }
                 else if (lowestRowEndVal == 0)
                 {
-                    highestRowEndVal = 1;
+                    lowestRowEndVal = 1;
                 }
                 Debug.Log("TileFireEffectScript.SetEmbersAndGlow. Right Column flame particles aren't active");
             }
