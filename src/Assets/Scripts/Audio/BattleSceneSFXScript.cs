@@ -33,7 +33,7 @@ public class BattleSceneSFXScript : MonoBehaviour
         if (soundPosIn != -1)
         {
             battleSoundSource.volume = GameOptionsScript.sfxVolume;
-            battleSoundSource.PlayOneShot(characterMainScript.battleControlScript.battleControlAudio.GetFirearmReloadSFX(soundPosIn));
+            battleSoundSource.PlayOneShot(characterMainScript.battleControlScript.battleControlAudio.GetFirearmEmptySFX(soundPosIn));
         }
     }
 }
