@@ -324,7 +324,7 @@ public class CameraControlScript : MonoBehaviour
 
 	public void GetCameraMoveSpeedMultiplier()
     {
-		cameraMoveSpeedMultiplier = uiManagerScript.gameOptionsScript.cameraFilterType;
+		cameraMoveSpeedMultiplier = uiManagerScript.gameOptionsScript.cameraMoveSpeedMultiplier;
     }
 
 	public void CheckStateOfOilCameraFilter()
