@@ -944,8 +944,8 @@ public class Enums : MonoBehaviour
         FuelBarrel
     }
 
-    public static List<string> missionTypeStrings = new List<string>() { "Patrol", "Racket", "Leader", "Surveillance", "ContractorEncounter", "ContractorSurveillance", "Non Combat", "Prevent Escape", "Escort" };
-    public static List<int> missionTypeDurationInMinutes = new List<int>() { 150, 150, 150, 90, 150, 240, 90, 150, 150};
+    public static List<string> missionTypeStrings = new List<string>() { "Patrol", "Racket", "Leader", "Surveillance", "ContractorEncounter", "ContractorSurveillance", "Non Combat", "Prevent Escape", "Escort", "Patrol Temp Ally" };
+    public static List<int> missionTypeDurationInMinutes = new List<int>() { 150, 150, 150, 90, 150, 240, 90, 150, 150, 150};
 
     #region combat ui
 
