@@ -56,7 +56,7 @@ public class LineRendererFadeScript : MonoBehaviour
     {
         isFadingOut = false;
         isFadingIn = true;
-        alpha = 1f;
+        alpha = 0f;
     }
 
     public void SetupFadeOut(float timeUntilFadeStartsIn, float fadeDurationIn)
@@ -69,7 +69,7 @@ public class LineRendererFadeScript : MonoBehaviour
     {
         isFadingOut = true;
         isFadingIn = false;
-        alpha = 0f;
+        alpha = 1f;
     }
 
     public void FadeAlphaIn()
