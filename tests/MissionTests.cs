@@ -214,8 +214,9 @@ public class MissionTests
         Assert.Single(map.activeFireEffectsPrefabScriptList);
         Assert.Equal(9, map.activeFireEffectsPrefabScriptList[0].numberOfFireParticlesActive);
 
-        // a second one a row nearer, then a third one a column to the side: only an outer row or column of each is not
-        // yet burning, and their glow and embers keep to it
+        // a second one a row nearer, then a third one a column to the side, each aimed from the first fire's centre (its
+        // tiles are listed row by row, the centre fifth): only an outer row or column of each is not yet burning, and
+        // their glow and embers keep to it
         Game.EndTurn(battle);
         hero.charSelectedItemsList.Add(game.itemDataBase.CopyAndReturnItem(2, 1));
         Throw("Incendiary Grenade MK I", map.tilesOnFireList[4] + new Vector2(0, 1));
